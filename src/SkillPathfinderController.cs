@@ -1,0 +1,87 @@
+using DarkTonic.MasterAudio;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Shows patrol waypoints for every valid target for a fixed time; single use skills run only once.
+/// </summary>
+public class SkillPathfinderController : SkillPathfinderStorage, ISkillController
+{
+
+    private bool allreadyUsed;
+    private ProgressbarMarkerScript progressMarker;
+
+    public void Execute()
+    {
+        // Single use skills run only while not yet used; other skills run every time.
+        if ((IsSingleUse() && !allreadyUsed) || !IsSingleUse())
+        {
+            ActivatePathfinder();
+            AddingUsageCounter();
+            if (GetUsageCounter() >= 10 && Singleton<GameManager>.Instance.GetMissionStorage().GetMissionType() != Config.Mission.types.Practice)
+            {
+                Singleton<AchievementManager>.Instance.SetBooleanAchievementValue(Config.Achievements.uuids.MissionsUsedSpecialAbility10Times);
+            }
+        }
+    }
+
+    public void ActivatePathfinder()
+    {
+        ActivateCooldown();
+        MasterAudio.FireCustomEvent("Pathfinder");
+        float effectTime = GetEffectDuration();
+        foreach(var targetTag in GetValidTargetTags())
+        {
+            List<GameObject> tmpList = Singleton<ClassroomRendererManager>.Instance.GetCharacterByTag(targetTag);
+            for (int i = 0; i < tmpList.Count; i++)
+            {
+                WaypointScript wayPointScript = tmpList[i].GetComponent<WaypointScript>();
+                if (wayPointScript != null)
+                {
+                    wayPointScript.SetPathfinderState(effectTime, GetWayPointAmount());
+                    // Each target with a waypoint script registers a marker, and only the last one
+                    // is kept for removal.
+                    progressMarker = Singleton<ProgressbarManager>.Instance.RegisterMarker(Config.Character.uuids.Janitor, effectTime, GetUuid());
+                }
+            }
+        }
+        allreadyUsed = true;
+        // Removes the progress marker once the effect time has passed.
+        SafeInvoke("ResetProgressBar", effectTime);
+    }
+
+    public void ResetProgressBar()
+    {
+        Singleton<ProgressbarManager>.Instance.UnregisterMarker(progressMarker);
+    }
+
+    /// <summary>
+    /// IsUsable ignores IsSingleUse and turns false after any use.
+    /// </summary>
+    public bool IsUsable()
+    {
+        return !allreadyUsed;
+    }
+
+    public void Abort()
+    {
+        // nothing to be done
+    }
+
+    float ISkillController.GetCooldownUntil()
+    {
+        return GetCooldownUntil();
+    }
+    int ISkillController.GetCharge()
+    {
+        return GetCharge();
+    }
+    Config.Skills.uuids ISkillController.GetUuid()
+    {
+        return GetUuid();
+    }
+    void ISkillController.Recalculate()
+    {
+        Recalculate();
+    }
+}

@@ -1,0 +1,245 @@
+// Stand-in for Unity's assets and Resources: files in the Resources folder beside the program.
+// .xml/.txt files give a TextAsset, .prefab files a GameObject (the plain prefab format in
+// ../../shared/DESIGN.md). Art that has no file (textures, fonts, animator controllers) is a blank
+// placeholder of the asked type; a prefab or text that has no file gives null, as in Unity.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		public string text { get; internal set; }
+	}
+
+	public class Texture : Object
+	{
+		public int width { get; internal set; } = 1;
+		public int height { get; internal set; } = 1;
+	}
+
+	public class Texture2D : Texture
+	{
+	}
+
+	public class Font : Object
+	{
+	}
+
+	public class Material : Object
+	{
+		public Color color { get; set; } = Color.white;
+	}
+
+	public class RuntimeAnimatorController : Object
+	{
+	}
+
+	public static class Resources
+	{
+		private static readonly string[] textExtensions = { ".xml", ".txt", ".bytes" };
+		private static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+
+		/// <summary>The Resources folder; beside the program unless the start or a test points elsewhere.</summary>
+		internal static string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+		public static Object Load(string path) {
+			return LoadFile(path) ?? Blank(path, ArtTypeFor(path));
+		}
+
+		public static T Load<T>(string path) where T : Object {
+			Object found = LoadFile(path);
+			if (found == null) {
+				return Blank(path, typeof(T)) as T;
+			}
+			return found as T;
+		}
+
+		/// <summary>Every asset directly in that folder.</summary>
+		public static Object[] LoadAll(string path) {
+			string directory = Path.Combine(folder, path.Trim('/'));
+			if (!Directory.Exists(directory)) {
+				return new Object[0];
+			}
+			return Directory.GetFiles(directory).OrderBy(f => f, StringComparer.Ordinal)
+				.Select(f => LoadFile(Path.Combine(path.Trim('/'), Path.GetFileNameWithoutExtension(f))))
+				.Where(o => o != null)
+				.Distinct()
+				.ToArray();
+		}
+
+		public static AsyncOperation UnloadUnusedAssets() {
+			return new AsyncOperation { isDone = true, progress = 1 };
+		}
+
+		internal static void ClearCache() {
+			cache.Clear();
+		}
+
+		private static Object LoadFile(string path) {
+			path = path.Trim('/');
+			if (cache.TryGetValue(path, out Object cached)) {
+				return cached;
+			}
+			string basePath = Path.Combine(folder, path);
+			Object asset = null;
+			foreach (string extension in textExtensions) {
+				if (File.Exists(basePath + extension)) {
+					asset = new TextAsset { text = File.ReadAllText(basePath + extension), name = Path.GetFileName(path) };
+					break;
+				}
+			}
+			if (asset == null && File.Exists(basePath + ".prefab")) {
+				asset = PrefabFile.Read(basePath + ".prefab", Path.GetFileName(path));
+			}
+			if (asset != null) {
+				cache[path] = asset;
+			}
+			return asset;
+		}
+
+		private static Type ArtTypeFor(string path) {
+			string top = path.Trim('/').Split('/')[0];
+			switch (top) {
+				case "Textures": return typeof(Texture2D);
+				case "Fonts": return typeof(Font);
+				case "Animations": return typeof(RuntimeAnimatorController);
+				default: return null;
+			}
+		}
+
+		/// <summary>The placeholder for missing art: a blank object of the asked art type.</summary>
+		private static Object Blank(string path, Type type) {
+			if (type == null || !(typeof(Texture).IsAssignableFrom(type) || type == typeof(Font) || type == typeof(RuntimeAnimatorController) || type == typeof(Material))) {
+				return null;
+			}
+			string key = "blank:" + type.Name + ":" + path.Trim('/');
+			if (!cache.TryGetValue(key, out Object blank)) {
+				blank = (Object)Activator.CreateInstance(type == typeof(Texture) ? typeof(Texture2D) : type);
+				blank.name = Path.GetFileName(path.Trim('/'));
+				cache[key] = blank;
+			}
+			return blank;
+		}
+	}
+
+	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
+	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value". '#' starts a comment.</summary>
+	internal static class PrefabFile
+	{
+		internal static GameObject Read(string file, string name) {
+			PlayerLoop.buildingAssets++;
+			try {
+				GameObject root = new GameObject(name);
+				foreach (string raw in File.ReadAllLines(file)) {
+					string line = raw.Trim();
+					if (line.Length == 0 || line.StartsWith("#")) {
+						continue;
+					}
+					if (line.StartsWith("tag ")) {
+						root.tag = line.Substring(4).Trim();
+					}
+					else if (line.StartsWith("layer ")) {
+						root.layer = int.Parse(line.Substring(6).Trim(), CultureInfo.InvariantCulture);
+					}
+					else if (line.StartsWith("child ")) {
+						int colon = line.IndexOf(':');
+						string path = (colon < 0 ? line.Substring(6) : line.Substring(6, colon - 6)).Trim();
+						GameObject child = Child(root, path);
+						if (colon >= 0) {
+							foreach (string component in line.Substring(colon + 1).Split(',').Select(c => c.Trim()).Where(c => c.Length > 0)) {
+								Add(child, component, file);
+							}
+						}
+					}
+					else if (line.Contains("=")) {
+						Assign(root, line, file);
+					}
+					else {
+						Add(root, line, file);
+					}
+				}
+				Placeholders.Fill(root);
+				return root;
+			}
+			finally {
+				PlayerLoop.buildingAssets--;
+			}
+		}
+
+		private static GameObject Child(GameObject root, string path) {
+			Transform current = root.transform;
+			foreach (string part in path.Split('/')) {
+				Transform next = current.Find(part);
+				if (next == null) {
+					next = new GameObject(part).transform;
+					next.SetParentRaw(current);
+				}
+				current = next;
+			}
+			return current.gameObject;
+		}
+
+		private static void Add(GameObject target, string className, string file) {
+			Type type = PlayerLoop.FindComponentType(className);
+			if (type == null) {
+				throw new UnityException(file + ": no component class named '" + className + "'");
+			}
+			target.AddComponent(type);
+		}
+
+		private static void Assign(GameObject root, string line, string file) {
+			int equals = line.IndexOf('=');
+			string target = line.Substring(0, equals).Trim();
+			string value = line.Substring(equals + 1).Trim();
+			GameObject owner = root;
+			int slash = target.LastIndexOf('/');
+			if (slash >= 0) {
+				owner = Child(root, target.Substring(0, slash));
+				target = target.Substring(slash + 1);
+			}
+			int dot = target.IndexOf('.');
+			string className = target.Substring(0, dot);
+			string member = target.Substring(dot + 1);
+			Component component = owner.GetComponent(className);
+			if (component == null) {
+				throw new UnityException(file + ": no " + className + " on " + owner.name);
+			}
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			FieldInfo field = component.GetType().GetField(member, flags);
+			PropertyInfo property = field == null ? component.GetType().GetProperty(member, flags) : null;
+			Type type = field?.FieldType ?? property?.PropertyType;
+			if (type == null) {
+				throw new UnityException(file + ": " + className + " has no member " + member);
+			}
+			object parsed = ParseValue(value, type);
+			if (field != null) {
+				field.SetValue(component, parsed);
+			}
+			else {
+				property.SetValue(component, parsed);
+			}
+		}
+
+		private static object ParseValue(string value, Type type) {
+			if (type.IsEnum) {
+				return Enum.Parse(type, value);
+			}
+			if (type == typeof(string)) {
+				return value;
+			}
+			if (type == typeof(bool)) {
+				return bool.Parse(value);
+			}
+			if (type == typeof(Vector3)) {
+				float[] parts = value.Trim('(', ')').Split(',').Select(p => float.Parse(p, CultureInfo.InvariantCulture)).ToArray();
+				return new Vector3(parts[0], parts[1], parts.Length > 2 ? parts[2] : 0);
+			}
+			return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+		}
+	}
+}

@@ -17,7 +17,7 @@ namespace UnityEngine
 			}
 			GameObject source = original as GameObject ?? (original as Component)?.gameObject;
 			if (source == null) {
-				Object asset = (Object)Activator.CreateInstance(original.GetType());
+				Object asset = (Object)Activator.CreateInstance(original.GetType(), true);
 				CopyFields(original, asset, new Dictionary<Object, Object>(), true);
 				asset.name = original.name;
 				return asset;
@@ -51,7 +51,7 @@ namespace UnityEngine
 			}
 			copy.SetActiveRaw(source.activeSelf);
 			foreach (Component component in source.components.Skip(1)) {
-				Component clone = (Component)Activator.CreateInstance(component.GetType());
+				Component clone = (Component)Activator.CreateInstance(component.GetType(), true);
 				clone.gameObjectRef = copy;
 				copy.components.Add(clone);
 				map[component] = clone;
@@ -154,17 +154,17 @@ namespace UnityEngine
 
 		private static Object Make(GameObject owner, string name, Type type, int depth, HashSet<Type> path) {
 			if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject)) {
-				if (type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) {
+				if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) {
 					return null;
 				}
-				Object blank = (Object)Activator.CreateInstance(type);
+				Object blank = (Object)Activator.CreateInstance(type, true);
 				blank.name = name;
 				return blank;
 			}
 			if (type == typeof(Collider)) {
 				type = typeof(BoxCollider);
 			}
-			if (type.IsAbstract || path.Contains(type) || (typeof(Component).IsAssignableFrom(type) && type.GetConstructor(Type.EmptyTypes) == null)) {
+			if (type.IsAbstract || path.Contains(type) || (typeof(Component).IsAssignableFrom(type) && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)) {
 				return null;
 			}
 			bool asset = owner.isAsset;

@@ -187,7 +187,7 @@ namespace UnityEngine
 		}
 
 		public Component AddComponent(Type type) {
-			Component component = (Component)Activator.CreateInstance(type);
+			Component component = (Component)Activator.CreateInstance(type, true);
 			component.gameObjectRef = this;
 			components.Add(component);
 			PlayerLoop.ComponentAdded(component);

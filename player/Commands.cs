@@ -1,0 +1,94 @@
+// The typed commands of the start: what the player's screen and touches would do.
+//   frames N | wait SECONDS | click NAME | call NAME METHOD [ARG] | show | quit
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+public static class Commands
+{
+	public static bool Quitted { get; private set; }
+
+	/// <summary>Opens the first scene, as the player does when the app starts.</summary>
+	public static void Boot() {
+		Quitted = false;
+		PlayerLoop.SceneBuilder = Scenes.Build;
+		PlayerLoop.LoadScene(Config.Scene.bootstrap.ToString());
+	}
+
+	/// <summary>Runs one command line and returns what it prints.</summary>
+	public static string Run(string line) {
+		string[] words = line.Trim().Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) {
+			return "";
+		}
+		switch (words[0]) {
+			case "frames":
+				PlayerLoop.RunFrames(int.Parse(words[1], CultureInfo.InvariantCulture));
+				return "";
+			case "wait":
+				PlayerLoop.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
+				return "";
+			case "click":
+				return Send(words[1], "OnClick", null);
+			case "call":
+				return Send(words[1], words[2], words.Length > 3 ? words[3] : null);
+			case "show":
+				return Show();
+			case "quit":
+				PlayerLoop.Quit();
+				Quitted = true;
+				return "";
+			default:
+				return "unknown command: " + words[0] + "\n";
+		}
+	}
+
+	/// <summary>The active object of that name; a '/' path picks a child of it.</summary>
+	public static GameObject Find(string path) {
+		string[] parts = path.Split(new[] { '/' }, 2);
+		foreach (GameObject candidate in PlayerLoop.ActiveObjects().Where(g => g.name == parts[0])) {
+			Transform found = parts.Length == 1 ? candidate.transform : candidate.transform.Find(parts[1]);
+			if (found != null && found.gameObject.activeInHierarchy) {
+				return found.gameObject;
+			}
+		}
+		return null;
+	}
+
+	private static string Send(string name, string method, string argument) {
+		GameObject target = Find(name);
+		if (target == null) {
+			return "no active object named " + name + "\n";
+		}
+		target.SendMessage(method, argument);
+		return "";
+	}
+
+	/// <summary>The screen as text: the scene's name, then each active object carrying a label
+	/// or a sprite, with the label's text and the sprite's name.</summary>
+	private static string Show() {
+		StringBuilder screen = new StringBuilder();
+		screen.Append("scene ").Append(Application.loadedLevelName).Append('\n');
+		foreach (GameObject g in PlayerLoop.ActiveObjects()) {
+			UILabel label = g.GetComponent<UILabel>();
+			UISprite sprite = g.GetComponent<UISprite>();
+			if ((label != null && label.enabled) || (sprite != null && sprite.enabled)) {
+				screen.Append("  ").Append(Path(g.transform));
+				if (label != null) {
+					screen.Append(" \"").Append((label.text ?? "").Replace("\n", "\\n")).Append('"');
+				}
+				if (sprite != null) {
+					screen.Append(" [").Append(sprite.spriteName).Append(']');
+				}
+				screen.Append('\n');
+			}
+		}
+		return screen.ToString();
+	}
+
+	private static string Path(Transform t) {
+		return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+	}
+}

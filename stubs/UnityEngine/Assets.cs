@@ -128,7 +128,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
-	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value". '#' starts a comment.</summary>
+	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
+	/// takes "[PATH/]Comp.Method". '#' starts a comment.</summary>
 	internal static class PrefabFile
 	{
 		internal static GameObject Read(string file, string name) {
@@ -216,13 +217,32 @@ namespace UnityEngine
 			if (type == null) {
 				throw new UnityException(file + ": " + className + " has no member " + member);
 			}
-			object parsed = ParseValue(value, type);
+			object parsed = IsEventList(type) ? Bind(root, type, value, field?.GetValue(component) ?? property.GetValue(component)) : ParseValue(value, type);
 			if (field != null) {
 				field.SetValue(component, parsed);
 			}
 			else {
 				property.SetValue(component, parsed);
 			}
+		}
+
+		/// <summary>A list whose items are made from a target script and a method name, as a
+		/// button's event delegates are.</summary>
+		private static bool IsEventList(Type type) {
+			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)
+				&& type.GetGenericArguments()[0].GetConstructor(new[] { typeof(MonoBehaviour), typeof(string) }) != null;
+		}
+
+		/// <summary>"Comp.Method" or "PATH/Comp.Method": adds a delegate calling that script's method.</summary>
+		private static object Bind(GameObject root, Type listType, string value, object existing) {
+			System.Collections.IList list = (System.Collections.IList)(existing ?? Activator.CreateInstance(listType));
+			int slash = value.LastIndexOf('/');
+			GameObject owner = slash < 0 ? root : Child(root, value.Substring(0, slash));
+			string target = value.Substring(slash + 1);
+			int dot = target.IndexOf('.');
+			Component script = owner.GetComponent(target.Substring(0, dot));
+			list.Add(Activator.CreateInstance(listType.GetGenericArguments()[0], script, target.Substring(dot + 1)));
+			return list;
 		}
 
 		private static object ParseValue(string value, Type type) {

@@ -117,7 +117,8 @@ namespace UnityEngine
 		private const int MaxDepth = 3;
 
 		/// <summary>Gives every unwired reference field of the game's scripts in this tree a blank
-		/// placeholder: a child named after the field, carrying the field's component type.</summary>
+		/// placeholder: a child named after the field, carrying the field's component type. A child
+		/// of that name that already carries the type is used as it is.</summary>
 		internal static void Fill(GameObject root) {
 			foreach (Transform t in root.transform.SelfAndDescendants().ToList()) {
 				foreach (Component component in t.gameObject.components.ToList()) {
@@ -166,6 +167,20 @@ namespace UnityEngine
 			}
 			if (type.IsAbstract || path.Contains(type) || (typeof(Component).IsAssignableFrom(type) && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)) {
 				return null;
+			}
+			// A child of that name that the scene or prefab already holds is the wiring itself.
+			Transform named = owner.transform.Find(name);
+			if (named != null) {
+				if (type == typeof(GameObject)) {
+					return named.gameObject;
+				}
+				if (type == typeof(Transform)) {
+					return named;
+				}
+				Component wired = named.gameObject.GetComponent(type);
+				if (wired != null) {
+					return wired;
+				}
 			}
 			bool asset = owner.isAsset;
 			if (asset) {

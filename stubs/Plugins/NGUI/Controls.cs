@@ -14,6 +14,11 @@ public class EventDelegate
 		this.callback = callback;
 	}
 
+	/// <summary>A delegate wired in a prefab: calls the named method of the target script.</summary>
+	public EventDelegate(MonoBehaviour target, string methodName) {
+		callback = () => PlayerLoop.CallMessage(target, methodName, null, false);
+	}
+
 	/// <summary>Adds the callback to the list unless it is already there.</summary>
 	public static void Add(List<EventDelegate> list, Callback callback) {
 		foreach (EventDelegate existing in list) {

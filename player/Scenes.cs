@@ -12,6 +12,7 @@ public static partial class Scenes
 
 	static Scenes() {
 		table["Bootstrap"] = Bootstrap;
+		table["HighschoolMap"] = HighschoolMap;
 		AddClassroom(table);
 	}
 
@@ -40,8 +41,58 @@ public static partial class Scenes
 		return go;
 	}
 
+	/// <summary>Sets a value as a prefab line does: "Comp.member = value".</summary>
+	public static GameObject Set(GameObject go, string line) {
+		PrefabFile.Assign(go, line, go.name);
+		return go;
+	}
+
+	private static GameObject Camera(params string[] effects) {
+		GameObject camera = Make("Main Camera", "Camera");
+		foreach (string effect in effects) {
+			camera.AddComponent(effect);
+		}
+		camera.tag = "MainCamera";
+		return camera;
+	}
+
+	/// <summary>The persistent set: app, storages, managers and the plug-in wrappers. AppManager
+	/// wakes before the storages, so a reset it makes on a new version reaches them, and before
+	/// IAPManager, which reads its environment.</summary>
 	private static void Bootstrap() {
-		Make("Main Camera", "Camera").tag = "MainCamera";
+		Camera();
+		UnityEngine.Object.DontDestroyOnLoad(Make("MasterAudio", "MasterAudio"));
+		foreach (string wrapper in new[] { "KontagentManager", "AdjustManager", "MobileAppTrackingManager" }) {
+			Make(wrapper, wrapper);
+		}
+		Make("App", "StorageManager", "AppManager", "ProgressStorage", "SettingsStorage", "TutorialStorage", "ResourceManager", "UniRate", "UniRateManager");
+		foreach (string manager in new[] { "GameManager", "TimeManager", "LanguageManager", "ProgressManager", "AATKitManager", "ShareManager", "IAPManager", "IrisManager" }) {
+			Make(manager, manager);
+		}
+		Make("LoadingScreenManager", "LoadingScreenManager");
+	}
+
+	/// <summary>The school map: PopupManager starts before HighschoolMapScript, which opens the
+	/// main menu through it; one MissionRoom object a room.</summary>
+	private static void HighschoolMap() {
+		Camera("BlurEffect");
+		Make("PopupManager", "Animator", "PopupManager");
+		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		Make("AchievementManager", "AchievementManager");
+		Make("TutorialManager", "TutorialManager");
+		Make("Bootstrap", "BootstrapScript");
+		foreach (Config.Room.uuids room in Enum.GetValues(typeof(Config.Room.uuids))) {
+			GameObject roomObject = Make(room.ToString(), "UISprite", "BoxCollider", "RoomMissionScript");
+			roomObject.tag = "MissionRoom";
+			Set(roomObject, "RoomMissionScript.uuid = " + room);
+		}
+		GameObject map = Make("HighschoolMap", "HighschoolMapScript");
+		GameObject chapter = Child(map, "Chapter", "UILabel", "UIChapterScript");
+		Child(chapter, "chapterProgressLabel", "UILabel");
+		Child(chapter, "chapterGradeLabel", "UILabel");
+		GameObject money = Child(map, "moneyContainer");
+		Child(money, "Dollar", "UILabel", "UIDollarScript");
+		money.SetActive(false);
 	}
 
 	static partial void AddClassroom(Dictionary<string, Action> scenes);

@@ -193,7 +193,7 @@ namespace UnityEngine
 			target.AddComponent(type);
 		}
 
-		private static void Assign(GameObject root, string line, string file) {
+		internal static void Assign(GameObject root, string line, string file) {
 			int equals = line.IndexOf('=');
 			string target = line.Substring(0, equals).Trim();
 			string value = line.Substring(equals + 1).Trim();
@@ -254,6 +254,9 @@ namespace UnityEngine
 			}
 			if (type == typeof(bool)) {
 				return bool.Parse(value);
+			}
+			if (value.Length == 0 && typeof(System.Collections.IList).IsAssignableFrom(type)) {
+				return Activator.CreateInstance(type);
 			}
 			if (type == typeof(Vector3)) {
 				float[] parts = value.Trim('(', ')').Split(',').Select(p => float.Parse(p, CultureInfo.InvariantCulture)).ToArray();

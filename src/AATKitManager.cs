@@ -36,7 +36,7 @@ public class AATKitManager : Singleton<AATKitManager>
 					// starts in this run and every public method does nothing.
 					if(ProgressStorage.Instance.GetChapter() <= 1 && ProgressStorage.Instance.GetUnlockedChapter() <= 1)
 					{
-						if (AppManager.Instance.GetEnvironment() == AppManager.ApplicationEnvironment.Production)
+						if (AppManager.Instance.GetEnvironment() == Config.General.environments.Production)
 						{
 							AATKitBinding.Init(gameObject.name);
 						}
@@ -177,7 +177,7 @@ public class AATKitManager : Singleton<AATKitManager>
 					AATKitBinding.ShowPlacement(placementName);
 				}
 				
-				if (AppManager.Instance.GetEnvironment() != AppManager.ApplicationEnvironment.Production)
+				if (AppManager.Instance.GetEnvironment() != Config.General.environments.Production)
 				{
 					Debug.Log("onHaveAd event: " + placementName);
 				}
@@ -185,7 +185,7 @@ public class AATKitManager : Singleton<AATKitManager>
 
 			public void OnNoAd(string placementName)
 			{
-				if (AppManager.Instance.GetEnvironment() != AppManager.ApplicationEnvironment.Production)
+				if (AppManager.Instance.GetEnvironment() != Config.General.environments.Production)
 				{
 					Debug.Log("onNoAd event: " + placementName);
 				}
@@ -193,7 +193,7 @@ public class AATKitManager : Singleton<AATKitManager>
 
 			public void OnPauseForAd(string placementName)
 			{
-				if (AppManager.Instance.GetEnvironment() != AppManager.ApplicationEnvironment.Production)
+				if (AppManager.Instance.GetEnvironment() != Config.General.environments.Production)
 				{
 					Debug.Log("onPauseForAd event: " + placementName);
 				}
@@ -201,7 +201,7 @@ public class AATKitManager : Singleton<AATKitManager>
 
 			public void OnResumeAfterAd(string placementName)
 			{
-				if (AppManager.Instance.GetEnvironment() != AppManager.ApplicationEnvironment.Production)
+				if (AppManager.Instance.GetEnvironment() != Config.General.environments.Production)
 				{
 					Debug.Log("onResumeAfterAd event: " + placementName);
 				}
@@ -209,7 +209,7 @@ public class AATKitManager : Singleton<AATKitManager>
 
 			public void OnShowingEmpty(string placementName)
 			{
-				if (AppManager.Instance.GetEnvironment() != AppManager.ApplicationEnvironment.Production)
+				if (AppManager.Instance.GetEnvironment() != Config.General.environments.Production)
 				{
 					Debug.Log("onShowingEmpty event: " + placementName);
 				}
@@ -217,7 +217,7 @@ public class AATKitManager : Singleton<AATKitManager>
 
 			public void OnOrientationChange(string orientation)
 			{
-				if (AppManager.Instance.GetEnvironment() != AppManager.ApplicationEnvironment.Production)
+				if (AppManager.Instance.GetEnvironment() != Config.General.environments.Production)
 				{
 					Debug.Log("onOrientationChange event: " + orientation);
 				}

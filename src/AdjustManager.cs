@@ -31,7 +31,7 @@ public class AdjustManager : Singleton<AdjustManager>
 
 					// Builds outside production report to the sandbox with verbose logging,
 					// keeping test installs out of production data.
-					if (AppManager.Instance.GetEnvironment() != AppManager.ApplicationEnvironment.Production)
+					if (AppManager.Instance.GetEnvironment() != Config.General.environments.Production)
 					{
 						environment = com.adjust.sdk.AdjustUtil.AdjustEnvironment.Sandbox;
 						level = com.adjust.sdk.AdjustUtil.LogLevel.Verbose;

@@ -149,7 +149,7 @@ public class AppManager : AppStorage {
 		SaveStorage();
 	}
 
-	public Config.App.environment GetEnvironment() {
+	public Config.General.environments GetEnvironment() {
 		return xmlAppLoader.GetEnvironment();
 	}
 

@@ -267,7 +267,7 @@ public class CharacterMainController : CharacterStorage, IWaypoint {
 	/// change made.
 	/// </summary>
 	public bool SetMovingStatus(WaypointScript.status movingStatus) {
-		if (movingStatus == WaypointScript.status.Initial) {
+		if (movingStatus == WaypointScript.status.PathReady) {
 
 			waypointScript.SetMoveSpeed(GetMoveSpeed());
 			this.isMoving = true;

@@ -62,7 +62,7 @@ public class CharacterScript : CCMonoBehaviour, IWaypoint
 	{
 		switch (movingStatus)
 		{
-		case WaypointScript.status.Moving:
+		case WaypointScript.status.PathReady:
 			isMoving = true;
 			return true;
 
@@ -103,7 +103,7 @@ public class CharacterScript : CCMonoBehaviour, IWaypoint
     {
    		switch (status)
    		{
-   			case WaypointActionScript.status.Finished:
+   			case WaypointActionScript.status.ViewRotationFinished:
    				isInAction = false;
    				isMoving = true;
    				break;

@@ -80,7 +80,7 @@ public class CheatersClubScript : Singleton<CheatersClubScript>
 		
 		foreach (KeyValuePair<string, TubeMailStorage> entry in tubeMailDictionary.GetAvailableTubeMails())
 		{
-			if(entry.Value.GetTubeMailType() == XMLTubeMailLoader.TubeMailType.missions)
+			if(entry.Value.GetTubeMailType() == Config.TubeMail.types.Mission)
 			{
 				UIPanel uiPanel = viewport.GetComponent<UIPanel>();
 				// Limits come from the panel clip rect (center x,y and size z,w) relative to the

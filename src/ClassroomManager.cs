@@ -66,7 +66,7 @@ public class ClassroomManager : Singleton<ClassroomManager>
 	/// </summary>
 	private void PrepareMissionGoals()
 	{
-		GameObject[] targetPupils = Singleton<ClassroomRendererManager>.Instance.GetTargetPupils();
+		List<GameObject> targetPupils = Singleton<ClassroomRendererManager>.Instance.GetTargetPupils();
 		
 		foreach(GameObject objective in targetPupils)
 		{

@@ -282,7 +282,7 @@ public class ClassroomRendererManager : Singleton<ClassroomRendererManager>
         // Every mission starts in cheater placement. Only the tutorial branch below switches to
         // Idle.
         Singleton<TouchStateManager>.Instance.SetState(TouchStateManager.states.CheaterPlacement);
-        if( missionType == Config.Mission.types.Story || missionType == Config.Mission.types.Resource || missionType == Config.Mission.types.Practice)
+        if( missionType == Config.Mission.types.Standard || missionType == Config.Mission.types.Resource || missionType == Config.Mission.types.Practice)
         {
             return;
         }

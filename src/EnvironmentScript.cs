@@ -8,9 +8,9 @@ using UnityEngine;
 /// </summary>
 public class EnvironmentScript : CCMonoBehaviour
 {
-	public List<Config.App.environment> environment = new List<Config.App.environment>
+	public List<Config.General.environments> environment = new List<Config.General.environments>
 	{
-		Config.App.environment.Development
+		Config.General.environments.Development
 	};
 
 	private void Start()

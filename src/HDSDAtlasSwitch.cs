@@ -20,7 +20,7 @@ public class HDSDAtlasSwitch : Singleton<HDSDAtlasSwitch> {
 	public UIAtlas RegisterAtlas(Config.ResourcePath.spriteAtlasses atlasName) {
 		foreach(UIAtlas atlas in referenceAtlasList) {
 			if(atlas.name == atlasName.ToString()) {
-				// Example: "Atlases/hd/<atlasName>hd".
+				// Example: "Atlases/HD/<atlasName>HD".
 				string filePath = "Atlases/" + resolution + "/" + atlasName + resolution;
 				GameObject atlasObject = Resources.Load<GameObject>(filePath);
 				if(atlasObject != null) {
@@ -40,7 +40,7 @@ public class HDSDAtlasSwitch : Singleton<HDSDAtlasSwitch> {
 	/// Affects only atlases registered after this call.
 	/// </summary>
 	public void ToggleHDSD() {
-		resolution = (resolution == Config.App.resolution.sd ? Config.App.resolution.hd : Config.App.resolution.sd);
+		resolution = (resolution == Config.App.resolution.SD ? Config.App.resolution.HD : Config.App.resolution.SD);
 	}
 
 	public void OnDestroy() {

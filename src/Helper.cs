@@ -198,7 +198,7 @@ public class Helper {
     {
         // Failing outcomes override everything else; detention points then decide before time is
         // considered.
-        if (status == ClassroomManager.status.GameOverDetention || status == ClassroomManager.status.GameOverFailed)
+        if (status == ClassroomManager.status.GameOverDetention || status == ClassroomManager.status.GameOverTime)
         {
             return Config.Mission.grades.F;
         }

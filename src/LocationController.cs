@@ -47,7 +47,7 @@ public class LocationController : LocationStorage
 				case (Config.Location.uuids.ResearchLaboratory): Singleton<PopupManager>.Instance.OpenResearchLaboratory(); Singleton<KontagentManager>.Instance.FireEvent(Config.Location.uuids.ResearchLaboratory.ToString(), "cheaters_club", "open_location"); break;
 				// Achievements open only in the Development environment and fire no analytics
 				// event.
-				case (Config.Location.uuids.Achievements): if(AppManager.Instance.GetEnvironment() == Config.App.environment.Development){Singleton<PopupManager>.Instance.OpenAchievements();} break;
+				case (Config.Location.uuids.Achievements): if(AppManager.Instance.GetEnvironment() == Config.General.environments.Development){Singleton<PopupManager>.Instance.OpenAchievements();} break;
 				case (Config.Location.uuids.GadgetWorkBench): Singleton<PopupManager>.Instance.OpenGadgetWorkBench(); Singleton<KontagentManager>.Instance.FireEvent(Config.Location.uuids.GadgetWorkBench.ToString(), "cheaters_club", "open_location"); break;
 				// The CheatersClub location opens the janitor's diary and reports the event under
 				// the JanitorsDesk uuid, not CheatersClub.

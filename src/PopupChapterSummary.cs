@@ -91,9 +91,9 @@ public class PopupChapterSummary : CCMonoBehaviour, IPopupController
             MissionStorage storage = entry.Value;
             if (storage.GetGrade() != Config.Mission.grades.None)   // a grade is needed - sum-up if not none
             {
-                // Only Subject, Special and Advanced missions count; other graded types are
+                // Only Standard, Special and Advanced missions count; other graded types are
                 // skipped.
-                if (storage.GetMissionType() == Config.Mission.types.Subject || storage.GetMissionType() == Config.Mission.types.Special || storage.GetMissionType() == Config.Mission.types.Advanced) //Normal and boss missions
+                if (storage.GetMissionType() == Config.Mission.types.Standard || storage.GetMissionType() == Config.Mission.types.Special || storage.GetMissionType() == Config.Mission.types.Advanced) //Normal and boss missions
                 {
                     // Ask for grades of subject missions and special boss missions
                     subjectGradesSum += Config.Mission.gradeToScoreFactor[Config.Mission.grades.APlus];

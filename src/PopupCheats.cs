@@ -165,8 +165,8 @@ public class PopupCheats : CCMonoBehaviour, IPopupController
         //Reset all skills
         foreach (Config.Skills.uuids skill in (Config.Skills.uuids[])Enum.GetValues(typeof(Config.Skills.uuids)))
         {
-            // Default and None are placeholder entries with no storage of their own.
-            if (skill != Config.Skills.uuids.Default && skill != Config.Skills.uuids.None)
+            // Global and None are placeholder entries with no storage of their own.
+            if (skill != Config.Skills.uuids.Global && skill != Config.Skills.uuids.None)
             {
                 SkillStorage skillStorage = Singleton<StorageManager>.Instance.GetSkillStorage(skill); //Get the skill storage
                 skillStorage.Reset(); //Reset skill
@@ -200,7 +200,7 @@ public class PopupCheats : CCMonoBehaviour, IPopupController
         //Learn all skills
         foreach (Config.Skills.uuids skill in (Config.Skills.uuids[])Enum.GetValues(typeof(Config.Skills.uuids)))
         {
-            if (skill != Config.Skills.uuids.Default && skill != Config.Skills.uuids.None)
+            if (skill != Config.Skills.uuids.Global && skill != Config.Skills.uuids.None)
             {
                 SkillStorage skillStorage = Singleton<StorageManager>.Instance.GetSkillStorage(skill); //Get the skill storage
                 int maxLevel = skillStorage.GetMaxLevel();

@@ -54,7 +54,7 @@ public class PopupCheatsChapterMissionList : CCMonoBehaviour
         foreach (KeyValuePair<string, MissionStorage> entry in missions)
         {
             MissionStorage storage = entry.Value;
-            if (storage.GetMissionType() == Config.Mission.types.Subject || storage.GetMissionType() == Config.Mission.types.Special || storage.GetMissionType() == Config.Mission.types.Advanced) // Normal and Boss missions
+            if (storage.GetMissionType() == Config.Mission.types.Standard || storage.GetMissionType() == Config.Mission.types.Special || storage.GetMissionType() == Config.Mission.types.Advanced) // Normal and Boss missions
             {
                 items.Add(storage.GetUuid().ToString()); // fill popup list box with items/missions
             }

@@ -41,8 +41,9 @@ public class PopupJanitorsDiaryGadgetSelection : CCMonoBehaviour
             {
                     GadgetStorage gadget = (GadgetStorage)Singleton<StorageManager>.Instance.GetGadgetStorage(gadgetType);
 
-                    // Only gadgets the player owns and that have a real type get a row.
-                    if (gadget.GetAmount() > 0 && gadget.GetGadgetType() != Config.Gadget.types.None)
+                    // Only owned gadgets that are installed at the desk (not those used during exams)
+                    // get a row.
+                    if (gadget.GetAmount() > 0 && gadget.GetGadgetType() != Config.Gadget.types.MissionInstant)
                     {
                         GameObject listItem = Instantiate(this.itemBlueprint) as GameObject;
                         PopupJanitorsDiaryGadgetSpotItem popupGadgetSpotItem = listItem.GetComponent<PopupJanitorsDiaryGadgetSpotItem>();

@@ -44,7 +44,7 @@ public class PopupJanitorsDiaryGadgetSpot : CCMonoBehaviour
         {
                 GadgetStorage gadget = (GadgetStorage)Singleton<StorageManager>.Instance.GetGadgetStorage(gadgetType);
 
-                if (gadget.GetAmount() > 0 && gadget.GetGadgetType() != Config.Gadget.types.None)
+                if (gadget.GetAmount() > 0 && gadget.GetGadgetType() != Config.Gadget.types.MissionInstant)
                 {
                     hasGadgets = true;
                     break;

@@ -37,8 +37,9 @@ public class PopupJanitorsDiaryTeacherPage : CCMonoBehaviour
 				this.teacherList[i].EnableButton(false);
 			}
 
-			// The Witch is always shown first, even if that teacher has not been met yet.
-			if (this.teacherList[i].GetUuid() == Config.MapEditor.teacherTypes.Witch)
+			// Mrs. Strickler (Watchdog) is always shown first, even if that teacher has not been met
+			// yet.
+			if (this.teacherList[i].GetUuid() == Config.MapEditor.teacherTypes.Watchdog)
 			{
 				// currentActiveTeacher must be set before ShowTeacherInfo, which deactivates it
 				// first. Without it the first call would fail on null.

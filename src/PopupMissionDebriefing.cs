@@ -568,14 +568,14 @@ public class PopupMissionDebriefing : CCMonoBehaviour, IPopupController
 	}
 
 	/// <summary>
-	/// Detention and an unfinished (still playing) status both count as F. Otherwise the grade
+	/// Detention and running out of time both count as F. Otherwise the grade
 	/// comes from detection points: 2 gives C, 1 gives B, and 0 is graded by the share of time
 	/// used.
 	/// </summary>
 	private Config.Mission.grades GetGrade()
 	{
 		// If mission is failed, by tardiness in e.g. stealth game
-		if(status == ClassroomManager.status.GameOverDetention || status == ClassroomManager.status.Playing)
+		if(status == ClassroomManager.status.GameOverDetention || status == ClassroomManager.status.GameOverTime)
 		{
 			return Config.Mission.grades.F;
 		}

@@ -196,7 +196,7 @@ public class ProgressManager : Singleton<ProgressManager>
 	/// <param name="step">Step.</param>
 	public bool CheckProgressStep(Config.Progress.progressSteps step)
 	{
-		Config.Progress.progressSteps currentStep = Config.Progress.progressSteps.Idle;
+		Config.Progress.progressSteps currentStep = Config.Progress.progressSteps.None;
 		// The stored event string is parsed on every check, so it must match a progressSteps name.
 		currentStep = Parse.StringToEnum<Config.Progress.progressSteps>(ProgressStorage.Instance.GetCurrentProgressEvent());
 		if(currentStep == step)
@@ -517,7 +517,7 @@ public class ProgressManager : Singleton<ProgressManager>
 			// not lower the chapter grade.
 			if(localMission.GetGrade() != Config.Mission.grades.None)
 			{
-				if(localMission.GetMissionType() == Config.Mission.types.Normal || localMission.GetMissionType() == Config.Mission.types.Special || localMission.GetMissionType() == Config.Mission.types.Advanced)
+				if(localMission.GetMissionType() == Config.Mission.types.Standard || localMission.GetMissionType() == Config.Mission.types.Special || localMission.GetMissionType() == Config.Mission.types.Advanced)
 				{
 					maxScore += Config.Mission.gradeToScoreFactor[Config.Mission.grades.APlus];
 					score += Config.Mission.gradeToScoreFactor[localMission.GetGrade()];
@@ -555,7 +555,7 @@ public class ProgressManager : Singleton<ProgressManager>
 	/// <returns><c>true</c>, if for current progress step was checked, <c>false</c> otherwise.</returns>
 	public bool CheckForCurrentProgressStep()
 	{
-		Config.Progress.progressSteps currentStep = Config.Progress.progressSteps.Idle;
+		Config.Progress.progressSteps currentStep = Config.Progress.progressSteps.None;
 		currentStep = Parse.StringToEnum<Config.Progress.progressSteps>(ProgressStorage.Instance.GetCurrentProgressEvent());
 		//check for  these has to be done in popup
 		if(currentStep == Config.Progress.progressSteps.ChapterSummaryFinished)

@@ -47,7 +47,7 @@ public class SkillGroupCharmController : SkillGroupCharmStorage, ISkillControlle
         // reaches 20.
         if (GetUsageCounter() >= 20 && Singleton<GameManager>.Instance.GetMissionStorage().GetMissionType() != Config.Mission.types.Practice)
         {
-            Singleton<AchievementManager>.Instance.SetBooleanAchievementValue(Config.Achievements.uuids.MissionsUsedASkill20Times);
+            Singleton<AchievementManager>.Instance.SetBooleanAchievementValue(Config.Achievements.uuids.MissionsUsedASkill20Times, true);
         }
     }
 

@@ -20,7 +20,7 @@ public class SkillPathfinderController : SkillPathfinderStorage, ISkillControlle
             AddingUsageCounter();
             if (GetUsageCounter() >= 10 && Singleton<GameManager>.Instance.GetMissionStorage().GetMissionType() != Config.Mission.types.Practice)
             {
-                Singleton<AchievementManager>.Instance.SetBooleanAchievementValue(Config.Achievements.uuids.MissionsUsedSpecialAbility10Times);
+                Singleton<AchievementManager>.Instance.SetBooleanAchievementValue(Config.Achievements.uuids.MissionsUsedSpecialAbility10Times, true);
             }
         }
     }

@@ -129,8 +129,8 @@ public class SkillSelectionCardScript : CCMonoBehaviour
 			
 			SkillStorage skillStorage = null;
 			
-			// None and Null mark an empty slot and have no skill storage to look up.
-			if(skillSlotList[i].GetSkillUUID() != Config.Skills.uuids.None && skillSlotList[i].GetSkillUUID() != Config.Skills.uuids.Null)
+			// None and Global mark an empty slot and have no skill storage to look up.
+			if(skillSlotList[i].GetSkillUUID() != Config.Skills.uuids.None && skillSlotList[i].GetSkillUUID() != Config.Skills.uuids.Global)
 			{
 			 	skillStorage = StorageManager.Instance.GetSkillStorage(skillSlotList[i].GetSkillUUID());
 			}

@@ -183,8 +183,8 @@ public class StartMissionScript : CCMonoBehaviour
 		{
 			foreach (Config.Skills.uuids skillId in System.Enum.GetValues(typeof(Config.Skills.uuids)))
 			{
-				// None and Null are placeholders, and DistributionLink is left out of this check.
-				if(skillId == Config.Skills.uuids.Null || skillId == Config.Skills.uuids.None || skillId == Config.Skills.uuids.DistributionLink)
+				// Global and None are placeholders, and DistributionLink is left out of this check.
+				if(skillId == Config.Skills.uuids.Global || skillId == Config.Skills.uuids.None || skillId == Config.Skills.uuids.DistributionLink)
 					continue;
 					
 				int skillLevel = StorageManager.Instance.GetSkillStorage(skillId).GetLevel();

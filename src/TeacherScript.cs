@@ -149,7 +149,7 @@ public class TeacherScript : CCMonoBehaviour, IWaypoint {
 	// WAYPOINT INTERFACE --------------------------------------------------------
 	public bool SetMovingStatus(WaypointScript.status movingStatus)
 	{
-		if(movingStatus == WaypointScript.status.InMotion)
+		if(movingStatus == WaypointScript.status.PathReady)
 		{
 			isMoving									= true;
 
@@ -219,7 +219,7 @@ public class TeacherScript : CCMonoBehaviour, IWaypoint {
 	// WAYPOINTACTION INTERFACE -------------------------------------------------
 	public void SetActionStatus(WaypointActionScript.status status)
 	{
-		if(status == WaypointActionScript.status.Free)
+		if(status == WaypointActionScript.status.ViewRotationFinished)
 		{
 			isInAction									= false;
 			isMoving									= true;

@@ -52,8 +52,8 @@ public class TeacherSkillAngerManagementScript : TeacherSkill
 
 	private void OnStatusRemove(CharacterStatusScript.status status)
 	{
-		// Waking from sleep starts the skill only when it is not already running.
-		if (!this.isActive && status == CharacterStatusScript.status.Sleeping)
+		// The end of a distraction starts the skill only when it is not already running.
+		if (!this.isActive && status == CharacterStatusScript.status.Distracted)
 		{
 			this.Warning();
 		}
@@ -61,9 +61,9 @@ public class TeacherSkillAngerManagementScript : TeacherSkill
 
 	private void OnStatusAdd(CharacterStatusScript.status status)
 	{
-		if (this.isActive && status == CharacterStatusScript.status.Sleeping)
+		if (this.isActive && status == CharacterStatusScript.status.Distracted)
 		{
-			// Falling asleep cancels a running skill and its pending invokes.
+			// A new distraction cancels a running skill and its pending invokes.
 			this.Reset();
 		}
 	}

@@ -76,8 +76,8 @@ public class TeacherSkillPunisherScript : TeacherSkill
 
 	private void OnStatusAdd (CharacterStatusScript.status status)
 	{
-		// The teacher starting to walk during the warning cancels the skill before Execute fires.
-		if (skillInWarning && status == CharacterStatusScript.status.walking) {
+		// A distraction during the warning cancels the skill before Execute fires.
+		if (skillInWarning && status == CharacterStatusScript.status.Distracted) {
 			Reset ();
 		}
 	}

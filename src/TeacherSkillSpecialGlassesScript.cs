@@ -37,7 +37,7 @@ public class TeacherSkillSpecialGlassesScript : TeacherSkill
 
 	private void OnStatusAdd (CharacterStatusScript.status status)
 	{
-		if (isWarning && status == CharacterStatusScript.status.walking) {
+		if (isWarning && status == CharacterStatusScript.status.Distracted) {
 			Reset ();
 		}
 	}

@@ -34,18 +34,18 @@ public class XMLAppLoader
 		return appXml["app"]["landingPageURL"].InnerText;
 	}
 	
-	public Config.App.environment GetEnvironment(){
-		return Parse.StringToEnum<Config.App.environment>(appXml["app"]["environment"].InnerText);
+	public Config.General.environments GetEnvironment(){
+		return Parse.StringToEnum<Config.General.environments>(appXml["app"]["environment"].InnerText);
 	}
 	
-	public List<Config.App.releaseAction> GetReleaseActions(string version){
-		List<Config.App.releaseAction> returnValue = new List<Config.App.releaseAction>();
+	public List<Config.General.releaseActions> GetReleaseActions(string version){
+		List<Config.General.releaseActions> returnValue = new List<Config.General.releaseActions>();
 		// Every child of releaseActions whose version attribute matches contributes its actions,
 		// so two blocks for one version are merged in file order; no match gives an empty list.
 		foreach(XmlNode releaseActions in appXml["app"]["releaseActions"]){
 			if(releaseActions.Attributes["version"].InnerText == version){
 				foreach(XmlNode action in releaseActions.ChildNodes){
-					returnValue.Add(Parse.StringToEnum<Config.App.releaseAction>(action.InnerText));
+					returnValue.Add(Parse.StringToEnum<Config.General.releaseActions>(action.InnerText));
 				}
 			}
 		}

@@ -30,7 +30,7 @@ namespace Config
                                                                 = new Dictionary<IAPManager.shopType, List<string>>
             {
                 {
-                    IAPManager.shopType.android, new List<string>(8)
+                    IAPManager.shopType.PlayStore, new List<string>(8)
                         {
                             "com.sybemex.cheats4hire.episodetwo",
                             "com.sybemex.cheats4hire.episodethree",
@@ -43,7 +43,7 @@ namespace Config
                         }
                 },
                 {
-                    IAPManager.shopType.iOS, new List<string>(8)
+                    IAPManager.shopType.ITunes, new List<string>(8)
                         {
                             "com.sybemex.cheats4hire.episodeTwo",
                             "com.sybemex.cheats4hire.episodeThree",
@@ -67,7 +67,7 @@ namespace Config
                                                                 = new Dictionary<IAPManager.shopType, Dictionary<productCategorys, List<string>>>
             {
                 {
-                    IAPManager.shopType.android, new Dictionary<productCategorys, List<string>>
+                    IAPManager.shopType.PlayStore, new Dictionary<productCategorys, List<string>>
                         {
                             { 
                                 productCategorys.Chapter, new List<string>(5)
@@ -90,7 +90,7 @@ namespace Config
                         }
                 },
                 {
-                    IAPManager.shopType.iOS, new Dictionary<productCategorys, List<string>>
+                    IAPManager.shopType.ITunes, new Dictionary<productCategorys, List<string>>
                         {
                             { 
                                 productCategorys.Chapter, new List<string>(5)
@@ -124,7 +124,7 @@ namespace Config
                                                                 = new Dictionary<IAPManager.shopType, Dictionary<string, int>>
             {
                 { 
-                    IAPManager.shopType.android, new Dictionary<string, int>(5) 
+                    IAPManager.shopType.PlayStore, new Dictionary<string, int>(5) 
                         {
                             {"com.sybemex.cheats4hire.episodetwo",   2},
                             {"com.sybemex.cheats4hire.episodethree", 3},
@@ -134,7 +134,7 @@ namespace Config
                         }
                 },
                 { 
-                    IAPManager.shopType.iOS, new Dictionary<string, int>(5)
+                    IAPManager.shopType.ITunes, new Dictionary<string, int>(5)
                         {
                             {"com.sybemex.cheats4hire.episodeTwo",   2},
                             {"com.sybemex.cheats4hire.episodeThree", 3},
@@ -155,7 +155,7 @@ namespace Config
                                                                 = new Dictionary<IAPManager.shopType, Dictionary<string, Dictionary<Resource.resourceType, int>>>
             {
                 { 
-                    IAPManager.shopType.android, new Dictionary <string, Dictionary<Resource.resourceType, int>>       
+                    IAPManager.shopType.PlayStore, new Dictionary <string, Dictionary<Resource.resourceType, int>>       
                     {
                         {"com.sybemex.cheats4hire.resourcepackagelarge", new Dictionary<Resource.resourceType, int>
                             {
@@ -178,7 +178,7 @@ namespace Config
                     }
                 },
                 { 
-                    IAPManager.shopType.iOS, new Dictionary <string, Dictionary<Resource.resourceType, int>>       
+                    IAPManager.shopType.ITunes, new Dictionary <string, Dictionary<Resource.resourceType, int>>       
                     {
                         {"com.sybemex.cheats4hire.resourcePackageLarge", new Dictionary<Resource.resourceType, int>
                             {
@@ -212,7 +212,7 @@ namespace Config
                                                                 = new Dictionary<IAPManager.shopType, Dictionary<string, float>>
             {
                 { 
-                    IAPManager.shopType.android, new Dictionary<string, float>
+                    IAPManager.shopType.PlayStore, new Dictionary<string, float>
                     {
                         {"com.sybemex.cheats4hire.episodetwo",           0.99f},
                         {"com.sybemex.cheats4hire.episodethree",         0.99f},
@@ -225,7 +225,7 @@ namespace Config
                     }
                 },
                 {
-                    IAPManager.shopType.iOS, new Dictionary<string, float>
+                    IAPManager.shopType.ITunes, new Dictionary<string, float>
                     {
                         {"com.sybemex.cheats4hire.episodeTwo",           0.99f},
                         {"com.sybemex.cheats4hire.episodeThree",         0.99f},

@@ -46,30 +46,30 @@ namespace Config
 		public static readonly Dictionary<Character.uuids, List<uuids>> 
 			character = new Dictionary<Character.uuids,List<Skills.uuids>>
 		{
-			// Janitor
+			// Nerd
 			{
-				Character.uuids.Janitor, 
+				Character.uuids.Nerd, 
 				new List<Skills.uuids>(){
 					uuids.Copy, uuids.Communicator, uuids.FlyFlap, uuids.Drones
 				}
 			},
-			// Ventman
+			// Cheerleader
 			{
-				Character.uuids.Ventman,  
+				Character.uuids.Cheerleader,  
 				new List<Skills.uuids>(){
 					uuids.Charm, uuids.Threaten, uuids.GroupCharm, uuids.Bribing
 				}
 			},
-			// Cop
+			// Jock
 			{
-				Character.uuids.Cop,
+				Character.uuids.Jock,
 				new List<Skills.uuids>(){
 					uuids.Blowtube, uuids.Signal, uuids.Sneeze, uuids.FireCracker
 				}
 			},
-			// Dean
+			// Janitor
 			{
-				Character.uuids.Dean,  
+				Character.uuids.Janitor,  
 				new List<Skills.uuids>(){
 					uuids.FireAlarm, uuids.TimeBandit, uuids.Discovery, uuids.Pathfinder, uuids.Bees
 				}
@@ -89,6 +89,17 @@ namespace Config
             Delay = 5,
             Speed = 6,
             TriggerChance = 7
+        }
+
+        /// <summary>
+        /// Skill levels, the keys of the per-level tables in Config.Skill.
+        /// </summary>
+        public class levels
+        {
+            public const int First = 1;
+            public const int Second = 2;
+            public const int Third = 3;
+            public const int Fourth = 4;
         }
 
         public enum upgradeConditions

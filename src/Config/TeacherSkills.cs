@@ -45,37 +45,37 @@ namespace Config
         public static Dictionary<MapEditor.teacherTypes, List<uuids>> teacherSkillList = new Dictionary<MapEditor.teacherTypes, List<uuids>>()
         {
             {
-                MapEditor.teacherTypes.Gym,  
+                MapEditor.teacherTypes.Distracted,  
                 new List<uuids>(){
                     uuids.None, uuids.Lullaby, uuids.HearingDevice, uuids.Compensate
                 }
             },
             {
-                MapEditor.teacherTypes.Substitute,  
+                MapEditor.teacherTypes.Watchdog,  
                 new List<uuids>(){
                     uuids.None,uuids.Restrictor, uuids.PetBuff, uuids.Converter 
                 }
             },
             {
-                MapEditor.teacherTypes.History,  
+                MapEditor.teacherTypes.Lovebottom,  
                 new List<uuids>(){
                     uuids.None, uuids.Lovely, uuids.InThought, uuids.SpecialGlasses
                 }
             },
             {
-                MapEditor.teacherTypes.Math,  
+                MapEditor.teacherTypes.DrillInstructor,  
                 new List<uuids>(){
                     uuids.None, uuids.Punisher, uuids.DemotivationalSpeech, uuids.Intimidator
                 }
             },
             {
-                MapEditor.teacherTypes.Biology,  
+                MapEditor.teacherTypes.Headmaster,  
                 new List<uuids>(){
                     uuids.None, uuids.FalseFriend, uuids.AngerManagement, uuids.StayOnTarget, uuids.Immunity
                 }
             },
             {
-                MapEditor.teacherTypes.English,  
+                MapEditor.teacherTypes.Janitor,  
                 new List<uuids>(){
                     uuids.None
                 }

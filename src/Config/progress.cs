@@ -1,6 +1,4 @@
-using Cutscenes;
-using Mission;
-using Achievements;
+using static Config.Cutscenes;
 using System.Collections.Generic;
 namespace Config {
 	public class Progress {

@@ -1,4 +1,4 @@
-using Mission;
+using static Config.Mission;
 using System.Collections.Generic;
 
 namespace Config {

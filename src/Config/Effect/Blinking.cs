@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Config.MiscConfig;
 using UnityEngine;
 
 namespace Config.Effect

@@ -1,4 +1,3 @@
-using Config.MiscConfig;
 using UnityEngine;
 
 namespace Config.Skill

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Skills;
+using static Config.Skills;
 
 namespace Config.Skill
 {

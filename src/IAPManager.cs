@@ -21,7 +21,7 @@ public class IAPManager : Singleton<IAPManager>
 	{
 		DontDestroyOnLoad(gameObject);
 		currentShopType = shopType.PlayStore;
-		if (!Application.isEditor) {
+		if (AppManager.Instance.GetEnvironment () == Config.General.environments.Production) {
 			//Event Handlers
 			GoogleIABManager.billingSupportedEvent += billingSupportedEvent;
 			GoogleIABManager.billingNotSupportedEvent += billingNotSupportedEvent;
@@ -73,7 +73,7 @@ public class IAPManager : Singleton<IAPManager>
 	public void Init()
 	{
 		
-		if (!Application.isEditor) {
+		if (AppManager.Instance.GetEnvironment () == Config.General.environments.Production) {
 			// Show the loading info
 			shopController.SetWaitingForStoreStatus (true);
 			GoogleIAB.init (Config.InAppPurchases.androidKey);
@@ -88,7 +88,7 @@ public class IAPManager : Singleton<IAPManager>
 	*/
 	public bool CheckForShopConnection()
 	{
-		if (!Application.isEditor) {
+		if (AppManager.Instance.GetEnvironment () == Config.General.environments.Production) {
 			if (connectionAndroid) {
 				return true;
 			}
@@ -104,7 +104,7 @@ public class IAPManager : Singleton<IAPManager>
 	*/
 	public bool CheckForInventoryRequest()
 	{
-		if (!Application.isEditor) {
+		if (AppManager.Instance.GetEnvironment () == Config.General.environments.Production) {
 			if (productsAndroid != null) {
 				return true;
 			}
@@ -130,7 +130,7 @@ public class IAPManager : Singleton<IAPManager>
 	public void purchaseProduct(string productName)
 	{	
 		shopController.SetWaitingForStoreStatus(true);
-		if (!Application.isEditor) {
+		if (AppManager.Instance.GetEnvironment () == Config.General.environments.Production) {
 			GoogleIAB.purchaseProduct (productName);
 		} else {
 			UnlockProduct (productName);
@@ -156,7 +156,7 @@ public class IAPManager : Singleton<IAPManager>
 		Dictionary<int, Dictionary<string,string>> sortedList = new Dictionary<int, Dictionary<string,string>>();
 		Dictionary<string, Dictionary<string,string>> unsortedList = new Dictionary<string, Dictionary<string,string>>();
 		
-		if (!Application.isEditor) {
+		if (AppManager.Instance.GetEnvironment () == Config.General.environments.Production) {
 			for (int cnt = 0; cnt < productsAndroid.Count; cnt++) {
 				Dictionary<string,string> ele = new Dictionary<string, string>();
 				ele.Add ("uuid", productsAndroid [cnt].productId);

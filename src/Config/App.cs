@@ -31,7 +31,7 @@ namespace Config
 		/// </summary>
 		public static readonly Dictionary<AATKitPlacement, AATKitBinding.PlacementSize> aatkitPlacements = new Dictionary<AATKitPlacement, AATKitBinding.PlacementSize>()
 		{
-			{ AATKitPlacement.HighschoolMap, AATKitBinding.PlacementSize.Banner320x53 },
+			{ AATKitPlacement.HighschoolMap, AATKitBinding.PlacementSize.Banner },
 			{ AATKitPlacement.MissionDebriefing, AATKitBinding.PlacementSize.Fullscreen }
 		};
 

@@ -10,6 +10,7 @@ public static class AATKitBinding
 	}
 
 	public enum PlacementSize {
+		Banner,
 		Fullscreen
 	}
 

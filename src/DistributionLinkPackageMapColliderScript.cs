@@ -8,7 +8,7 @@ public class DistributionLinkPackageMapColliderScript : CCMonoBehaviour
 		{
 			// Puts the package above the tile under it by this layer offset.
 			int offsetToLayerCharacter = 22;
-			MapRenderer map = Singleton<ClassroomRendererManager>.Instance.GetMap("Map");
+			Map map = Singleton<ClassroomRendererManager>.Instance.GetMap("Map");
 			int tileZIndex = map.GetTileZIndex(collider.GetComponent<MapTileScript>().GetCoordinate());
 			SkillDistributionLinkController.Instance.SetPackageZIndex(tileZIndex + offsetToLayerCharacter);
 		}

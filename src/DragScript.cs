@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Collections;
 
 /// <summary>
 /// Drag input for one classroom character: while the game is paused in cheater placement it drags a

@@ -129,7 +129,8 @@ namespace UnityEngine
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
 	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
-	/// takes "[PATH/]Comp.Method". '#' starts a comment.</summary>
+	/// takes "[PATH/]Comp.Method", an object field "@[PATH]" or another prefab's path, and a list of
+	/// objects one such item a line. '#' starts a comment.</summary>
 	internal static class PrefabFile
 	{
 		internal static GameObject Read(string file, string name) {
@@ -217,7 +218,10 @@ namespace UnityEngine
 			if (type == null) {
 				throw new UnityException(file + ": " + className + " has no member " + member);
 			}
-			object parsed = IsEventList(type) ? Bind(root, type, value, field?.GetValue(component) ?? property.GetValue(component)) : ParseValue(value, type);
+			object current = field != null ? field.GetValue(component) : property.GetValue(component);
+			object parsed = IsEventList(type) ? Bind(root, type, value, current)
+				: IsObjectList(type) && value.Length > 0 ? Append(root, type, value, current)
+				: typeof(Object).IsAssignableFrom(type) ? Reference(root, value, type) : ParseValue(value, type);
 			if (field != null) {
 				field.SetValue(component, parsed);
 			}
@@ -243,6 +247,31 @@ namespace UnityEngine
 			Component script = owner.GetComponent(target.Substring(0, dot));
 			list.Add(Activator.CreateInstance(listType.GetGenericArguments()[0], script, target.Substring(dot + 1)));
 			return list;
+		}
+
+		private static bool IsObjectList(Type type) {
+			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(type.GetGenericArguments()[0]);
+		}
+
+		/// <summary>A list of objects takes one more item a line.</summary>
+		private static object Append(GameObject root, Type listType, string value, object existing) {
+			System.Collections.IList list = (System.Collections.IList)(existing ?? Activator.CreateInstance(listType));
+			list.Add(Reference(root, value, listType.GetGenericArguments()[0]));
+			return list;
+		}
+
+		/// <summary>An object field: "@" is the prefab's root and "@PATH" a child of it (the field's
+		/// component on it, or the object itself); any other value is the Resources path of another
+		/// prefab, as a prefab field refers to one.</summary>
+		private static Object Reference(GameObject root, string value, Type type) {
+			if (!value.StartsWith("@")) {
+				return Resources.Load(value);
+			}
+			Transform target = value.Length == 1 ? root.transform : root.transform.Find(value.Substring(1));
+			if (type == typeof(GameObject)) {
+				return target.gameObject;
+			}
+			return type == typeof(Transform) ? target : target.GetComponent(type);
 		}
 
 		private static object ParseValue(string value, Type type) {

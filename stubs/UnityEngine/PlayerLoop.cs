@@ -357,11 +357,13 @@ namespace UnityEngine
 
 		private static void RunTriggers() {
 			List<Collider> colliders = Physics.ActiveColliders().ToList();
+			// Only a pair where some script takes trigger messages is measured; no other pair is told.
+			bool[] hears = colliders.Select(c => c.gameObject.components.OfType<MonoBehaviour>().Any(HearsTriggers)).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
-					if ((a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Physics.Overlap(a, b)) {
+					if ((hears[i] || hears[j]) && (a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Physics.Overlap(a, b)) {
 						now.Add((a, b));
 					}
 				}
@@ -377,6 +379,11 @@ namespace UnityEngine
 			}
 			touching.Clear();
 			touching.UnionWith(now);
+		}
+
+		private static bool HearsTriggers(MonoBehaviour behaviour) {
+			Type type = behaviour.GetType();
+			return FindMethod(type, "OnTriggerEnter", 1) != null || FindMethod(type, "OnTriggerStay", 1) != null || FindMethod(type, "OnTriggerExit", 1) != null;
 		}
 
 		private static void SendTrigger(Collider a, Collider b, string message) {

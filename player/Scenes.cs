@@ -13,6 +13,7 @@ public static partial class Scenes
 	static Scenes() {
 		table["Bootstrap"] = Bootstrap;
 		table["HighschoolMap"] = HighschoolMap;
+		table["ComicCutscenes"] = ComicCutscenes;
 		AddClassroom(table);
 	}
 

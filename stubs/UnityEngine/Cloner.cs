@@ -107,8 +107,22 @@ namespace UnityEngine
 			}
 		}
 
+		private static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		/// <summary>An item of a copied list or array. A plain object in it (a button's event
+		/// delegate) is copied by value, as Unity serializes it, with its references into the copy
+		/// pointed at the copy.</summary>
 		private static object Remap(object value, Dictionary<Object, Object> map) {
-			return value is Object reference && map.TryGetValue(reference, out Object mapped) ? mapped : value;
+			if (value == null || value is Object || value is string || value.GetType().IsValueType) {
+				return value is Object reference && map.TryGetValue(reference, out Object mapped) ? mapped : value;
+			}
+			object copy = memberwiseClone.Invoke(value, null);
+			foreach (FieldInfo field in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
+				if (field.GetValue(copy) is Object inner && map.TryGetValue(inner, out Object innerMapped)) {
+					field.SetValue(copy, innerMapped);
+				}
+			}
+			return copy;
 		}
 	}
 

@@ -9,14 +9,18 @@ public class EventDelegate
 	public delegate void Callback();
 
 	private readonly Callback callback;
+	private readonly MonoBehaviour target;
+	private readonly string methodName;
 
 	public EventDelegate(Callback callback) {
 		this.callback = callback;
 	}
 
-	/// <summary>A delegate wired in a prefab: calls the named method of the target script.</summary>
+	/// <summary>A delegate wired in a prefab: calls the named method of the target script. The
+	/// target is a field, so a copy of the prefab calls its own script.</summary>
 	public EventDelegate(MonoBehaviour target, string methodName) {
-		callback = () => PlayerLoop.CallMessage(target, methodName, null, false);
+		this.target = target;
+		this.methodName = methodName;
 	}
 
 	/// <summary>Adds the callback to the list unless it is already there.</summary>
@@ -37,6 +41,9 @@ public class EventDelegate
 		foreach (EventDelegate item in list.ToArray()) {
 			if (item.callback != null) {
 				item.callback();
+			}
+			else if (item.target != null) {
+				PlayerLoop.CallMessage(item.target, item.methodName, null, false);
 			}
 		}
 	}

@@ -11,7 +11,7 @@ using UnityEngine;
 public static partial class Scenes
 {
 	private static void ComicCutscenes() {
-		Camera();
+		Camera("BlurEffect");
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("PopupManager", "Animator", "PopupManager");
 		Make("TutorialManager", "TutorialManager");
@@ -38,8 +38,10 @@ public static partial class Scenes
 				panels.Add(panel.GetComponent("PanelScript"));
 				panel.SetActive(false);
 			}
+			cutscenes.Add(cutscene.GetComponent("CutsceneScript"));
 			cutscene.SetActive(false);
 		}
+		Child(manager, "endScreenScript", "UISprite", "EndScreenScript").SetActive(false);
 		GameObject skip = Child(manager, "Skip", "UILabel", "UILabelTranslatorScript", "UIButton");
 		skip.GetComponent<UILabel>().text = "Misc:Skip";
 		skip.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)manager.GetComponent("ComicCutsceneManager"), "SkipCutScene"));

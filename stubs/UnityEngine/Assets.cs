@@ -128,6 +128,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
+	/// "inactive" (the root is stored inactive, as popups are),
 	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
 	/// takes "[PATH/]Comp.Method", an object field "@[PATH]" or another prefab's path, and a list of
 	/// objects one such item a line. '#' starts a comment.</summary>
@@ -144,6 +145,9 @@ namespace UnityEngine
 					}
 					if (line.StartsWith("tag ")) {
 						root.tag = line.Substring(4).Trim();
+					}
+					else if (line == "inactive") {
+						root.SetActiveRaw(false);
 					}
 					else if (line.StartsWith("layer ")) {
 						root.layer = int.Parse(line.Substring(6).Trim(), CultureInfo.InvariantCulture);

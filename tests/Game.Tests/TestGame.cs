@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,13 +11,37 @@ using Xunit;
 /// <summary>Starts the game as the start does, with PlayerPrefs in a file of the test's own.</summary>
 public static class TestGame
 {
-	/// <summary>Throws away the last test's objects and stored data.</summary>
+	private static Dictionary<FieldInfo, object> initialStatics;
+
+	/// <summary>A new install: no stored data, nothing left of the last test.</summary>
 	public static void Fresh() {
-		PlayerLoop.Reset();
 		string prefs = Path.Combine(Path.GetTempPath(), "game-tests-" + Environment.ProcessId + ".prefs");
 		Environment.SetEnvironmentVariable("GAME_PLAYERPREFS", prefs);
 		File.Delete(prefs);
+		Restart();
+	}
+
+	/// <summary>What a new start of the app clears: every object, the scripts' static fields (a
+	/// cached instance, an event's listeners, the remembered start scene) and the PlayerPrefs held in
+	/// memory, which are read from their file again.</summary>
+	public static void Restart() {
+		PlayerLoop.Reset();
 		PlayerPrefs.Forget();
+		if (initialStatics == null) {
+			initialStatics = new Dictionary<FieldInfo, object>();
+			foreach (Type type in typeof(AppManager).Assembly.GetTypes()) {
+				if (!type.IsGenericTypeDefinition) {
+					foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+						if (!field.IsLiteral && !field.IsInitOnly) {
+							initialStatics[field] = field.GetValue(null);
+						}
+					}
+				}
+			}
+		}
+		foreach (KeyValuePair<FieldInfo, object> field in initialStatics) {
+			field.Key.SetValue(null, field.Value);
+		}
 	}
 
 	/// <summary>Boots from the Bootstrap scene and runs frames until the loading screen has opened

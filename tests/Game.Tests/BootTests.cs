@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The start: Bootstrap's persistent set, the loading screen, the school map and the main menu.
+public class BootTests
+{
+	[Fact]
+	public void BootOpensTheMapWithChapterOnesMissionsAndTheMainMenu() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		TestGame.AssertNoErrors();
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		Assert.Equal(new List<string> { "MapTEST1", "MapTEST2", "MapTEST3" }, ProgressStorage.Instance.GetCurrentMissionList());
+		Assert.True(GameObject.Find("MathsRoom").GetComponent<BoxCollider>() != null);
+		Assert.Null(GameObject.Find("ResourceRoom"));
+		string screen = Commands.Run("show");
+		Assert.Contains("MainMenu/NewGame \"New Game\"", screen);
+		Assert.Equal("1.1", PlayerPrefs.GetString("App_store_version"));
+	}
+
+	[Fact]
+	public void NewGamePlaysChapterOnesFirstStepAndARestartContinuesFromIt() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("click MainMenu/NewGame");
+		PlayerLoop.RunFrames(30);
+		TestGame.AssertNoErrors();
+		Assert.Equal("ComicCutscenes", Application.loadedLevelName);
+		Assert.Equal("CutscenePlayed", ProgressStorage.Instance.GetCurrentProgressEvent());
+
+		Commands.Run("quit");
+		TestGame.Restart();
+		TestGame.Boot();
+		TestGame.AssertNoErrors();
+		Assert.True(ProgressStorage.Instance.IsGameStarted());
+		Assert.Equal("CutscenePlayed", ProgressStorage.Instance.GetCurrentProgressEvent());
+	}
+
+	[Fact]
+	public void AnOlderVersionWithAppResetWipesProgressButKeepsBoughtResources() {
+		TestGame.Fresh();
+		PlayerPrefs.SetString("App_store_version", "1.0");
+		PlayerPrefs.SetInt("Progress_store_chapter", 2);
+		PlayerPrefs.SetInt("Mission_MapTEST1_store_grade", 3);
+		PlayerPrefs.SetInt("Resource_Plastic_store_amount", 5);
+		PlayerPrefs.SetInt("Resource_Plastic_store_boughtAmount", 7);
+		TestGame.Boot();
+		TestGame.AssertNoErrors();
+		Assert.Equal("1.1", PlayerPrefs.GetString("App_store_version"));
+		Assert.Equal(1, ProgressStorage.Instance.GetChapter());
+		Assert.False(PlayerPrefs.HasKey("Mission_MapTEST1_store_grade"));
+		ResourceStorage plastic = StorageManager.Instance.GetResourceStorage(Config.Resource.uuids.Plastic);
+		Assert.Equal(7, plastic.GetBoughtAmount());
+		Assert.Equal(7, plastic.GetAmount());
+	}
+}

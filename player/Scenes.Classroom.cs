@@ -48,8 +48,8 @@ public static partial class Scenes
 		}
 
 		GameObject timer = Make("Timer", "UILabel", "Animator", "TimerScript");
-		Link(timer, "TimerScript.timerLabel", timer.GetComponent("UILabel"));
-		Link(timer, "TimerScript.animator", timer.GetComponent("Animator"));
+		Set(timer, "TimerScript.timerLabel = @");
+		Set(timer, "TimerScript.animator = @");
 		GameObject radialMenu = Make("RadialMenu", "RadialMenu");
 		foreach (string piece in new[] { "radialMenuPieceLeft", "radialMenuPieceMiddleLeft", "radialMenuPieceMiddle", "radialMenuPieceMiddleRight", "radialMenuPieceRight" }) {
 			GameObject pieceObject = Child(radialMenu, piece, "UISprite", "BoxCollider", "RadialMenuPiece");

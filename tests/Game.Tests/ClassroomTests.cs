@@ -96,7 +96,8 @@ public class ClassroomTests
 		PlayerLoop.RunFrames(2);
 		Assert.True(Singleton<ClassroomManager>.Instance.IsGameOver());
 		Assert.True(Singleton<ClassroomManager>.Instance.GetMissionGoals().Values.All(done => done));
-		Assert.NotEqual("", Debriefing().stampSuccessful.text);
+		// Done within 60% of the mission time, without detentions: grade A.
+		Assert.Equal("GRADE:A", Debriefing().stampSuccessful.text);
 		Assert.Equal("", Debriefing().stampFailed.text);
 		TestGame.AssertNoErrors();
 	}

@@ -17,7 +17,10 @@ public static partial class Scenes
 	private static void Classroom() {
 		Camera("BlurEffect");
 		Make("TutorialManager", "TutorialManager");
-		Make("PopupManager", "Animator", "PopupManager");
+		// The popups' closing clips end with an event that resets the popup frame.
+		GameObject popups = Make("PopupManager", "Animator", "PopupManager");
+		Set(popups, "Animator.m_ClipEvents = FadeOut:Reset");
+		Set(popups, "Animator.m_ClipEvents = SlideOut:Reset");
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("AchievementManager", "AchievementManager");
 		Make("TouchManager", "TouchManager");

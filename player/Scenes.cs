@@ -77,7 +77,10 @@ public static partial class Scenes
 	/// main menu through it; one MissionRoom object a room.</summary>
 	private static void HighschoolMap() {
 		Camera("BlurEffect");
-		Make("PopupManager", "Animator", "PopupManager");
+		// The popups' closing clips end with an event that resets the popup frame.
+		GameObject popups = Make("PopupManager", "Animator", "PopupManager");
+		Set(popups, "Animator.m_ClipEvents = FadeOut:Reset");
+		Set(popups, "Animator.m_ClipEvents = SlideOut:Reset");
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("AchievementManager", "AchievementManager");
 		Make("TutorialManager", "TutorialManager");

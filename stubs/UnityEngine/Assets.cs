@@ -128,10 +128,11 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
-	/// "inactive" (the root is stored inactive, as popups are),
+	/// "inactive" (the root is stored inactive, as popups are), "inactive PATH" (a child stored
+	/// inactive, as a template that the scripts copy and activate),
 	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
 	/// takes "[PATH/]Comp.Method", an object field "@[PATH]" or another prefab's path, and a list of
-	/// objects one such item a line. '#' starts a comment.</summary>
+	/// values or objects one such item a line. '#' starts a comment.</summary>
 	internal static class PrefabFile
 	{
 		internal static GameObject Read(string file, string name) {
@@ -148,6 +149,9 @@ namespace UnityEngine
 					}
 					else if (line == "inactive") {
 						root.SetActiveRaw(false);
+					}
+					else if (line.StartsWith("inactive ")) {
+						Child(root, line.Substring(9).Trim()).SetActiveRaw(false);
 					}
 					else if (line.StartsWith("layer ")) {
 						root.layer = int.Parse(line.Substring(6).Trim(), CultureInfo.InvariantCulture);
@@ -224,7 +228,7 @@ namespace UnityEngine
 			}
 			object current = field != null ? field.GetValue(component) : property.GetValue(component);
 			object parsed = IsEventList(type) ? Bind(root, type, value, current)
-				: IsObjectList(type) && value.Length > 0 ? Append(root, type, value, current)
+				: IsList(type) && value.Length > 0 ? Append(root, type, value, current)
 				: typeof(Object).IsAssignableFrom(type) ? Reference(root, value, type) : ParseValue(value, type);
 			if (field != null) {
 				field.SetValue(component, parsed);
@@ -253,14 +257,15 @@ namespace UnityEngine
 			return list;
 		}
 
-		private static bool IsObjectList(Type type) {
-			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(type.GetGenericArguments()[0]);
+		private static bool IsList(Type type) {
+			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
 		}
 
-		/// <summary>A list of objects takes one more item a line.</summary>
+		/// <summary>A list takes one more item a line: an object, or a value (a number).</summary>
 		private static object Append(GameObject root, Type listType, string value, object existing) {
 			System.Collections.IList list = (System.Collections.IList)(existing ?? Activator.CreateInstance(listType));
-			list.Add(Reference(root, value, listType.GetGenericArguments()[0]));
+			Type item = listType.GetGenericArguments()[0];
+			list.Add(typeof(Object).IsAssignableFrom(item) ? Reference(root, value, item) : ParseValue(value, item));
 			return list;
 		}
 
@@ -272,6 +277,9 @@ namespace UnityEngine
 				return Resources.Load(value);
 			}
 			Transform target = value.Length == 1 ? root.transform : root.transform.Find(value.Substring(1));
+			if (target == null) {
+				throw new UnityException(root.name + ": no child " + value.Substring(1) + " (yet)");
+			}
 			if (type == typeof(GameObject)) {
 				return target.gameObject;
 			}

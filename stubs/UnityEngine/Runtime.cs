@@ -174,6 +174,12 @@ namespace UnityEngine
 
 		[SerializeField] private float m_Speed = 1;
 		[SerializeField] private RuntimeAnimatorController m_Controller;
+		/// <summary>The events at the end of the controller's clips, "Trigger:Method" each. The
+		/// controller asset is missing, so the scene or prefab that holds the Animator names them.</summary>
+		[SerializeField] private List<string> m_ClipEvents = new List<string>();
+
+		/// <summary>How long a clip plays before its end event.</summary>
+		internal const float ClipLength = 0.5f;
 
 		public float speed {
 			get { return m_Speed; }
@@ -185,8 +191,16 @@ namespace UnityEngine
 			set { m_Controller = value; }
 		}
 
+		/// <summary>Starts the trigger's clip; the method its end event names is sent to this
+		/// object's scripts when the clip ends.</summary>
 		public void SetTrigger(string name) {
 			triggers.Add(name);
+			foreach (string clipEvent in m_ClipEvents.Where(e => e.StartsWith(name + ":"))) {
+				string method = clipEvent.Substring(name.Length + 1);
+				foreach (MonoBehaviour script in gameObject.GetComponents<MonoBehaviour>().Where(b => PlayerLoop.FindMethod(b.GetType(), method, 0) != null)) {
+					PlayerLoop.QueueInvoke(script, method, ClipLength);
+				}
+			}
 		}
 
 		public void ResetTrigger(string name) {

@@ -54,13 +54,13 @@ public class IAPManager : Singleton<IAPManager>
 		} else {
 			for (int cnt = 0; cnt < Config.Resource.typeToResource[Config.Resource.resourceType.standard].Count; cnt++) {
 				ResourceStorage storage = Singleton<StorageManager>.Instance.GetResourceStorage (Config.Resource.typeToResource [Config.Resource.resourceType.standard] [cnt]);
-			storage.AddAmount (Config.InAppPurchases.resourceProducts [Singleton<IAPManager>.Instance.GetShopId()] [productUuid] [Config.Resource.resourceType.standard]);
+			storage.AddAmount (Config.InAppPurchases.resourceProducts [Singleton<IAPManager>.Instance.GetShopId()] [productUuid] [Config.Resource.resourceType.standard], true);
 			storage.SaveStorage ();
 			}
 		
 			for (int cnt = 0; cnt < Config.Resource.typeToResource[Config.Resource.resourceType.speacial].Count; cnt++) {
 				ResourceStorage storage = Singleton<StorageManager>.Instance.GetResourceStorage (Config.Resource.typeToResource [Config.Resource.resourceType.speacial] [cnt]);
-			storage.AddAmount (Config.InAppPurchases.resourceProducts [Singleton<IAPManager>.Instance.GetShopId()] [productUuid] [Config.Resource.resourceType.speacial]);
+			storage.AddAmount (Config.InAppPurchases.resourceProducts [Singleton<IAPManager>.Instance.GetShopId()] [productUuid] [Config.Resource.resourceType.speacial], true);
 			storage.SaveStorage ();	
 			}
 			shopController.InitializeResourcesPage ();

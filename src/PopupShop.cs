@@ -125,7 +125,7 @@ public class PopupShop : CCMonoBehaviour, IPopupController
                     // A chapter more than one ahead of the unlocked chapter is greyed out, except
                     // for the season pass. For example, with chapter 2 unlocked, chapter 3 is
                     // buyable and chapter 4 is disabled.
-                    if (Config.InAppPurchases.chapterProducts[IAPManager.Instance.GetShopId()][products[i]["uuid"]] > (ProgressStorage.Instance.GetUnlockedChapter() + 1) && products[i]["uuid"].ToLower() != "com.lorberixgames.cheats4hire.seasonpass") disable = true;
+                    if (Config.InAppPurchases.chapterProducts[IAPManager.Instance.GetShopId()][products[i]["uuid"]] > (ProgressStorage.Instance.GetUnlockedChapter() + 1) && products[i]["uuid"].ToLower() != "com.sybemex.cheats4hire.seasonpass") disable = true;
                     // Chapters up to the unlocked one count as already bought and get a checkmark.
                     if (Config.InAppPurchases.chapterProducts[IAPManager.Instance.GetShopId()][products[i]["uuid"]] <= ProgressStorage.Instance.GetUnlockedChapter()) isAlreadyBuyed = true;
                     CreateProductItem(products[i], j, category, disable, isAlreadyBuyed);

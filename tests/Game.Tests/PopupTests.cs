@@ -73,4 +73,127 @@ public class PopupTests
 		Assert.False(Shown("Help/First/content"));
 		TestGame.AssertNoErrors();
 	}
+
+	/// <summary>A started game of episode 1 (tutorial done) waiting at the given part for the
+	/// given step, booted to the map and continued from the main menu.</summary>
+	private static void ContinueAt(int part, string step, int unlockedChapter = 1) {
+		TestGame.Fresh();
+		PlayerPrefs.SetString("App_store_version", "1.1");
+		PlayerPrefs.SetInt("Tutorial_store_missionNumber", Config.Tutorial.finishedTutorial);
+		PlayerPrefs.SetInt("Progress_store_gameStarted", 1);
+		PlayerPrefs.SetInt("Progress_store_partNumber", part);
+		PlayerPrefs.SetString("Progress_store_currentProgressEvent", step);
+		PlayerPrefs.SetInt("Progress_store_chapterUnlocked", unlockedChapter);
+		TestGame.Boot();
+		Commands.Run("click MainMenu/continueButton");
+		PlayerLoop.Wait(2);
+	}
+
+	[Fact]
+	public void AnEpisodesSummaryLeadsToThePreviewWhoseBuyButtonOpensTheShop() {
+		ContinueAt(4, "ChapterSummaryFinished");
+		Assert.True(Shown("ChapterSummary/Continue"));
+		Commands.Run("click ChapterSummary/Continue");
+		PlayerLoop.Wait(1);
+		Assert.Equal(5, ProgressStorage.Instance.GetPartNumber());
+		Assert.True(Shown("ChapterPreview/buyNowButton"));
+		Assert.False(Shown("ChapterPreview/goButton"));
+		Commands.Run("click ChapterPreview/buyNowButton");
+		PlayerLoop.Wait(1);
+		Assert.True(Shown("Shop/Buy"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ABoughtEpisodesPreviewGoesOnToIt() {
+		ContinueAt(5, "ChapterPreviewFinished", 2);
+		Assert.False(Shown("ChapterPreview/buyNowButton"));
+		Commands.Run("click ChapterPreview/goButton");
+		PlayerLoop.Wait(1);
+		Assert.Equal(2, ProgressStorage.Instance.GetChapter());
+		Assert.Equal("ChapterMissionsFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
+		TestGame.AssertNoErrors();
+	}
+
+	private static void Cheat(string button) {
+		if (!Shown("Cheats")) {
+			PopupManager.Instance.OpenCheats();
+			PlayerLoop.RunFrames(1);
+		}
+		Commands.Run("click Cheats/" + button);
+	}
+
+	[Fact]
+	public void CheatsChangeMoneySkillPointsAndResources() {
+		Map();
+		Cheat("Plus1000Dollar");
+		Cheat("Minus100Dollar");
+		Assert.Equal(900, ProgressStorage.Instance.GetDollar());
+		Cheat("Minus1000Dollar");
+		Assert.Equal(0, ProgressStorage.Instance.GetDollar());
+		Cheat("Plus100Dollar");
+		Cheat("ZeroDollar");
+		Assert.Equal(0, ProgressStorage.Instance.GetDollar());
+
+		Cheat("Plus1SkillPoint");
+		Commands.Find("Cheats/popupListCharacters").GetComponent<UIPopupList>().value = "Nerd";
+		Cheat("Plus1SkillPoint");
+		Cheat("Plus1SkillPoint");
+		Cheat("Minus1SkillPoint");
+		Assert.Equal(1, StorageManager.Instance.GetCharacterStorage(Config.Character.uuids.Cheerleader).GetSkillPoints());
+		Assert.Equal(1, StorageManager.Instance.GetCharacterStorage(Config.Character.uuids.Nerd).GetSkillPoints());
+
+		Cheat("Plus1Resource");
+		Cheat("Plus100Resource");
+		Assert.Equal(110, StorageManager.Instance.GetResourceStorage(Config.Resource.uuids.Batteries).GetAmount());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void CheatsLearnAndResetSkillsAndResetTheClubsLocations() {
+		TestGame.Fresh();
+		PlayerPrefs.SetString("App_store_version", "1.1");
+		PlayerPrefs.SetInt("Location_GadgetWorkBench_store_level", 3);
+		TestGame.Boot();
+		Cheat("LearnAllSkills");
+		Assert.True(StorageManager.Instance.GetSkillStorage(Config.Skills.uuids.Drones).IsMaxLevel());
+		Cheat("ResetSkills");
+		Assert.Equal(1, StorageManager.Instance.GetSkillStorage(Config.Skills.uuids.Charm).GetLevel());
+		Assert.Equal(0, StorageManager.Instance.GetSkillStorage(Config.Skills.uuids.Drones).GetLevel());
+
+		Assert.Equal(3, StorageManager.Instance.GetLocationStorage(Config.Location.uuids.GadgetWorkBench).GetLevel());
+		Cheat("ResetLocations");
+		Assert.Equal(1, StorageManager.Instance.GetLocationStorage(Config.Location.uuids.GadgetWorkBench).GetLevel());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void CheatsGradeAndResetMissionsAndJumpToTheNextChapter() {
+		Map();
+		Cheat("GradeB");
+		Cheat("GradeAPlus");
+		Assert.Equal(Config.Mission.grades.APlus, StorageManager.Instance.GetMissionStorage("MapTEST1").GetGrade());
+		Assert.Equal(1, ProgressStorage.Instance.GetAPlusMissions());
+		Assert.Equal(0, ProgressStorage.Instance.GetBMissions());
+
+		Cheat("ResetMissions");
+		PlayerLoop.Wait(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("Mission_MapTEST1_store_grade"));
+
+		Cheat("NextChapter");
+		Assert.Equal(2, ProgressStorage.Instance.GetChapter());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheResetCheatWipesTheStoredGame() {
+		Map();
+		Cheat("Plus1000Dollar");
+		ProgressStorage.Instance.SaveStorage();
+		Cheat("ResetGame");
+		PlayerLoop.Wait(1);
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		Assert.False(PlayerPrefs.HasKey("Progress_store_dollar"));
+		TestGame.AssertNoErrors();
+	}
 }

@@ -22,11 +22,13 @@ public static class TestGame
 	}
 
 	/// <summary>What a new start of the app clears: every object, the scripts' static fields (a
-	/// cached instance, an event's listeners, the remembered start scene) and the PlayerPrefs held in
-	/// memory, which are read from their file again.</summary>
+	/// cached instance, an event's listeners, the remembered start scene), the plug-ins' listeners
+	/// and the PlayerPrefs held in memory, which are read from their file again.</summary>
 	public static void Restart() {
 		PlayerLoop.Reset();
 		PlayerPrefs.Forget();
+		GoogleIABManager.ClearHandlers();
+		FacebookManager.ClearHandlers();
 		if (initialStatics == null) {
 			initialStatics = new Dictionary<FieldInfo, object>();
 			foreach (Type type in typeof(AppManager).Assembly.GetTypes()) {

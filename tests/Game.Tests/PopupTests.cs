@@ -96,6 +96,8 @@ public class PopupTests
 		Commands.Run("click ChapterSummary/Continue");
 		PlayerLoop.Wait(1);
 		Assert.Equal(5, ProgressStorage.Instance.GetPartNumber());
+		// The episode's achievement brings its trophy.
+		Assert.True(StorageManager.Instance.GetTrophyStorage(Config.Achievements.trophyUUIDs.Globe).IsActivated());
 		Assert.True(Shown("ChapterPreview/buyNowButton"));
 		Assert.False(Shown("ChapterPreview/goButton"));
 		Commands.Run("click ChapterPreview/buyNowButton");
@@ -194,6 +196,75 @@ public class PopupTests
 		PlayerLoop.Wait(1);
 		Assert.Equal("HighschoolMap", Application.loadedLevelName);
 		Assert.False(PlayerPrefs.HasKey("Progress_store_dollar"));
+		TestGame.AssertNoErrors();
+	}
+
+	/// <summary>MapTEST1 entered from its room's briefing and started with GO.</summary>
+	private static void Mission() {
+		Map();
+		Commands.Run("click MathsRoom");
+		Commands.Run("click MissionBriefing/acceptButton");
+		PlayerLoop.RunFrames(5);
+		Commands.Run("click StartButton");
+		PlayerLoop.RunFrames(2);
+	}
+
+	[Fact]
+	public void PauseHoldsTheMissionUntilContinueAndExitsToTheMap() {
+		Mission();
+		PopupManager.Instance.OpenPause();
+		PlayerLoop.RunFrames(1);
+		Assert.True(GameManager.Instance.IsPaused());
+		Commands.Run("click Pause/soundEffects");
+		Assert.False(SettingsStorage.Instance.GetSoundEffects());
+		Commands.Run("click Pause/Continue");
+		Assert.False(GameManager.Instance.IsPaused());
+
+		PopupManager.Instance.OpenPause();
+		Commands.Run("click Pause/exit");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AFailedMissionsDebriefingRestartsItOrExitsToTheMap() {
+		Mission();
+		DetentionPointsManager.Instance.AddDetentionPoints(3);
+		Assert.Equal(LanguageManager.Instance.GetText("UIPopupMissionDebriefing:Exit"), Commands.Find("MissionDebriefing/continueText").GetComponent<UILabel>().text);
+		Commands.Run("click MissionDebriefing/restart");
+		PlayerLoop.RunFrames(5);
+		Assert.False(ClassroomManager.Instance.IsGameOver());
+
+		Commands.Run("click StartButton");
+		DetentionPointsManager.Instance.AddDetentionPoints(3);
+		Commands.Run("click MissionDebriefing/continueText");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AReachedAchievementIsAnnouncedListedAndShared() {
+		Map();
+		Cheat("Plus100Resource");
+		Cheat("Plus100Resource");
+		string title = LanguageManager.Instance.GetText("Achievements:ResourceGathered100ResourcesTitle");
+		Assert.Contains("AchievementManager/achievementName \"" + title + "\"", Commands.Run("show"));
+
+		PopupManager.Instance.OpenAchievements();
+		Commands.Run("click Achievements/Resource");
+		Assert.Equal("1 / 77", Commands.Find("Achievements/reached").GetComponent<UILabel>().text);
+		Assert.Equal(title, Commands.Find("Achievements/scrollView/Item0/title").GetComponent<UILabel>().text);
+		Assert.False(Shown("Achievements/scrollView/Item1/shareButton"));
+
+		string log = "";
+		System.Action<string> output = Debug.output;
+		Debug.output = line => log += line + "\n";
+		Commands.Run("click Achievements/scrollView/Item0/shareButton");
+		Debug.output = output;
+		Assert.Contains("FacebookCombo.loginWithReadPermissions", log);
+		Assert.DoesNotContain("showDialog", log);
 		TestGame.AssertNoErrors();
 	}
 }

@@ -14,7 +14,7 @@ public static partial class Scenes
 		Camera("BlurEffect");
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("PopupManager", "Animator", "PopupManager");
-		Make("TutorialManager", "TutorialManager");
+		Tutorial();
 		Make("Bootstrap", "BootstrapScript");
 		GameObject manager = Make("ComicCutsceneManager", "ComicCutsceneManager");
 		IList cutscenes = NewList(manager, "ComicCutsceneManager", "cutsceneList");
@@ -42,9 +42,7 @@ public static partial class Scenes
 			cutscene.SetActive(false);
 		}
 		Child(manager, "endScreenScript", "UISprite", "EndScreenScript").SetActive(false);
-		GameObject skip = Child(manager, "Skip", "UILabel", "UILabelTranslatorScript", "UIButton");
-		skip.GetComponent<UILabel>().text = "Misc:Skip";
-		skip.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)manager.GetComponent("ComicCutsceneManager"), "SkipCutScene"));
+		Button(manager, "Skip", "Misc:Skip", "ComicCutsceneManager.SkipCutScene");
 	}
 
 	/// <summary>Gives the script's list field a new empty list, as a scene's inspector list is,

@@ -80,7 +80,7 @@ public static partial class Scenes
 		Make("PopupManager", "Animator", "PopupManager");
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("AchievementManager", "AchievementManager");
-		Make("TutorialManager", "TutorialManager");
+		Tutorial();
 		Make("Bootstrap", "BootstrapScript");
 		foreach (Config.Room.uuids room in Enum.GetValues(typeof(Config.Room.uuids))) {
 			GameObject roomObject = Make(room.ToString(), "UISprite", "BoxCollider", "RoomMissionScript");
@@ -91,9 +91,27 @@ public static partial class Scenes
 		GameObject chapter = Child(map, "Chapter", "UILabel", "UIChapterScript");
 		Child(chapter, "chapterProgressLabel", "UILabel");
 		Child(chapter, "chapterGradeLabel", "UILabel");
+		GameObject janitor = Child(map, "tutorialJanitor", "UISprite", "JanitorAvatarScript");
+		Child(janitor, "speechBubble", "UILabel").SetActive(false);
 		GameObject money = Child(map, "moneyContainer");
 		Child(money, "Dollar", "UILabel", "UIDollarScript");
 		money.SetActive(false);
+	}
+
+	/// <summary>The tutorial's manager, with its continue button (hidden until a part waits for it).</summary>
+	public static GameObject Tutorial() {
+		GameObject tutorial = Make("TutorialManager", "TutorialManager");
+		Button(tutorial, "continueButton", "Tutorial:ContinueTutorial", "TutorialManager.Continue").SetActive(false);
+		return tutorial;
+	}
+
+	/// <summary>A labelled button under parent whose click calls "Comp.Method" on parent.</summary>
+	public static GameObject Button(GameObject parent, string name, string textKey, string call) {
+		GameObject button = Child(parent, name, "UILabel", "UILabelTranslatorScript", "UIButton", "BoxCollider");
+		button.GetComponent<UILabel>().text = textKey;
+		int dot = call.IndexOf('.');
+		button.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)parent.GetComponent(call.Substring(0, dot)), call.Substring(dot + 1)));
+		return button;
 	}
 
 	static partial void AddClassroom(Dictionary<string, Action> scenes);

@@ -42,6 +42,19 @@ public class TutorialManager : Singleton<TutorialManager>
 		this.steps = steps;
 	}
 
+	/// <summary>
+	/// A tutorial that no longer runs, because it ended or was skipped (PopupPause.SkipTutorial
+	/// stores 999), moves the story past its TutorialFinished step; at any other step this does
+	/// nothing.
+	/// </summary>
+	private void Start()
+	{
+		if (!IsInTutorial())
+		{
+			Singleton<ProgressManager>.Instance.SetProgressStepDone(Config.Progress.progressSteps.TutorialFinished);
+		}
+	}
+
 	public bool IsInTutorial()
 	{
 		return TutorialStorage.Instance.GetMissionNumber() != Config.Tutorial.finishedTutorial;

@@ -13,10 +13,8 @@ public class TutorialTests
 		TestGame.Boot();
 		ProgressStorage.Instance.SetCurrentProgressEvent(Config.Progress.progressSteps.ChapterMissionsFinished.ToString());
 		PlayerLoop.LoadScene("HighschoolMap");
-		// The map's tutorial janitor, with the speech bubble the texts go to.
-		JanitorAvatarScript janitor = HighschoolMapScript.Instance.tutorialJanitor.AddComponent<JanitorAvatarScript>();
-		janitor.speechBubble = Scenes.Child(janitor.gameObject, "speechBubble", "UILabel");
 		PlayerLoop.RunFrames(3);
+		JanitorAvatarScript janitor = HighschoolMapScript.Instance.tutorialJanitor.GetComponent<JanitorAvatarScript>();
 
 		TutorialStorage storage = TutorialStorage.Instance;
 		UILabel bubble = janitor.speechBubble.GetComponent<UILabel>();

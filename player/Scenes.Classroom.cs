@@ -17,8 +17,9 @@ public static partial class Scenes
 	private static void Classroom() {
 		Camera("BlurEffect");
 		Make("TutorialManager", "TutorialManager");
-		// The popups' closing clips end with an event that resets the popup frame.
-		GameObject popups = Make("PopupManager", "Animator", "PopupManager");
+		// The popup frame, at the NGUI root's scale (its slides move in world units); its
+		// closing clips end with an event that resets it.
+		GameObject popups = Set(Make("PopupManager", "Animator", "PopupManager"), "Transform.localScale = 0.002777778,0.002777778,0.002777778");
 		Set(popups, "Animator.m_ClipEvents = FadeOut:Reset");
 		Set(popups, "Animator.m_ClipEvents = SlideOut:Reset");
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");

@@ -33,7 +33,7 @@ public class MissionDictionaryScript
 			MissionStorage value = item.Value;
 			// At most one mission per room, none done or tutorial, and at most three that are not
 			// resource missions.
-			if (!list.Contains(value.GetRoom()) && !value.IsDone() && num < 3 && value.GetMissionType() != Config.Mission.types.Tutorial)
+			if (!list.Contains(value.GetRoom()) && !value.IsDone() && (num < 3 || value.GetMissionType() == Config.Mission.types.Resource) && value.GetMissionType() != Config.Mission.types.Tutorial)
 			{
 				// A resource mission is offered only once its tube mail is accepted, and it does
 				// not count toward the three.

@@ -13,7 +13,7 @@ public static partial class Scenes
 	private static void ComicCutscenes() {
 		Camera("BlurEffect");
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
-		Make("PopupManager", "Animator", "PopupManager");
+		Popups();
 		Tutorial();
 		Make("Bootstrap", "BootstrapScript");
 		GameObject manager = Make("ComicCutsceneManager", "ComicCutsceneManager");

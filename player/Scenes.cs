@@ -77,7 +77,7 @@ public static partial class Scenes
 	/// main menu through it; one MissionRoom object a room.</summary>
 	private static void HighschoolMap() {
 		Camera("BlurEffect");
-		Make("PopupManager", "Animator", "PopupManager");
+		Popups();
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("AchievementManager", "AchievementManager");
 		Tutorial();
@@ -98,6 +98,31 @@ public static partial class Scenes
 		money.SetActive(false);
 	}
 
+	/// <summary>The popup frame: the container popups are put in, title, background, close button,
+	/// and the confirm and info prompts with their labels and buttons.</summary>
+	public static GameObject Popups() {
+		GameObject popups = Make("PopupManager", "Animator", "PopupManager");
+		foreach (string name in new[] { "container", "background", "backgroundClickArea" }) {
+			Child(popups, name);
+		}
+		Child(popups, "title", "UILabel");
+		Child(popups, "subTitle", "UILabel");
+		Child(popups, "close", "UISprite", "UIButton", "BoxCollider").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Close"));
+		GameObject confirm = Child(popups, "confirmContainer");
+		Child(confirm, "confirmTitle", "UILabel");
+		Child(confirm, "confirmText", "UILabel");
+		Button(confirm, "Accept", "Confirm:Accept", popups, "PopupManager.ConfirmAccept");
+		Button(confirm, "Decline", "Confirm:Decline", popups, "PopupManager.ConfirmDecline");
+		GameObject info = Child(popups, "infoContainer");
+		Child(info, "infoTitle", "UILabel");
+		Child(info, "infoText", "UILabel");
+		Button(info, "Alright", "Confirm:Alright", popups, "PopupManager.InfoAlright");
+		foreach (string label in new[] { "confirmContainer/confirmTitle", "confirmContainer/confirmText", "infoContainer/infoTitle", "infoContainer/infoText" }) {
+			Set(popups, "PopupManager." + label.Substring(label.IndexOf('/') + 1) + " = @" + label);
+		}
+		return popups;
+	}
+
 	/// <summary>The tutorial's manager, with its continue button (hidden until a part waits for it).</summary>
 	public static GameObject Tutorial() {
 		GameObject tutorial = Make("TutorialManager", "TutorialManager");
@@ -107,10 +132,15 @@ public static partial class Scenes
 
 	/// <summary>A labelled button under parent whose click calls "Comp.Method" on parent.</summary>
 	public static GameObject Button(GameObject parent, string name, string textKey, string call) {
+		return Button(parent, name, textKey, parent, call);
+	}
+
+	/// <summary>A labelled button under parent whose click calls "Comp.Method" on target.</summary>
+	public static GameObject Button(GameObject parent, string name, string textKey, GameObject target, string call) {
 		GameObject button = Child(parent, name, "UILabel", "UILabelTranslatorScript", "UIButton", "BoxCollider");
 		button.GetComponent<UILabel>().text = textKey;
 		int dot = call.IndexOf('.');
-		button.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)parent.GetComponent(call.Substring(0, dot)), call.Substring(dot + 1)));
+		button.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)target.GetComponent(call.Substring(0, dot)), call.Substring(dot + 1)));
 		return button;
 	}
 

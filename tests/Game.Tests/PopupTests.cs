@@ -64,13 +64,17 @@ public class PopupTests
 	}
 
 	[Fact]
-	public void HelpShowsOneTabsPageAtATime() {
+	public void HelpShowsOneTabsPageAtATimeUntilATapBesideIt() {
 		Map();
 		PopupManager.Instance.OpenHelp();
 		Assert.True(Shown("Help/First/content"));
 		Commands.Run("click Help/Third");
 		Assert.True(Shown("Help/Third/content"));
 		Assert.False(Shown("Help/First/content"));
+		// A tap beside the popup closes it.
+		Commands.Run("click PopupManager/backgroundClickArea");
+		PlayerLoop.Wait(1);
+		Assert.False(Shown("Help"));
 		TestGame.AssertNoErrors();
 	}
 

@@ -489,10 +489,15 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>What quitting the application does: OnApplicationQuit, then PlayerPrefs written.</summary>
+		/// <summary>What quitting the application does: OnApplicationQuit, every object destroyed,
+		/// then PlayerPrefs written.</summary>
 		public static void Quit() {
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.destroyed && b.awoken).ToList()) {
 				CallMessage(behaviour, "OnApplicationQuit", null, false);
+			}
+			// The player then tears the scene down (OnDisable, OnDestroy), the persistent objects too.
+			foreach (GameObject root in objects.Where(g => g.transform.parent == null).ToList()) {
+				DestroyNow(root);
 			}
 			PlayerPrefs.WriteFile();
 		}

@@ -61,6 +61,12 @@ public class PopupTests
 		PlayerLoop.Wait(1);
 		Assert.True(Shown("MainMenu/NewGame"));
 		TestGame.AssertNoErrors();
+
+		// The settings are kept for the next start.
+		Commands.Run("quit");
+		TestGame.Restart();
+		TestGame.Boot();
+		Assert.False(SettingsStorage.Instance.GetMusic());
 	}
 
 	[Fact]

@@ -11,6 +11,9 @@ public static partial class Scenes
 	private static readonly Dictionary<string, Action> table = new Dictionary<string, Action>();
 
 	static Scenes() {
+		// The project's script execution order: the radial menu reads a tap after the skills do,
+		// so the tap that picks a skill is not also taken as that skill's target.
+		PlayerLoop.ExecutionOrder["RadialMenu"] = 100;
 		table["Bootstrap"] = Bootstrap;
 		table["HighschoolMap"] = HighschoolMap;
 		table["ComicCutscenes"] = ComicCutscenes;

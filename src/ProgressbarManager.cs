@@ -16,7 +16,7 @@ public class ProgressbarManager : Singleton<ProgressbarManager> {
     /// </summary>
     public ProgressbarMarkerScript RegisterMarker(Config.Character.uuids character, float duration, Config.Skills.uuids skill = Config.Skills.uuids.None) {
 
-        if (character != Config.Character.uuids.None) {
+        if (character != Config.Character.uuids.Janitor) {
             if (!registeredMarker.ContainsKey(character)) {
                 ProgressbarMarkerScript markerToActivate = GetProgressMarker (character);
                 markerToActivate.SetVisibility (true);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// A target pupil's needs: one after another, each a list of single-category entries that must all
 /// be filled. The distribution link delivers points into the current need; when it is filled the
 /// next need follows, and when the last is filled the pupil's mission goal is complete. The
-/// bubble (TestPointNeedUIScript) shows the points still missing.
+/// bubble (TestPointNeedUIScript) shows the points still missing, and a dot a need.
 /// </summary>
 public class TestPointNeedsScript : CCMonoBehaviour {
 
@@ -22,6 +22,9 @@ public class TestPointNeedsScript : CCMonoBehaviour {
 		neededTestPoints = testPoints;
 		currentNeedIndex = 0;
 		StartCurrentNeed();
+		if (testPointNeedUIScript != null) {
+			testPointNeedUIScript.InitializeDots(neededTestPoints.Count);
+		}
 	}
 
 	public List<Dictionary<Config.Classroom.testPointCategories, int>> GetCurrentNeed() {

@@ -4,9 +4,14 @@ using System.Collections.Generic;
 /// <summary>
 /// The test points a pupil holds per category: a neutral pupil's from the level data, a cheater's
 /// as skills copy them over. Skills take points with a negative amount and hand them on; the
-/// points a pupil has handed over are counted, so teacher skills can give them back.
+/// points a pupil has handed over are counted, so teacher skills can give them back. A neutral
+/// pupil shows its points in a label a category; a cheater's show in its reservoir.
 /// </summary>
 public class TestPointScript : CCMonoBehaviour {
+
+	public UILabel categoryALabel;
+	public UILabel categoryBLabel;
+	public UILabel categoryCLabel;
 
 	/// <summary>
 	/// Every category has an entry, so callers can index it directly.
@@ -26,12 +31,14 @@ public class TestPointScript : CCMonoBehaviour {
 			}
 			handedOverTestPoints.Add(category, 0);
 		}
+		ShowTestPoints();
 	}
 
 	public void SetCurrentTestPoints(Dictionary<Config.Classroom.testPointCategories, int> testPoints) {
 		foreach (KeyValuePair<Config.Classroom.testPointCategories, int> testPoint in testPoints) {
 			currenTestPoints[testPoint.Key] = testPoint.Value;
 		}
+		ShowTestPoints();
 	}
 
 	public bool HasTestPoints() {
@@ -54,6 +61,7 @@ public class TestPointScript : CCMonoBehaviour {
 
 		currenTestPoints[category] += amount;
 		handedOverTestPoints[category] -= amount;
+		ShowTestPoints();
 
 		return Mathf.Abs(amount);
 	}
@@ -63,6 +71,14 @@ public class TestPointScript : CCMonoBehaviour {
 	/// </summary>
 	public int GetHandedOverTestPoints(Config.Classroom.testPointCategories category) {
 		return handedOverTestPoints[category];
+	}
+
+	private void ShowTestPoints() {
+		if (categoryALabel != null) {
+			categoryALabel.text = currenTestPoints[Config.Classroom.testPointCategories.A].ToString();
+			categoryBLabel.text = currenTestPoints[Config.Classroom.testPointCategories.B].ToString();
+			categoryCLabel.text = currenTestPoints[Config.Classroom.testPointCategories.C].ToString();
+		}
 	}
 
 	public CharmingScript GetCharmingScript() {

@@ -128,10 +128,11 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
-	/// "inactive" (the root is stored inactive, as popups are),
+	/// "inactive" (the root is stored inactive, as popups are), "inactive PATH" (a child is),
 	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
-	/// takes "[PATH/]Comp.Method", an object field "@[PATH]" or another prefab's path, and a list of
-	/// objects one such item a line. '#' starts a comment.</summary>
+	/// takes "[PATH/]Comp.Method", an object field "@[PATH]", another prefab's path or "none" (left
+	/// unwired, no placeholder), and a list one item (an object or a value) a line. '#' starts a
+	/// comment.</summary>
 	internal static class PrefabFile
 	{
 		internal static GameObject Read(string file, string name) {
@@ -148,6 +149,9 @@ namespace UnityEngine
 					}
 					else if (line == "inactive") {
 						root.SetActiveRaw(false);
+					}
+					else if (line.StartsWith("inactive ")) {
+						Child(root, line.Substring(9).Trim()).SetActiveRaw(false);
 					}
 					else if (line.StartsWith("layer ")) {
 						root.layer = int.Parse(line.Substring(6).Trim(), CultureInfo.InvariantCulture);
@@ -222,9 +226,14 @@ namespace UnityEngine
 			if (type == null) {
 				throw new UnityException(file + ": " + className + " has no member " + member);
 			}
+			if (value == "none" && field != null && typeof(Object).IsAssignableFrom(type)) {
+				owner.unwired.Add(className + "." + member);
+				field.SetValue(component, null);
+				return;
+			}
 			object current = field != null ? field.GetValue(component) : property.GetValue(component);
 			object parsed = IsEventList(type) ? Bind(root, type, value, current)
-				: IsObjectList(type) && value.Length > 0 ? Append(root, type, value, current)
+				: IsList(type) && value.Length > 0 ? Append(root, type, value, current)
 				: typeof(Object).IsAssignableFrom(type) ? Reference(root, value, type) : ParseValue(value, type);
 			if (field != null) {
 				field.SetValue(component, parsed);
@@ -253,14 +262,15 @@ namespace UnityEngine
 			return list;
 		}
 
-		private static bool IsObjectList(Type type) {
-			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && typeof(Object).IsAssignableFrom(type.GetGenericArguments()[0]);
+		private static bool IsList(Type type) {
+			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
 		}
 
-		/// <summary>A list of objects takes one more item a line.</summary>
+		/// <summary>A list takes one more item a line: an object, or a value such as a Vector3.</summary>
 		private static object Append(GameObject root, Type listType, string value, object existing) {
 			System.Collections.IList list = (System.Collections.IList)(existing ?? Activator.CreateInstance(listType));
-			list.Add(Reference(root, value, listType.GetGenericArguments()[0]));
+			Type item = listType.GetGenericArguments()[0];
+			list.Add(typeof(Object).IsAssignableFrom(item) ? Reference(root, value, item) : ParseValue(value, item));
 			return list;
 		}
 
@@ -269,7 +279,8 @@ namespace UnityEngine
 		/// prefab, as a prefab field refers to one.</summary>
 		private static Object Reference(GameObject root, string value, Type type) {
 			if (!value.StartsWith("@")) {
-				return Resources.Load(value);
+				Object asset = Resources.Load(value);
+				return typeof(Component).IsAssignableFrom(type) && asset is GameObject prefab ? prefab.GetComponent(type) : asset;
 			}
 			Transform target = value.Length == 1 ? root.transform : root.transform.Find(value.Substring(1));
 			if (type == typeof(GameObject)) {

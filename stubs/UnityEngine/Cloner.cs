@@ -44,6 +44,7 @@ namespace UnityEngine
 			GameObject copy = new GameObject(source.name);
 			copy.tag = source.tag;
 			copy.layer = source.layer;
+			copy.unwired = source.unwired;
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			if (parent != null) {
@@ -157,7 +158,7 @@ namespace UnityEngine
 				if (!typeof(Object).IsAssignableFrom(fieldType) || field.IsDefined(typeof(HideInInspector), false)) {
 					continue;
 				}
-				if (field.GetValue(component) is Object current && current != null) {
+				if (field.GetValue(component) is Object current && current != null || component.gameObject.unwired.Contains(type.Name + "." + field.Name)) {
 					continue;
 				}
 				Object placeholder = Make(component.gameObject, field.Name, fieldType, depth, path);

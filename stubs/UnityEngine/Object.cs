@@ -107,6 +107,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool isAsset;
+		/// <summary>Reference fields ("Comp.field") a prefab leaves unwired on purpose: no placeholder.</summary>
+		internal HashSet<string> unwired = new HashSet<string>();
 		internal bool persistent;
 		private bool active = true;
 		private string objectTag = "Untagged";

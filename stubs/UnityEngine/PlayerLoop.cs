@@ -19,6 +19,11 @@ namespace UnityEngine
 		/// <summary>Builds the objects of the named scene; set by the start.</summary>
 		public static Action<string> SceneBuilder;
 
+		/// <summary>The project's script execution order, as Unity's project settings hold it: a
+		/// class named here runs its Start, Update and LateUpdate after those with a lower number
+		/// (0 for the rest); within one number, in the order the scripts were loaded.</summary>
+		public static readonly Dictionary<string, int> ExecutionOrder = new Dictionary<string, int>();
+
 		/// <summary>Exceptions thrown by the scripts, as Unity logs them and goes on.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 
@@ -401,8 +406,9 @@ namespace UnityEngine
 		/// LateUpdate, end-of-frame coroutines, destroys, then a pending scene load.</summary>
 		public static void RunFrame() {
 			Time.BeginFrame(FrameStep);
+			List<MonoBehaviour> ordered = InExecutionOrder();
 			for (int pass = 0; pass < 10; pass++) {
-				List<MonoBehaviour> starting = behaviours.Where(b => Runs(b) && !b.started).ToList();
+				List<MonoBehaviour> starting = InExecutionOrder().Where(b => Runs(b) && !b.started).ToList();
 				if (starting.Count == 0) {
 					break;
 				}
@@ -413,7 +419,7 @@ namespace UnityEngine
 					}
 				}
 			}
-			foreach (MonoBehaviour behaviour in behaviours.ToList()) {
+			foreach (MonoBehaviour behaviour in ordered) {
 				if (Runs(behaviour)) {
 					if (!behaviour.started) {
 						behaviour.started = true;
@@ -425,7 +431,7 @@ namespace UnityEngine
 			RunInvokes();
 			RunCoroutines(false);
 			RunTriggers();
-			foreach (MonoBehaviour behaviour in behaviours.ToList()) {
+			foreach (MonoBehaviour behaviour in InExecutionOrder()) {
 				if (Runs(behaviour) && behaviour.started) {
 					CallMessage(behaviour, "LateUpdate", null, false);
 				}
@@ -444,6 +450,11 @@ namespace UnityEngine
 					operation.progress = 1;
 				}
 			}
+		}
+
+		private static List<MonoBehaviour> InExecutionOrder() {
+			return ExecutionOrder.Count == 0 ? behaviours.ToList()
+				: behaviours.OrderBy(b => ExecutionOrder.TryGetValue(b.GetType().Name, out int order) ? order : 0).ToList();
 		}
 
 		public static void RunFrames(int count) {

@@ -139,7 +139,8 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A camera that looks straight along z: screen and world points are the same.</summary>
+	/// <summary>A camera that looks straight along z, orthographic as NGUI's UI camera: the screen's
+	/// centre is the world's origin and its height two world units.</summary>
 	public class Camera : Behaviour
 	{
 		[SerializeField] private Color m_BackgroundColor;
@@ -154,15 +155,18 @@ namespace UnityEngine
 		}
 
 		public Ray ScreenPointToRay(Vector3 position) {
-			return new Ray(new Vector3(position.x, position.y, -100000), Vector3.forward);
+			Vector3 world = ScreenToWorldPoint(position);
+			return new Ray(new Vector3(world.x, world.y, -100000), Vector3.forward);
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position) {
-			return position;
+			float half = Screen.height / 2f;
+			return new Vector3((position.x - Screen.width / 2f) / half, (position.y - half) / half, position.z);
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position) {
-			return position;
+			float half = Screen.height / 2f;
+			return new Vector3(position.x * half + Screen.width / 2f, position.y * half + half, position.z);
 		}
 	}
 

@@ -35,10 +35,11 @@ public class TimerScript : CCMonoBehaviour {
 	}
 
 	/// <summary>
-	/// The share of the mission time used, from 0 to 1.
+	/// The share of the mission time still left, from 1 to 0: the debriefing grades a success A+
+	/// when more than 60% is left, A otherwise, as its time bonus grows with the time left.
 	/// </summary>
 	public float GetPercentageDone() {
-		return 1f - timer / missionTime;
+		return timer / missionTime;
 	}
 
 	/// <summary>

@@ -19,9 +19,10 @@ public static class Classroom
 		Assert.Equal("Classroom", Application.loadedLevelName);
 	}
 
-	/// <summary>Opens the mission and taps GO.</summary>
-	public static void Start(string mission = "MapTEST1", Action prepare = null) {
+	/// <summary>Opens the mission, gives Teacher1 a skill if asked, and taps GO.</summary>
+	public static void Start(string mission = "MapTEST1", Action prepare = null, Config.TeacherSkills.uuids skill = Config.TeacherSkills.uuids.None) {
 		Open(mission, prepare);
+		Get<TeacherScript>("Teacher1").SetSkill(skill);
 		Commands.Run("click StartButton");
 		PlayerLoop.RunFrames(2);
 		Assert.False(Singleton<GameManager>.Instance.IsPaused());
@@ -38,6 +39,37 @@ public static class Classroom
 		characterStorage.SaveStorage();
 		TutorialStorage.Instance.AddPlayedTutorialMission("3");
 		TutorialStorage.Instance.SaveStorage();
+	}
+
+	/// <summary>Every roll of the engine's random comes out lowest (every chance met) or highest
+	/// (none met).</summary>
+	public static void Rolls(bool lowest) {
+		UnityEngine.Random.generator = new FixedRolls(lowest);
+	}
+
+	private class FixedRolls : System.Random
+	{
+		private readonly bool lowest;
+
+		public FixedRolls(bool lowest) {
+			this.lowest = lowest;
+		}
+
+		public override int Next(int min, int max) {
+			return lowest ? min : max - 1;
+		}
+
+		public override double NextDouble() {
+			return lowest ? 0 : 1;
+		}
+	}
+
+	/// <summary>Runs frames until the condition holds, for at most that many seconds.</summary>
+	public static bool Until(Func<bool> condition, float seconds) {
+		for (float waited = 0; waited < seconds && !condition(); waited += PlayerLoop.FrameStep) {
+			PlayerLoop.RunFrame();
+		}
+		return condition();
 	}
 
 	public static GameObject Find(string name) {

@@ -229,8 +229,8 @@ public class ClassroomTests
 		PlayerLoop.RunFrames(2);
 		Assert.True(Singleton<ClassroomManager>.Instance.IsGameOver());
 		Assert.True(Singleton<ClassroomManager>.Instance.GetMissionGoals().Values.All(done => done));
-		// Done within 60% of the mission time, without detentions: grade A.
-		Assert.Equal("GRADE:A", Debriefing().stampSuccessful.text);
+		// Done with more than 60% of the mission time left, without detentions: grade A+.
+		Assert.Equal("GRADE:A+", Debriefing().stampSuccessful.text);
 		Assert.Equal("", Debriefing().stampFailed.text);
 		TestGame.AssertNoErrors();
 	}
@@ -345,11 +345,13 @@ public class ClassroomTests
 			xp.SaveStorage();
 		});
 		int dollars = ProgressStorage.Instance.GetDollar();
+		Singleton<DetentionPointsManager>.Instance.AddDetentionPoints(1);
 		Get<TestPointNeedsScript>("Target1").RecalculateTestPointNeeds(Category.A, 2);
 		Get<TestPointNeedsScript>("Target1").RecalculateTestPointNeeds(Category.B, 1);
 		MissionStorage mission = Singleton<GameManager>.Instance.GetMissionStorage();
 		Assert.True(mission.IsDone());
-		Assert.Equal(Config.Mission.grades.A, mission.GetGrade());
+		// One detention point: grade B.
+		Assert.Equal(Config.Mission.grades.B, mission.GetGrade());
 		Assert.True(ProgressStorage.Instance.GetDollar() > dollars);
 		Assert.Equal(ProgressStorage.Instance.GetDollar() - dollars, mission.GetMoney());
 		int xp = Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Jock).GetExperience();
@@ -368,6 +370,9 @@ public class ClassroomTests
 			played.SaveStorage();
 			ProgressStorage.Instance.SetReplayUuid("MapTEST1");
 		});
+		// Done with less than 60% of the time left: grade A.
+		Commands.Run("click SpeedButton");
+		PlayerLoop.Wait(75f / 3);
 		Get<TestPointNeedsScript>("Target1").RecalculateTestPointNeeds(Category.A, 2);
 		Get<TestPointNeedsScript>("Target1").RecalculateTestPointNeeds(Category.B, 1);
 		MissionStorage mission = Singleton<StorageManager>.Instance.GetMissionStorage("MapTEST1");

@@ -1,0 +1,250 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Classroom;
+using Category = Config.Classroom.testPointCategories;
+using Status = CharacterStatusScript.status;
+using TeacherSkills = Config.TeacherSkills.uuids;
+
+// The teacher skills, jobs 79 to 93: each given to Teacher1 through TeacherScript.SetSkill before
+// GO, and set off by its own trigger: the start, a waypoint reached on the patrol (every chance is
+// met: the engine's rolls come out lowest) or the end of a distraction. MapTEST4's teacher walks
+// from (3,4) to (3,6), along the Nerd (4,4), Neutral1 (4,5, A2 B1, not charmed) and Target1 (4,6).
+public class TeacherTests
+{
+	private static TeacherScript Teacher() {
+		return Get<TeacherScript>("Teacher1");
+	}
+
+	private static ITeacherSkill TeacherSkill() {
+		return Teacher().GetSkillComponent();
+	}
+
+	private static void Lowest() {
+		Rolls(lowest: true);
+	}
+
+	private static void CharmNeutral1() {
+		Get<CharmingScript>("Neutral1").AddCharmingPoints(Config.Classroom.maxCharmPoints);
+		Get<CharmingScript>("Neutral1").SetCharmDelay(60);
+	}
+
+	[Fact]
+	public void ALullabyAtTheStartSlowsCopying() {
+		Start(skill: TeacherSkills.Lullaby);
+		PlayerLoop.RunFrame();
+		Assert.True(Teacher().IsPause());
+		Assert.Equal(2, GameObject.FindObjectsOfType(typeof(EffectParticleEmitter)).Length);
+		// Copying takes two seconds more a step.
+		Assert.Equal(4f, Find("Nerd").GetComponent<SkillCopyController>().GetCopyInterval());
+		PlayerLoop.Wait(3);
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AHearingDeviceWidensTheHearingAfterAWarning() {
+		Start(prepare: Lowest, skill: TeacherSkills.HearingDevice);
+		Vector3 hearing = Teacher().hearDetection.transform.localScale;
+		Assert.True(Until(() => Teacher().IsPause(), 4));
+		Assert.Equal(hearing, Teacher().hearDetection.transform.localScale);
+		PlayerLoop.Wait(3.1f);
+		Assert.False(Teacher().IsPause());
+		Assert.Equal(hearing.x * 1.65f, Teacher().hearDetection.transform.localScale.x, 3);
+		PlayerLoop.Wait(20.2f);
+		Assert.Equal(hearing, Teacher().hearDetection.transform.localScale);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void CompensatingAfterADistractionWidensTheViewAndSlowsTheWalk() {
+		Start(prepare: Lowest, skill: TeacherSkills.Compensate);
+		Vector3 view = Teacher().viewDetection.transform.localScale;
+		Get<VisualEffectScript>("Teacher1").Distract(1, null);
+		PlayerLoop.Wait(1.1f);
+		Assert.Equal(view.x * 1.2f, Teacher().viewDetection.transform.localScale.x, 3);
+		Assert.True(TeacherSkill().HasMoveSpeedInfluence());
+		Assert.Equal(0.3f, TeacherSkill().GetMoveSpeed());
+		PlayerLoop.Wait(30);
+		Assert.Equal(view, Teacher().viewDetection.transform.localScale);
+		Assert.False(TeacherSkill().HasMoveSpeedInfluence());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AFalseFriendGivesPointsBackAndDiscardsTheTargets() {
+		Start("MapTEST4", Lowest, TeacherSkills.FalseFriend);
+		// What a copy and a delivery have done: two A points taken from Neutral1, one given to
+		// Target1.
+		Get<TestPointScript>("Neutral1").RecalculateTestPoints(-2, Category.A);
+		Get<TestPointNeedsScript>("Target1").RecalculateTestPointNeeds(Category.A, 1);
+		// At his second waypoint, by the target, for five seconds.
+		Assert.True(Until(() => Tile("Teacher1") == new Vector2(3, 6) && Teacher().IsPause(), 10));
+		PlayerLoop.Wait(5.1f);
+		Assert.Equal(2, Points("Neutral1"));
+		Assert.Equal(2, Get<TestPointNeedsScript>("Target1").GetCurrentNeedRest()[0][Category.A]);
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheRestrictorUncharmsTheCopyTargetOfACaughtNerd() {
+		Start("MapTEST4", skill: TeacherSkills.Restrictor);
+		CharmNeutral1();
+		Skill("Nerd", Config.Skills.uuids.Copy).Execute();
+		Tap("Neutral1");
+		PlayerLoop.Wait(0.5f);
+		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
+		Assert.False(Get<CharmingScript>("Neutral1").IsCharmed());
+		Assert.True(Teacher().IsPause());
+		PlayerLoop.Wait(2);
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AngerManagementWarnsAfterADistractionThenWidensViewAndHearing() {
+		Start(prepare: Lowest, skill: TeacherSkills.AngerManagement);
+		Vector3 view = Teacher().viewDetection.transform.localScale;
+		Vector3 hearing = Teacher().hearDetection.transform.localScale;
+		Get<VisualEffectScript>("Teacher1").Distract(1, null);
+		PlayerLoop.Wait(1.1f);
+		Assert.True(Teacher().IsPause());
+		PlayerLoop.Wait(3);
+		Assert.False(Teacher().IsPause());
+		Assert.Equal(view.x * 1.3f, Teacher().viewDetection.transform.localScale.x, 3);
+		Assert.Equal(hearing.x * 1.65f, Teacher().hearDetection.transform.localScale.x, 3);
+		Assert.Equal(35f, TeacherSkill().GetViewSpeed());
+		PlayerLoop.Wait(10.2f);
+		Assert.Equal(view, Teacher().viewDetection.transform.localScale);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ImmunityMakesTheTeacherUndistractableAfterACharge() {
+		Start(prepare: Lowest, skill: TeacherSkills.Immunity);
+		Assert.True(Until(() => Teacher().IsPause(), 4));
+		Assert.False(TeacherSkill().IsUnDistractable());
+		PlayerLoop.Wait(3.1f);
+		Assert.True(TeacherSkill().IsUnDistractable());
+		Assert.True(Teacher().deniedIcon.gameObject.activeSelf);
+		Skill("Jock", Config.Skills.uuids.Blowtube).Execute();
+		Tap("Teacher1");
+		PlayerLoop.Wait(1);
+		Assert.False(Has("Teacher1", Status.Distracted));
+		Skill("Janitor", Config.Skills.uuids.FireAlarm).Execute();
+		Assert.False(Has("Teacher1", Status.Distracted));
+		// For 15 seconds.
+		PlayerLoop.Wait(14);
+		Assert.False(TeacherSkill().IsUnDistractable());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void PetBuffForcesTheNearbyPetToWatchWithAWiderCone() {
+		Start("MapTEST3", Lowest, TeacherSkills.PetBuff);
+		TeachersPetScript pet = Get<TeachersPetScript>("TeacherPet1");
+		// At his second waypoint, by the pet: five seconds' wind-up, then the pet warns and
+		// watches with a cone of 128%.
+		Assert.True(Until(() => Tile("Teacher1") == new Vector2(9, 6) && Teacher().IsPause(), 12));
+		Assert.True(Until(() => pet.ViewCone.activeSelf && pet.ViewCone.transform.localScale.x == 2.56f, 12));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheConverterTurnsANearbyPupilIntoAPetForAWhile() {
+		Start("MapTEST4", Lowest, TeacherSkills.Converter);
+		Assert.True(Until(() => Teacher().IsPause(), 4));
+		// Five seconds converting, one and a half in a cloud.
+		PlayerLoop.Wait(6.6f);
+		Assert.Null(Find("Neutral1"));
+		GameObject pet = Find("TeachersPetByWatchdog");
+		Assert.Equal(new Vector2(4, 5), pet.GetComponent<PositionScript>().GetMapCoordinate());
+		Assert.False(Teacher().IsPause());
+		PlayerLoop.Wait(14.3f);
+		Assert.NotNull(Find("Neutral1"));
+		Assert.Null(Find("TeachersPetByWatchdog"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void APunisherTakesACaughtNerdsPointsBackToThePupils() {
+		Start("MapTEST4", Lowest, TeacherSkills.Punisher);
+		// What a copy has done: two A points from Neutral1 in the Nerd's reservoir.
+		Get<TestPointScript>("Neutral1").RecalculateTestPoints(-2, Category.A);
+		Get<ReservoirScript>("Nerd").RecalculateReservoirPoints(2, Category.A);
+		// Five seconds' warning after his first waypoint, then twenty of punishing.
+		Assert.True(Until(() => TeacherSkill().IsPunishingPupil(), 8));
+		Walk("Nerd", 3, 3);
+		PlayerLoop.Wait(0.5f);
+		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
+		Assert.Equal(0, Get<ReservoirScript>("Nerd").GetTestPoints()[Category.A]);
+		Assert.Equal(2, Points("Neutral1"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void LovelyAtTheStartMarksEveryPupil() {
+		Start(skill: TeacherSkills.Lovely);
+		PlayerLoop.RunFrame();
+		Assert.True(Teacher().IsPause());
+		Assert.True(Get<CharmingScript>("Neutral1").IsLovely());
+		Assert.True(Get<CharmingScript>("Neutral2").IsLovely());
+		PlayerLoop.Wait(3);
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void InThoughtTheTeacherNeitherSeesNorHears() {
+		Start(prepare: Lowest, skill: TeacherSkills.InThought);
+		Assert.True(Until(() => Teacher().IsPause(), 4));
+		Assert.False(Teacher().viewDetection.activeSelf);
+		Assert.False(Teacher().hearDetection.activeSelf);
+		// A cheater walks by unseen.
+		Walk("Jock", 8, 3);
+		PlayerLoop.Wait(3);
+		Assert.Equal(0, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
+		PlayerLoop.Wait(12);
+		Assert.True(Teacher().viewDetection.activeSelf);
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void SpecialGlassesWidenTheViewAndTurnItFaster() {
+		Start(prepare: Lowest, skill: TeacherSkills.SpecialGlasses);
+		Vector3 view = Teacher().viewDetection.transform.localScale;
+		Assert.True(Until(() => Teacher().IsPause(), 4));
+		PlayerLoop.Wait(3.1f);
+		Assert.Equal(view.x * 1.3f, Teacher().viewDetection.transform.localScale.x, 3);
+		Assert.True(TeacherSkill().HasViewSpeedInfluence());
+		Assert.Equal(30f, TeacherSkill().GetViewSpeed());
+		PlayerLoop.Wait(15);
+		Assert.Equal(view, Teacher().viewDetection.transform.localScale);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ADemotivationalSpeechUncharmsANearbyPupil() {
+		Start("MapTEST4", Lowest, TeacherSkills.DemotivationalSpeech);
+		CharmNeutral1();
+		Assert.True(Until(() => Teacher().IsPause(), 4));
+		Assert.True(Has("Neutral1", Status.Unavailable));
+		PlayerLoop.Wait(5.1f);
+		Assert.False(Get<CharmingScript>("Neutral1").IsCharmed());
+		Assert.False(Has("Neutral1", Status.Unavailable));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AnIntimidatorAtTheStartWeakensCharming() {
+		Start(skill: TeacherSkills.Intimidator);
+		Assert.Equal(1, Find("Cheerleader").GetComponent<SkillCharmController>().GetCharmAmount());
+		PlayerLoop.Wait(0.7f);
+		Assert.Equal(2, GameObject.FindObjectsOfType(typeof(EffectAnimation)).Count(effect => effect.name == "EffectAnimationDrop"));
+		PlayerLoop.Wait(3);
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+}

@@ -125,9 +125,7 @@ public class TeacherSkillConverterScript : TeacherSkill {
 			}
 		}
 		if (temporaryTargetList.Count > 0) {
-			// The int overload excludes the upper bound, so the last candidate is never picked
-			// unless it is the only one.
-			this.target = temporaryTargetList[Random.Range(0, temporaryTargetList.Count - 1)];
+			this.target = temporaryTargetList[Random.Range(0, temporaryTargetList.Count)];
 			return true;
 		}
 		return false;

@@ -63,8 +63,7 @@ public class TeacherSkillDemotivationalSpeechScript : TeacherSkill {
 			}
 		}
 		if (temporaryTargetList.Count > 0) {
-			// The exclusive upper bound leaves the last candidate out when there are two or more.
-			this.target = temporaryTargetList[Random.Range(0, temporaryTargetList.Count - 1)];
+			this.target = temporaryTargetList[Random.Range(0, temporaryTargetList.Count)];
 			return true;
 		}
 		return false;

@@ -77,7 +77,7 @@ public class TeacherSkillFalseFriendScript : TeacherSkill {
 			}
 		}
 		if (temporaryTargetList.Count > 0) {
-			this.target = temporaryTargetList[UnityEngine.Random.Range(0, temporaryTargetList.Count - 1)];
+			this.target = temporaryTargetList[UnityEngine.Random.Range(0, temporaryTargetList.Count)];
 			return true;
 		}
 		return false;
@@ -131,9 +131,7 @@ public class TeacherSkillFalseFriendScript : TeacherSkill {
 						neutralPupil.GetCharmingScript().SetCharmDelay(this.charmDuration);
 				   	}
 				   	if (this.testPointLossDictionary[actualNeed.Key] == 0) {
-					   	// continue only moves on to the next pupil; the loop does not stop when
-					   	// the budget reaches zero.
-					   	continue;
+					   	break;
 				   	}
 			   	}
             }

@@ -85,8 +85,7 @@ public class TeacherSkillPetBuffScript : TeacherSkill {
 			}
 		}
 		if (temporaryTargetList.Count > 0) {
-			// The exclusive upper bound skips the last pet in range unless it is the only one.
-			this.target = temporaryTargetList[Random.Range(0, temporaryTargetList.Count - 1)];
+			this.target = temporaryTargetList[Random.Range(0, temporaryTargetList.Count)];
 			return true;
 		}
 		return false;

@@ -9,7 +9,8 @@ using TeacherSkills = Config.TeacherSkills.uuids;
 // The teacher skills, jobs 79 to 93: each given to Teacher1 through TeacherScript.SetSkill before
 // GO, and set off by its own trigger: the start, a waypoint reached on the patrol (every chance is
 // met: the engine's rolls come out lowest) or the end of a distraction. MapTEST4's teacher walks
-// from (3,4) to (3,6), along the Nerd (4,4), Neutral1 (4,5, A2 B1, not charmed) and Target1 (4,6).
+// from (3,4) to (3,6), between Neutral2 (2,5, A1, charmed) and the Nerd (4,4), Neutral1 (4,5, A2
+// B1, not charmed) and Target1 (4,6).
 public class TeacherTests
 {
 	private static TeacherScript Teacher() {
@@ -74,14 +75,18 @@ public class TeacherTests
 	[Fact]
 	public void AFalseFriendGivesPointsBackAndDiscardsTheTargets() {
 		Start("MapTEST4", Lowest, TeacherSkills.FalseFriend);
-		// What a copy and a delivery have done: two A points taken from Neutral1, one given to
-		// Target1.
+		// What copies and a delivery have done: two A points taken from Neutral1, one from
+		// Neutral2, one given to Target1.
 		Get<TestPointScript>("Neutral1").RecalculateTestPoints(-2, Category.A);
+		Get<TestPointScript>("Neutral2").RecalculateTestPoints(-1, Category.A);
 		Get<TestPointNeedsScript>("Target1").RecalculateTestPointNeeds(Category.A, 1);
 		// At his second waypoint, by the target, for five seconds.
 		Assert.True(Until(() => Tile("Teacher1") == new Vector2(3, 6) && Teacher().IsPause(), 10));
 		PlayerLoop.Wait(5.1f);
+		// Two points a category come back, in the pupils' order; the next pupil keeps its charm.
 		Assert.Equal(2, Points("Neutral1"));
+		Assert.Equal(0, Points("Neutral2"));
+		Assert.True(Get<CharmingScript>("Neutral2").IsPermanentCharmed());
 		Assert.Equal(2, Get<TestPointNeedsScript>("Target1").GetCurrentNeedRest()[0][Category.A]);
 		Assert.False(Teacher().IsPause());
 		TestGame.AssertNoErrors();
@@ -153,16 +158,17 @@ public class TeacherTests
 
 	[Fact]
 	public void TheConverterTurnsANearbyPupilIntoAPetForAWhile() {
-		Start("MapTEST4", Lowest, TeacherSkills.Converter);
+		// Of the two pupils by his first waypoint, the highest roll picks the last.
+		Start("MapTEST4", () => Rolls(lowest: false), TeacherSkills.Converter);
 		Assert.True(Until(() => Teacher().IsPause(), 4));
 		// Five seconds converting, one and a half in a cloud.
 		PlayerLoop.Wait(6.6f);
-		Assert.Null(Find("Neutral1"));
+		Assert.Null(Find("Neutral2"));
 		GameObject pet = Find("TeachersPetByWatchdog");
-		Assert.Equal(new Vector2(4, 5), pet.GetComponent<PositionScript>().GetMapCoordinate());
+		Assert.Equal(new Vector2(2, 5), pet.GetComponent<PositionScript>().GetMapCoordinate());
 		Assert.False(Teacher().IsPause());
 		PlayerLoop.Wait(14.3f);
-		Assert.NotNull(Find("Neutral1"));
+		Assert.NotNull(Find("Neutral2"));
 		Assert.Null(Find("TeachersPetByWatchdog"));
 		TestGame.AssertNoErrors();
 	}

@@ -49,6 +49,13 @@ public class SkillTests
 		Skill("Nerd", Skills.DistributionLink).Execute();
 		Tap("Neutral1");
 		Tap("Target1");
+		// Its button pauses the link and resumes it.
+		Commands.Run("click Nerd/distributionLinkButtonContainer/ResumePause");
+		Assert.True(SkillDistributionLinkController.Instance.IsPaused());
+		PlayerLoop.Wait(3);
+		Assert.Equal(2, Reservoir("Nerd"));
+		Commands.Run("click Nerd/distributionLinkButtonContainer/ResumePause");
+		Assert.False(SkillDistributionLinkController.Instance.IsPaused());
 		PlayerLoop.Wait(5);
 		Assert.Equal(0, Reservoir("Nerd"));
 		Assert.Equal(1, Get<TestPointNeedsScript>("Target1").GetCurrentNeedRest()[0][Category.B]);

@@ -17,10 +17,8 @@ public static partial class Scenes
 
 	private static void Classroom() {
 		Camera("BlurEffect");
-		GameObject tutorial = Make("TutorialManager", "TutorialManager");
-		Child(tutorial, "continueButton", "UISprite", "BoxCollider", "UIButton");
-		Set(tutorial, "continueButton/UIButton.onClick = TutorialManager.Continue");
-		Make("PopupManager", "Animator", "PopupManager");
+		Tutorial();
+		Popups();
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("AchievementManager", "AchievementManager");
 		Make("TouchManager", "TouchManager");

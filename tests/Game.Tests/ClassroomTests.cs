@@ -12,6 +12,14 @@ public class ClassroomTests
 {
 	[Fact]
 	public void EveryChapterOneMissionOpensItsRoomInThePlacementPhase() {
+		// As the player gets there: a room on the map, its mission's briefing, accept.
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("click MathsRoom");
+		Commands.Run("click MissionBriefing/acceptButton");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("Classroom", Application.loadedLevelName);
+		Assert.Equal("MapTEST1", Find("ClassroomRendererManager/mapNameLabel").GetComponent<UILabel>().text);
 		foreach (string mission in new XMLMissionLoader().GetMissions(1).GetAllMissions().Keys) {
 			Open(mission);
 			ClassroomRendererManager room = Singleton<ClassroomRendererManager>.Instance;

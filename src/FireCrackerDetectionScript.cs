@@ -25,7 +25,7 @@ public class FireCrackerDetectionScript : MonoBehaviour {
 	
 	private void OnTriggerEnter(Collider collider) {
 		if(skillController.IsValidTargetTag(collider.tag)) {
-			TeacherScript targetTeacherScript = collider.gameObject.GetComponent<TeacherScript>();
+			TeacherScript targetTeacherScript = collider.GetComponent<CharacterMainColliderScript>().character.GetComponent<TeacherScript>();
 			// Any non-teacher target counts; a teacher counts unless its skill component reports
 			// it as undistractable.
 			if(targetTeacherScript == null || (targetTeacherScript != null && targetTeacherScript.GetSkillComponent() != null && !targetTeacherScript.GetSkillComponent().IsUnDistractable()) || (targetTeacherScript != null && targetTeacherScript.GetSkillComponent() == null)) {

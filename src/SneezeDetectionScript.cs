@@ -32,7 +32,7 @@ public class SneezeDetectionScript : CCMonoBehaviour
 		// same frame can start two coroutines before it is recorded.
 		yield return new WaitForEndOfFrame();
 		
-		TeacherScript script = collider.gameObject.GetComponent<TeacherScript>();
+		TeacherScript script = collider.GetComponent<CharacterMainColliderScript>().character.GetComponent<TeacherScript>();
 		
 		// Distracts anything that has no TeacherScript, teachers with no skill component, and
 		// teachers whose skill does not make them undistractable.

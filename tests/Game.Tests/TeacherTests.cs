@@ -127,7 +127,7 @@ public class TeacherTests
 
 	[Fact]
 	public void ImmunityMakesTheTeacherUndistractableAfterACharge() {
-		Start(prepare: Lowest, skill: TeacherSkills.Immunity);
+		Start(prepare: () => { Lowest(); Learn(Config.Character.uuids.Jock, Config.Skills.uuids.Sneeze); }, skill: TeacherSkills.Immunity);
 		Assert.True(Until(() => Teacher().IsPause(), 4));
 		Assert.False(TeacherSkill().IsUnDistractable());
 		PlayerLoop.Wait(3.1f);
@@ -139,8 +139,11 @@ public class TeacherTests
 		Assert.False(Has("Teacher1", Status.Distracted));
 		Skill("Janitor", Config.Skills.uuids.FireAlarm).Execute();
 		Assert.False(Has("Teacher1", Status.Distracted));
+		Skill("Jock", Config.Skills.uuids.Sneeze).Execute();
+		PlayerLoop.Wait(3);
+		Assert.False(Has("Teacher1", Status.Distracted));
 		// For 15 seconds.
-		PlayerLoop.Wait(14);
+		PlayerLoop.Wait(11);
 		Assert.False(TeacherSkill().IsUnDistractable());
 		TestGame.AssertNoErrors();
 	}

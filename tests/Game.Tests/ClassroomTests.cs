@@ -265,8 +265,10 @@ public class ClassroomTests
 	public void TheTargetsBubbleShowsWhatHeStillNeeds() {
 		Start();
 		TestPointNeedUIScript bubble = Get<TestPointNeedUIScript>("Target1");
+		// Three seconds before it asks, two for its call for help.
+		PlayerLoop.Wait(4.8f);
 		Assert.False(bubble.container.gameObject.activeSelf);
-		PlayerLoop.Wait(2.5f);
+		PlayerLoop.Wait(0.4f);
 		Assert.True(bubble.container.gameObject.activeSelf);
 		Assert.Equal("2", bubble.categoryANeed.text);
 		Assert.Equal("2", bubble.categoryANeedRest.text);

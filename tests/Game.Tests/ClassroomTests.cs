@@ -63,7 +63,13 @@ public class ClassroomTests
 		Commands.Run("click StartButton");
 		Assert.True(Singleton<GameManager>.Instance.IsPaused());
 		Place(desks[1], "Nerd");
-		Place(desks[2], "Jock");
+		// Dragged onto the last free desk, the Cheerleader frees hers.
+		Vector2 third = desks[2].GetComponent<PositionScript>().GetMapCoordinate();
+		Drag(Find("Cheerleader"), Center(desks[2]));
+		Assert.Equal(third, Tile("Cheerleader"));
+		GameObject freed = GameObject.FindGameObjectsWithTag("EmptyPlace").Single();
+		Assert.Equal(first, freed.GetComponent<PositionScript>().GetMapCoordinate());
+		Place(freed, "Jock");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("EmptyPlace"));
 
 		// The Jock taken onto the Nerd's desk: the Nerd leaves, the Jock's desk is free again.

@@ -144,6 +144,12 @@ public class SkillTests
 		Assert.Equal(new Vector2(6, 5), Tile("Teacher1"));
 		Assert.True(Has("Teacher1", Status.Distracted));
 		Assert.True(Has("Teacher1", Status.Signal));
+		// Fifteen seconds later he walks back to where he left his round, and takes it up again.
+		Assert.True(Until(() => !Get<TeacherScript>("Teacher1").IsInterrupted(), 15));
+		Assert.Equal(new Vector2(10, 2), Tile("Teacher1"));
+		Assert.False(Get<CharacterMainController>("Jock").IsBlocked());
+		PlayerLoop.Wait(6);
+		Assert.NotEqual(new Vector2(10, 2), Tile("Teacher1"));
 		TestGame.AssertNoErrors();
 	}
 

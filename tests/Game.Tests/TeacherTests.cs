@@ -247,6 +247,14 @@ public class TeacherTests
 	}
 
 	[Fact]
+	public void StayOnTargetHasNoScriptAndIsLeftOut() {
+		Start(skill: TeacherSkills.StayOnTarget);
+		Assert.Null(TeacherSkill());
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
 	public void AnIntimidatorAtTheStartWeakensCharming() {
 		Start(skill: TeacherSkills.Intimidator);
 		Assert.Equal(1, Find("Cheerleader").GetComponent<SkillCharmController>().GetCharmAmount());

@@ -128,10 +128,11 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
-	/// "inactive [PATH]" (the root, or that child, is stored inactive, as popups are),
+	/// "inactive" (the root is stored inactive, as popups are), "inactive PATH" (a child is),
 	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
-	/// takes "[PATH/]Comp.Method", an object field "@[PATH]" or another prefab's path, and a list of
-	/// values or objects one such item a line. '#' starts a comment.</summary>
+	/// takes "[PATH/]Comp.Method", an object field "@[PATH]", another prefab's path or "none" (left
+	/// unwired, no placeholder), and a list one item (an object or a value) a line. '#' starts a
+	/// comment.</summary>
 	internal static class PrefabFile
 	{
 		internal static GameObject Read(string file, string name) {
@@ -225,6 +226,11 @@ namespace UnityEngine
 			if (type == null) {
 				throw new UnityException(file + ": " + className + " has no member " + member);
 			}
+			if (value == "none" && field != null && typeof(Object).IsAssignableFrom(type)) {
+				owner.unwired.Add(className + "." + member);
+				field.SetValue(component, null);
+				return;
+			}
 			object current = field != null ? field.GetValue(component) : property.GetValue(component);
 			object parsed = IsEventList(type) ? Bind(root, type, value, current)
 				: IsList(type) && value.Length > 0 ? Append(root, type, value, current)
@@ -260,7 +266,7 @@ namespace UnityEngine
 			return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
 		}
 
-		/// <summary>A list takes one more item a line: an object, or a value (a number).</summary>
+		/// <summary>A list takes one more item a line: an object, or a value such as a Vector3.</summary>
 		private static object Append(GameObject root, Type listType, string value, object existing) {
 			System.Collections.IList list = (System.Collections.IList)(existing ?? Activator.CreateInstance(listType));
 			Type item = listType.GetGenericArguments()[0];
@@ -273,7 +279,8 @@ namespace UnityEngine
 		/// prefab, as a prefab field refers to one.</summary>
 		private static Object Reference(GameObject root, string value, Type type) {
 			if (!value.StartsWith("@")) {
-				return Resources.Load(value);
+				Object asset = Resources.Load(value);
+				return typeof(Component).IsAssignableFrom(type) && asset is GameObject prefab ? prefab.GetComponent(type) : asset;
 			}
 			Transform target = value.Length == 1 ? root.transform : root.transform.Find(value.Substring(1));
 			if (target == null) {

@@ -106,7 +106,7 @@ public static partial class Scenes
 	/// has the NGUI root's scale, since the popups' slides move in world units; its closing clips
 	/// (FadeOut, SlideOut) end with an event that resets the frame.</summary>
 	public static GameObject Popups() {
-		GameObject popups = Set(Make("PopupManager", "Animator", "PopupManager"), "Transform.localScale = 0.002777778,0.002777778,0.002777778");
+		GameObject popups = Make("PopupManager", "Animator", "PopupManager");
 		Set(popups, "Animator.m_ClipEvents = FadeOut:Reset");
 		Set(popups, "Animator.m_ClipEvents = SlideOut:Reset");
 		foreach (string name in new[] { "container", "background" }) {
@@ -128,7 +128,8 @@ public static partial class Scenes
 		foreach (string label in new[] { "confirmContainer/confirmTitle", "confirmContainer/confirmText", "infoContainer/infoTitle", "infoContainer/infoText" }) {
 			Set(popups, "PopupManager." + label.Substring(label.IndexOf('/') + 1) + " = @" + label);
 		}
-		return popups;
+		// Scaled once its parts are in, which keep their own scale of 1.
+		return Set(popups, "Transform.localScale = 0.002777778,0.002777778,0.002777778");
 	}
 
 	/// <summary>The tutorial's manager, with its continue button (hidden until a part waits for it).</summary>

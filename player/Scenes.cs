@@ -15,6 +15,7 @@ public static partial class Scenes
 		table["HighschoolMap"] = HighschoolMap;
 		table["ComicCutscenes"] = ComicCutscenes;
 		AddClassroom(table);
+		AddClub(table);
 	}
 
 	public static void Build(string scene) {
@@ -97,4 +98,5 @@ public static partial class Scenes
 	}
 
 	static partial void AddClassroom(Dictionary<string, Action> scenes);
+	static partial void AddClub(Dictionary<string, Action> scenes);
 }

@@ -31,6 +31,9 @@ public class XMLIngameCutsceneLoader
 			XmlNode levelNode = xmlDoc.SelectSingleNode("level");
 			// Sections are handled in document order, and an unrecognised child name is ignored.
 			foreach(XmlNode node in levelNode.ChildNodes){
+				if(node.Name == "chapter"){
+					missionLevel.SetMissionChapter(Parse.StringToInt(node.InnerText));
+				}
 				if(node.Name == "name"){
 					SetLevelName(node);
 				}

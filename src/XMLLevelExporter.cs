@@ -75,6 +75,7 @@ public class XMLLevelExporter : Singleton<XMLLevelExporter> {
 	void WriteXMLToFile(XmlTextWriter xml) {
 		XmlDocument xmlDoc = new XmlDocument();
 		xmlDoc.Save(xml);
+		xml.Close();
 	}
 	
 	void ExportLevelData(XmlTextWriter xml) {

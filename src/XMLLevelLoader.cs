@@ -26,8 +26,10 @@ public class XMLLevelLoader {
 		if (yourXmlDocument != null) {
 			System.Xml.XmlNode root = yourXmlDocument.SelectSingleNode("level");
 			// Children are handled in document order, and names not matched below are ignored.
-			// Sections such as "chapter" are read only by the mission list exporter.
 			foreach (System.Xml.XmlNode levelValues in root.ChildNodes) {
+				if (levelValues.Name == "chapter") {
+					missionLevel.SetMissionChapter(Parse.StringToInt(levelValues.InnerText));
+				}
 				if (levelValues.Name == "name") {
 					SetLevelName(levelValues);
 				}

@@ -36,8 +36,9 @@ public class XMLMissionListExporter : Singleton<XMLMissionListExporter> {
 		xml.WriteEndElement();
 		xml.WriteWhitespace("\n ");
 		XmlDocument xmlDocument = new XmlDocument();
-		// Saving an empty document into the writer is what flushes the writer; no Close is called.
+		// Saving an empty document writes nothing into the writer; closing it writes the file.
 		xmlDocument.Save(xml);
+		xml.Close();
 	}
 
 	private void LoadMissions() {

@@ -128,7 +128,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
-	/// "inactive" (the root is stored inactive, as popups are),
+	/// "inactive [PATH]" (the root, or that child, is stored inactive, as popups are),
 	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
 	/// takes "[PATH/]Comp.Method", an object field "@[PATH]" or another prefab's path, and a list of
 	/// objects one such item a line. '#' starts a comment.</summary>
@@ -148,6 +148,9 @@ namespace UnityEngine
 					}
 					else if (line == "inactive") {
 						root.SetActiveRaw(false);
+					}
+					else if (line.StartsWith("inactive ")) {
+						Child(root, line.Substring(9).Trim()).SetActiveRaw(false);
 					}
 					else if (line.StartsWith("layer ")) {
 						root.layer = int.Parse(line.Substring(6).Trim(), CultureInfo.InvariantCulture);
@@ -278,7 +281,7 @@ namespace UnityEngine
 			return type == typeof(Transform) ? target : target.GetComponent(type);
 		}
 
-		private static object ParseValue(string value, Type type) {
+		internal static object ParseValue(string value, Type type) {
 			if (type.IsEnum) {
 				return Enum.Parse(type, value);
 			}

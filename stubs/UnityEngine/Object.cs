@@ -161,11 +161,18 @@ namespace UnityEngine
 			List<GameObject> tree = transform.SelfAndDescendants().Select(t => t.gameObject).ToList();
 			Dictionary<GameObject, bool> before = tree.ToDictionary(g => g, g => g.activeInHierarchy);
 			active = value;
-			foreach (GameObject g in tree) {
-				bool now = g.activeInHierarchy;
-				if (now != before[g]) {
-					PlayerLoop.ActiveChanged(g, now);
+			// What wakes with this object wakes in script order, as a scene's objects do.
+			PlayerLoop.Suspend();
+			try {
+				foreach (GameObject g in tree) {
+					bool now = g.activeInHierarchy;
+					if (now != before[g]) {
+						PlayerLoop.ActiveChanged(g, now);
+					}
 				}
+			}
+			finally {
+				PlayerLoop.Resume();
 			}
 		}
 

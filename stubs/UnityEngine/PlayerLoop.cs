@@ -181,15 +181,39 @@ namespace UnityEngine
 			return method;
 		}
 
+		/// <summary>A method of several parameters, which Unity's SendMessage cannot call but an NGUI
+		/// event delegate with parameters set in the inspector can: the start's `call` gives them as
+		/// one line of words, each read as its parameter's type; trailing optional ones keep their
+		/// defaults.</summary>
+		private static MethodInfo FindDelegateMethod(Type type, string name, string line, out object[] arguments) {
+			string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			foreach (MethodInfo method in type.GetMethods(flags).Where(m => m.Name == name && m.GetParameters().Length > 1)) {
+				ParameterInfo[] parameters = method.GetParameters();
+				if (words.Length > parameters.Length || parameters.Skip(words.Length).Any(p => !p.IsOptional)) {
+					continue;
+				}
+				try {
+					arguments = parameters.Select((p, i) => i < words.Length ? PrefabFile.ParseValue(words[i], p.ParameterType) : p.DefaultValue).ToArray();
+					return method;
+				}
+				catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException) {
+				}
+			}
+			arguments = null;
+			return null;
+		}
+
 		/// <summary>Calls the named message on the behaviour, as Unity does: any visibility, with or
 		/// without its one argument. Returns whether the behaviour has such a method.</summary>
 		internal static bool CallMessage(MonoBehaviour behaviour, string name, object argument, bool hasArgument) {
 			MethodInfo method = FindMethod(behaviour.GetType(), name, hasArgument ? 1 : 0);
-			if (method == null) {
+			object[] arguments = null;
+			if (method == null && !(argument is string words && (method = FindDelegateMethod(behaviour.GetType(), name, words, out arguments)) != null)) {
 				return false;
 			}
 			try {
-				object[] arguments = method.GetParameters().Length == 0 ? null : new[] { argument };
+				arguments = arguments ?? (method.GetParameters().Length == 0 ? null : new[] { argument });
 				object result = method.Invoke(behaviour, arguments);
 				if (result is IEnumerator routine) {
 					StartCoroutine(behaviour, routine);

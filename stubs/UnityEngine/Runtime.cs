@@ -46,9 +46,16 @@ namespace UnityEngine
 			get { return false; }
 		}
 
-		/// <summary>The folder the editor's exporters write under: beside the program.</summary>
+		/// <summary>The folder the editor's exporters write under: beside the program. As the
+		/// project's Assets folder, it holds the Resources folders (empty here).</summary>
 		public static string dataPath {
-			get { return System.IO.Path.Combine(AppContext.BaseDirectory, "Data"); }
+			get {
+				string path = System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
+				foreach (string folder in System.IO.Directory.GetDirectories(Resources.folder, "*", System.IO.SearchOption.AllDirectories)) {
+					System.IO.Directory.CreateDirectory(System.IO.Path.Combine(path, "Resources", System.IO.Path.GetRelativePath(Resources.folder, folder)));
+				}
+				return path;
+			}
 		}
 
 		public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;

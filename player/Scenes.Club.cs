@@ -41,13 +41,17 @@ public static partial class Scenes
 		Make("IngameCutsceneManager", "IngameCutsceneManager");
 
 		GameObject uiRoot = Set(Make("UIRoot"), "Transform.localScale = 0.002777778,0.002777778,0.002777778");
+		// The scrolled view of the club: the screen's 1280 by 720 pixels show part of it.
 		GameObject viewport = Child(uiRoot, "viewport", "UIPanel");
+		viewport.GetComponent<UIPanel>().clipRange = new Vector4(0, 0, 1280, 720);
 		GameObject container = Child(viewport, "Container");
 		foreach (Config.Location.uuids uuid in new[] { Config.Location.uuids.ResearchLaboratory, Config.Location.uuids.Achievements, Config.Location.uuids.GadgetWorkBench, Config.Location.uuids.CheatersClub, Config.Location.uuids.TubeMail }) {
 			GameObject location = Child(viewport, uuid.ToString(), "UISprite", "BoxCollider");
 			location.tag = "Location";
 			location.AddComponent<LocationController>().uuid = uuid;
 		}
+		// The tube mail is on the second floor, out of the first view.
+		Set(viewport.transform.Find("TubeMail").gameObject, "Transform.localPosition = 1100,-300,0");
 		Child(viewport, "PracticePlace", "UISprite", "BoxCollider", "PracticePlaceScript");
 		GameObject trophies = Make("TrophyManager", "TrophyManager");
 		IList spots = NewList(trophies, "TrophyManager", "trophySpots");

@@ -1,0 +1,138 @@
+using UnityEngine;
+using Xunit;
+
+// The cheaters club: built from XML/CheatersClub (a nerd wandering two waypoint sets), its
+// locations, practice place, trophy spots and menu, and a club cutscene (CheatersClubCutscene01:
+// the nerd walks, then says his line). Built through the start's scene table.
+public class ClubTests
+{
+	private static void EnterClub() {
+		Singleton<LoadingScreenManager>.Instance.Load(Config.Scene.uuids.CheatersClub);
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("CheatersClub", Application.loadedLevelName);
+	}
+
+	private static int Plastic() {
+		return Singleton<StorageManager>.Instance.GetResourceStorage(Config.Resource.uuids.Plastic).GetAmount();
+	}
+
+	[Fact]
+	public void EnteringTheClubBuildsItsFloorsWandererAndTheTrophySpotsOfItsLevel() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		PlayerPrefs.SetInt("Location_CheatersClub_store_level", 2);
+		PlayerPrefs.SetInt("Trophy_Globe_store_isActivated", 1);
+		PlayerPrefs.SetInt("Trophy_Globe_store_spotId", 1);
+		EnterClub();
+
+		Assert.Equal(15 * 15, GameObject.Find("Map").transform.childCount);
+		Assert.Equal(15 * 11, GameObject.Find("MapTopFloor").transform.childCount);
+		Assert.NotNull(GameObject.Find("TrophySpot3"));
+		Assert.Null(GameObject.Find("TrophySpot4"));
+		Assert.Contains("TrophySpot1/uiSprite [CheatersClubTrophyGlobe]", Commands.Run("show"));
+		Assert.Equal(1, Singleton<StorageManager>.Instance.GetAchievementStorage(Config.Achievements.uuids.CheatersClubEnteredTheClub15Times).GetAchievementCounter());
+
+		GameObject nerd = GameObject.Find("Nerd");
+		Vector3 start = nerd.transform.localPosition;
+		PlayerLoop.Wait(12);
+		Assert.NotEqual(start, nerd.transform.localPosition);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void OnlyTheFirstVisitGivesStarterResourcesAndTheExitLeadsToTheMap() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		EnterClub();
+		Assert.Equal(Config.Resource.firstTimeClubResources[Config.Resource.uuids.Plastic], Plastic());
+		Assert.Contains("TutorialInfo/infoTitle \"Resources!\"", Commands.Run("show"));
+		Assert.True(ProgressStorage.Instance.EnteredClubFirstTime());
+
+		Commands.Run("call PopupManager Close");
+		Commands.Run("click Exit");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		EnterClub();
+		Assert.Equal(Config.Resource.firstTimeClubResources[Config.Resource.uuids.Plastic], Plastic());
+		Assert.DoesNotContain("Resources!", Commands.Run("show"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AClubCutsceneHidesTheMenuPlaysItsActionsAndItsSkipMovesTheStoryOn() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("click MainMenu/NewGame");
+		PlayerLoop.RunFrames(5);
+		// As a PlayIngameCutscene step of the story does, while it waits for CutscenePlayed.
+		ProgressStorage.Instance.SetIngameCutsceneUuid(Config.Cutscenes.ingameCutscenesUuid.CheatersClubCutscene01);
+		EnterClub();
+
+		string screen = Commands.Run("show");
+		Assert.Contains("SkipCutscene", screen);
+		Assert.DoesNotContain("Exit", screen);
+		Assert.DoesNotContain("Share", screen);
+		Assert.DoesNotContain("tubeMailHighlight", screen);
+		PlayerLoop.Wait(4);
+		Assert.Contains("Nerd/speachBubble/speachBubbleLabel \"YEAH! SHINY!\"", Commands.Run("show"));
+		Commands.Run("click TubeMail");
+		Assert.False(Singleton<PopupManager>.Instance.IsOpen());
+
+		Commands.Run("click SkipCutscene");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal(Config.Cutscenes.ingameCutscenesUuid.None, ProgressStorage.Instance.GetIngameCutsceneUuid());
+		Assert.Equal(2, ProgressStorage.Instance.GetPartNumber());
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ThePracticePlaceAsksThenOpensThePracticeMissionWithItsRestartButton() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		EnterClub();
+		Commands.Run("click PracticePlace");
+		Assert.Contains("PopupManager/confirmTitle \"Practice Exam\"", Commands.Run("show"));
+		Commands.Run("call PopupManager ConfirmAccept");
+		PlayerLoop.RunFrames(5);
+
+		Assert.Equal("Classroom", Application.loadedLevelName);
+		Assert.Equal("cc_pract01", Singleton<GameManager>.Instance.GetMissionStorage().GetUuid());
+		Assert.True(Singleton<ClassroomManager>.Instance.restart.activeSelf);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheShareButtonAsksToShareAScreenshotOfTheClub() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		EnterClub();
+		Commands.Run("click Share");
+		PlayerLoop.Wait(0.2f);
+		Assert.Contains("PopupManager/confirmTitle \"Facebook Share\"", Commands.Run("show"));
+		Commands.Run("call PopupManager ConfirmAccept");
+		Assert.False(Singleton<PopupManager>.Instance.confirmContainer.activeSelf);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheTubeMailHighlightFollowsTheViewUntilTheMailIsInSight() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		EnterClub();
+		Transform viewport = GameObject.Find("viewport").transform;
+		Transform highlight = viewport.Find("tubeMailHighlight");
+		Vector3 own = new Vector3(1100 + 100, -300 + highlight.GetComponent<UISprite>().height, 0);
+		// The mail lies right of the view: the hint is pulled in to the view's right edge.
+		Assert.True(highlight.gameObject.activeSelf);
+		Assert.True(highlight.localPosition.x < own.x);
+
+		viewport.localPosition = new Vector3(-800, 0, 0);
+		PlayerLoop.RunFrames(1);
+		Assert.Equal(own, highlight.localPosition);
+		viewport.localPosition = Vector3.zero;
+		PlayerLoop.RunFrames(1);
+		Assert.Equal(own, highlight.localPosition);
+		TestGame.AssertNoErrors();
+	}
+}

@@ -1,0 +1,97 @@
+using UnityEngine;
+using Xunit;
+
+// An ingame cutscene (IngameCutscene03): two pupils talk in turn, the nerd walks past from (2,8) to
+// (8,8), and the first pupil answers. Played as the story plays it, while chapter 1 waits for
+// CutscenePlayed.
+public class IngameCutsceneTests
+{
+	private static void PlayCutscene() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("click MainMenu/NewGame");
+		PlayerLoop.RunFrames(5);
+		Config.Cutscenes.ingameCutscenesUuid cutscene = Config.Cutscenes.ingameCutscenesUuid.IngameCutscene03;
+		ProgressStorage.Instance.SetIngameCutsceneUuid(cutscene);
+		Singleton<LoadingScreenManager>.Instance.Load(Config.Progress.ingameCutsceneToScene[cutscene]);
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("IngameCutscenes", Application.loadedLevelName);
+	}
+
+	private static void Tap() {
+		Input.Press(0);
+		PlayerLoop.RunFrame();
+		Input.Release(0);
+		PlayerLoop.RunFrame();
+	}
+
+	private static string Speaking() {
+		foreach (string line in Commands.Run("show").Split('\n')) {
+			if (line.Contains("speachBubbleLabel")) {
+				return line.Trim();
+			}
+		}
+		return null;
+	}
+
+	[Fact]
+	public void TapsAdvanceTheActionsTalksAndWalksEndOnTheirOwnAndTheEndMovesTheStoryOn() {
+		PlayCutscene();
+		Assert.Equal("UIRoot/CharacterContainer/NeutralPupil-669124/speachBubble/speachBubbleLabel \"How did you pass the last math test??? That was tough as hell!?!\"", Speaking());
+		Tap();
+		Assert.Contains("NeutralPupil-670084/speachBubble/speachBubbleLabel \"Have you ever heard", Speaking());
+		PlayerLoop.Wait(5.1f);
+		Assert.Null(Speaking());
+		PositionScript nerd = GameObject.Find("Nerd").GetComponent<PositionScript>();
+		Assert.Equal(new Vector2(2, 8), nerd.GetMapCoordinate());
+
+		PlayerLoop.Wait(6);
+		Assert.Equal(new Vector2(8, 8), nerd.GetMapCoordinate());
+		Assert.Contains("NeutralPupil-669124/speachBubble/speachBubbleLabel \"You mean those cheating pros?\"", Speaking());
+		PlayerLoop.Wait(5.1f);
+		Assert.Equal(Config.Cutscenes.ingameCutscenesUuid.None, ProgressStorage.Instance.GetIngameCutsceneUuid());
+		Assert.Equal(2, ProgressStorage.Instance.GetPartNumber());
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ATapDuringAWalkPutsTheWalkerAtItsWaypointAndStartsTheNextAction() {
+		PlayCutscene();
+		Tap();
+		Tap();
+		PlayerLoop.RunFrames(5);
+		PositionScript nerd = GameObject.Find("Nerd").GetComponent<PositionScript>();
+		Vector3 walking = nerd.transform.localPosition;
+		Assert.Null(Speaking());
+		Tap();
+		Assert.Equal(new Vector2(8, 8), nerd.GetMapCoordinate());
+		Assert.NotEqual(walking, nerd.transform.localPosition);
+		Assert.Contains("You mean those cheating pros?", Speaking());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void SkipEndsTheCutsceneAndMovesTheStoryOn() {
+		PlayCutscene();
+		Commands.Run("click Skip");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal(Config.Cutscenes.ingameCutscenesUuid.None, ProgressStorage.Instance.GetIngameCutsceneUuid());
+		Assert.Equal(2, ProgressStorage.Instance.GetPartNumber());
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ACutsceneOfAFinishedChaptersMissionsReturnsToTheMapWithoutMovingTheStory() {
+		PlayCutscene();
+		ProgressStorage.Instance.SetCurrentProgressEvent(Config.Progress.progressSteps.ChapterMissionsFinished.ToString());
+		Commands.Run("click Skip");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		Assert.Equal(1, ProgressStorage.Instance.GetPartNumber());
+		Assert.Equal("ChapterMissionsFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
+		TestGame.AssertNoErrors();
+	}
+}

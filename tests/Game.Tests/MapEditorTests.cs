@@ -1,0 +1,202 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The map editor (MapEditor scene): levels are made, opened and saved as the editor's UI calls the
+// managers (the start's `call`), its buttons are clicked, and map tiles are tapped with the mouse.
+public class MapEditorTests
+{
+	private static void OpenEditor(string level = null) {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("call LoadingScreenManager Load MapEditor");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal("MapEditor", Application.loadedLevelName);
+		if (level != null) {
+			Commands.Run("call MapEditorRenderManager RenderClassRoom " + level);
+			PlayerLoop.RunFrames(1);
+		}
+	}
+
+	/// <summary>A tap on a tile of the ground floor, as the editor's mouse clicks it.</summary>
+	private static void TapTile(int x, int y) {
+		Input.mousePosition = Singleton<MapEditorRenderManager>.Instance.GetMap("Map").GetTileObject(new Vector2(x, y)).transform.position;
+		Input.Press(0);
+		PlayerLoop.RunFrame();
+	}
+
+	private static void Place(string type, string name, int x, int y) {
+		Commands.Run("call ObjectManager SetCurrentObjectToPlace " + type + " " + name);
+		Commands.Run("call ClickManager SetState ObjectPlacement");
+		TapTile(x, y);
+	}
+
+	private static string Exported(string file) {
+		string path = Path.Combine(Application.dataPath, "Resources", file + ".xml");
+		return File.Exists(path) ? File.ReadAllText(path) : null;
+	}
+
+	private static void Forget(string file) {
+		File.Delete(Path.Combine(Application.dataPath, "Resources", file + ".xml"));
+	}
+
+	private static Vector2 Tile(string name) {
+		return GameObject.Find(name).GetComponent<PositionScript>().GetMapCoordinate();
+	}
+
+	[Fact]
+	public void CreatingALevelDrawsAnEmptyRoomAndExportsItAtOnce() {
+		Forget("Maps/Level01");
+		OpenEditor();
+		Commands.Run("call MapEditorManager CreateMap Level01 HistoryRoom");
+		Assert.Equal(11 * 11, GameObject.Find("Map").transform.childCount);
+		string level = Exported("Maps/Level01");
+		Assert.Contains("<setting>HistoryRoom</setting>", level);
+		Assert.DoesNotContain("<place>", level);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ACreatedClubLevelHasBothFloorsAndTakesTheClubsCharacters() {
+		OpenEditor();
+		Commands.Run("call MapEditorManager CreateMap Club01 CheatersClub");
+		Assert.Equal(15 * 15, GameObject.Find("Map").transform.childCount);
+		Assert.Equal(15 * 11, GameObject.Find("MapTopFloor").transform.childCount);
+		Assert.True(Singleton<ObjectManager>.Instance.IsCheatersClub());
+		Assert.NotNull(GameObject.Find("SceneCheatersClub"));
+		Assert.Null(GameObject.Find("Scene"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void OpeningALevelShowsItsCharactersWithTheirDataAndTheTeachersWaypoints() {
+		OpenEditor("MapTEST1");
+		string screen = Commands.Run("show");
+		Assert.Contains("Neutral1/testPoints/categoryAObject/categoryALabelObject \"2\"", screen);
+		Assert.Contains("Neutral1/testPoints/categoryBObject/categoryBLabelObject \"1\"", screen);
+		Assert.Equal(new Vector2(4, 4), Tile("Nerd"));
+		Assert.Equal(new Vector2(4, 6), Tile("Target1"));
+		Assert.Contains("Map/MapTile-8-2-WP-Teacher1-0/WayPoint_Teacher1_0 \"0\"", screen);
+		Assert.Contains("Map/MapTile-8-8-WP-Teacher1-1/WayPoint_Teacher1_1 \"1\"", screen);
+		Assert.Equal(Config.Room.uuids.MathsRoom, Singleton<LevelDataManager>.Instance.levelSetting);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void PlacingPutsTheChosenCharacterOrObjectOnTheTappedTile() {
+		OpenEditor();
+		Commands.Run("call MapEditorManager CreateMap Level02 MathsRoom");
+		Place("Teacher", "Watchdog", 3, 3);
+		Assert.Equal(new Vector2(3, 3), Tile("Watchdog"));
+		Assert.Equal(Config.MapEditor.teacherTypes.Watchdog, GameObject.Find("Watchdog").GetComponent<TeacherDataScript>().type);
+		Assert.Contains("statusLableObject \"Idle \"", Commands.Run("show"));
+
+		Place("RoomObject", "Trashcan", 6, 2);
+		Assert.Equal(new Vector2(6, 2), Tile("Trashcan"));
+		Assert.Single(Singleton<ObstacleManager>.Instance.GetObstcaleTypeListByType(Config.Map.obstacleType.Map));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AnObjectsButtonsMoveItToATappedTileAndDeleteIt() {
+		OpenEditor("MapTEST1");
+		Commands.Run("click Nerd");
+		Commands.Run("click Nerd/moveButton");
+		TapTile(2, 2);
+		Assert.Equal(new Vector2(2, 2), Tile("Nerd"));
+
+		Commands.Run("click Neutral1");
+		Assert.Null(Commands.Find("Nerd/moveButton"));
+		Commands.Run("click Neutral1/deleteButton");
+		PlayerLoop.RunFrame();
+		Assert.Null(GameObject.Find("Neutral1"));
+		Assert.False(Singleton<ObjectManager>.Instance.GetCharacterObjectList().ContainsKey("Neutral1"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ATeachersWaypointsAreDrawnOnTappedTilesDeletedAndHidden() {
+		OpenEditor("MapTEST1");
+		Commands.Run("click Distracted");
+		Commands.Run("click Distracted/wayPointButton");
+		TapTile(5, 5);
+		Assert.Contains("WayPoint_Distracted_2 \"2\"", Commands.Run("show"));
+		Commands.Run("click Distracted/wayPointButton");
+
+		Commands.Run("click Distracted/wayPointDeleteButton");
+		TapTile(8, 8);
+		PlayerLoop.RunFrame();
+		string screen = Commands.Run("show");
+		Assert.DoesNotContain("WayPoint_Teacher1_1", screen);
+		Assert.Contains("WayPoint_Distracted_2", screen);
+
+		Commands.Run("click ShowWayPoints");
+		Assert.DoesNotContain("WayPoint_", Commands.Run("show"));
+		Commands.Run("click ShowWayPoints");
+		Assert.Contains("WayPoint_Teacher1_0", Commands.Run("show"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void DecorationCanBeHiddenAndShownAgain() {
+		OpenEditor("MapTEST1");
+		Place("RoomObject", "Trashcan", 6, 2);
+		Commands.Run("click ShowDecoration");
+		Assert.Null(GameObject.Find("Trashcan"));
+		Commands.Run("click ShowDecoration");
+		Assert.NotNull(GameObject.Find("Trashcan"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ADecorationStandingInTheRoomRegistersItselfAsAnObstacleAfterTwoSeconds() {
+		OpenEditor();
+		ObstacleManager obstacles = Singleton<ObstacleManager>.Instance;
+		Assert.Empty(obstacles.GetObstcaleTypeListByType(Config.Map.obstacleType.Room));
+		PlayerLoop.Wait(2);
+		int timetable = Assert.Single(obstacles.GetObstcaleTypeListByType(Config.Map.obstacleType.Room));
+		Assert.Equal("Timetable", obstacles.GetObstacleTag(timetable));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void SavingExportsTheEditedLevelWithItsChapterAndTheMissionListOfAllLevels() {
+		Forget("Maps/Edited01");
+		Forget("XML/MissionTest");
+		OpenEditor("MapTEST1");
+		Commands.Run("call LevelDataManager SetLevelName Edited01");
+		Place("RoomObject", "Trashcan", 6, 2);
+		PlayerLoop.Wait(2);
+		Commands.Run("click Save");
+
+		string level = Exported("Maps/Edited01");
+		Assert.Contains("<chapter>1</chapter>", level);
+		Assert.Contains("<uuid>Neutral1</uuid>", level);
+		Assert.Contains("<tag>Trashcan</tag>", level);
+		Assert.Contains("<positionMap type=\"Normal\">", level);
+		Assert.Contains("<tag>Timetable</tag>", level);
+		Assert.Equal(2, level.Split("<waypoint>").Length - 1);
+		string missions = Exported("XML/MissionTest");
+		Assert.Contains("<chapter name=\"1\">", missions);
+		Assert.Contains("<uuid>MapTEST1</uuid>", missions);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ACutsceneOpensWithItsActorsLinesAndWaypointsAndSavesWithoutAMissionList() {
+		Forget("Maps/ClubCut01");
+		Forget("XML/MissionTest");
+		OpenEditor("CheatersClubCutscene01 true");
+		Assert.Equal(new Vector2(5, 5), Tile("Nerd"));
+		Commands.Run("call LevelDataManager SetLevelName ClubCut01");
+		Commands.Run("click Save");
+
+		string level = Exported("Maps/ClubCut01");
+		Assert.Contains("<chapter>1</chapter>", level);
+		Assert.Contains("<text>CheatersClubCutscene01Nerd01</text>", level);
+		Assert.Equal(2, level.Split("<waypoint>").Length - 1);
+		Assert.Equal(3, level.Split("<action>").Length - 1);
+		Assert.Null(Exported("XML/MissionTest"));
+		TestGame.AssertNoErrors();
+	}
+}

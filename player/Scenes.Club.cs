@@ -38,7 +38,7 @@ public static partial class Scenes
 		foreach (string importer in cutsceneImporters) {
 			Make(importer, importer);
 		}
-		Make("IngameCutsceneManager", "IngameCutsceneManager");
+		GameObject cutscenes = Make("IngameCutsceneManager", "IngameCutsceneManager");
 
 		GameObject uiRoot = Set(Make("UIRoot"), "Transform.localScale = 0.002777778,0.002777778,0.002777778");
 		// The scrolled view of the club: the screen's 1280 by 720 pixels show part of it.
@@ -53,6 +53,7 @@ public static partial class Scenes
 		// The tube mail is on the second floor, out of the first view.
 		Set(viewport.transform.Find("TubeMail").gameObject, "Transform.localPosition = 1100,-300,0");
 		Child(viewport, "PracticePlace", "UISprite", "BoxCollider", "PracticePlaceScript");
+		// As many trophy spots as the club's top level shows; those of the current level are shown.
 		GameObject trophies = Make("TrophyManager", "TrophyManager");
 		IList spots = NewList(trophies, "TrophyManager", "trophySpots");
 		for (int i = 0; i < 8; i++) {
@@ -90,7 +91,7 @@ public static partial class Scenes
 		Link(manager, "CheatersClubManager.menu", menu);
 		Link(manager, "CheatersClubManager.viewPort", viewport);
 		Link(manager, "CheatersClubManager.exitButton", uiRoot.transform.Find("Exit").gameObject);
-		skip.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)GameObject.Find("IngameCutsceneManager").GetComponent("IngameCutsceneManager"), "SkipCutScene"));
+		skip.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)cutscenes.GetComponent("IngameCutsceneManager"), "SkipCutScene"));
 
 		share.AddComponent<ShareScript>();
 		GameObject club = Make("CheatersClubScript", "CheatersClubScript");
@@ -132,7 +133,7 @@ public static partial class Scenes
 		Camera();
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("TutorialManager", "TutorialManager");
-		foreach (string manager in new[] { "ObstacleManager", "LevelDataManager", "IngameCutsceneDataManager", "MapGridManagerIso", "XMLLevelExporter", "XMLMissionListExporter", "XMLTargetImporter" }) {
+		foreach (string manager in new[] { "ObstacleManager", "LevelDataManager", "IngameCutsceneDataManager", "MapGridManagerIso", "XMLLevelExporter", "XMLMissionListExporter" }) {
 			Make(manager, manager);
 		}
 		// PlaceManager holds the level's seat grid; its Start enables the classroom's start button,
@@ -147,6 +148,7 @@ public static partial class Scenes
 		foreach (string importer in cutsceneImporters) {
 			Make(importer, importer);
 		}
+		Make("XMLTargetImporter", "XMLTargetImporter");
 
 		GameObject uiRoot = Set(Make("UIRoot"), "Transform.localScale = 0.002777778,0.002777778,0.002777778");
 		GameObject scene = Child(uiRoot, "Scene");

@@ -27,8 +27,8 @@ public static partial class Scenes
 	/// CheatersClubScript and the share button, which ask whether a cutscene runs.</summary>
 	private static void CheatersClub() {
 		Camera("BlurEffect");
-		Make("TutorialManager", "TutorialManager");
-		Make("PopupManager", "Animator", "PopupManager");
+		Tutorial();
+		Popups();
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("AchievementManager", "AchievementManager");
 		Make("GadgetManager", "GadgetManager");
@@ -107,8 +107,8 @@ public static partial class Scenes
 	/// it. PopupManager is here because the progress step after the cutscene may open a popup.</summary>
 	private static void IngameCutscenes() {
 		Camera("BlurEffect");
-		Make("TutorialManager", "TutorialManager");
-		Make("PopupManager", "Animator", "PopupManager");
+		Tutorial();
+		Popups();
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("GadgetManager", "GadgetManager");
 		Make("AnimationManager", "AnimationManager");
@@ -132,7 +132,7 @@ public static partial class Scenes
 	private static void MapEditor() {
 		Camera();
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
-		Make("TutorialManager", "TutorialManager");
+		Tutorial();
 		foreach (string manager in new[] { "ObstacleManager", "LevelDataManager", "IngameCutsceneDataManager", "MapGridManagerIso", "XMLLevelExporter", "XMLMissionListExporter" }) {
 			Make(manager, manager);
 		}

@@ -48,7 +48,7 @@ public class ClubTests
 		Assert.Contains("TutorialInfo/infoTitle \"Resources!\"", Commands.Run("show"));
 		Assert.True(ProgressStorage.Instance.EnteredClubFirstTime());
 
-		Commands.Run("call PopupManager Close");
+		Commands.Run("click PopupManager/close");
 		Commands.Run("click Exit");
 		PlayerLoop.RunFrames(5);
 		Assert.Equal("HighschoolMap", Application.loadedLevelName);
@@ -92,8 +92,8 @@ public class ClubTests
 		TestGame.Boot();
 		EnterClub();
 		Commands.Run("click PracticePlace");
-		Assert.Contains("PopupManager/confirmTitle \"Practice Exam\"", Commands.Run("show"));
-		Commands.Run("call PopupManager ConfirmAccept");
+		Assert.Contains("confirmContainer/confirmTitle \"Practice Exam\"", Commands.Run("show"));
+		Commands.Run("click confirmContainer/Accept");
 		PlayerLoop.RunFrames(5);
 
 		Assert.Equal("Classroom", Application.loadedLevelName);
@@ -109,8 +109,8 @@ public class ClubTests
 		EnterClub();
 		Commands.Run("click Share");
 		PlayerLoop.Wait(0.2f);
-		Assert.Contains("PopupManager/confirmTitle \"Facebook Share\"", Commands.Run("show"));
-		Commands.Run("call PopupManager ConfirmAccept");
+		Assert.Contains("confirmContainer/confirmTitle \"Facebook Share\"", Commands.Run("show"));
+		Commands.Run("click confirmContainer/Accept");
 		Assert.False(Singleton<PopupManager>.Instance.confirmContainer.activeSelf);
 		TestGame.AssertNoErrors();
 	}

@@ -74,7 +74,7 @@ public static partial class Scenes
 		GameObject share = Child(menu, "Share", "UISprite", "BoxCollider");
 		Child(uiRoot, "logo", "UISprite");
 		Set(Child(uiRoot, "Exit", "UISprite", "BoxCollider", "UIClickSceneLoader"), "UIClickSceneLoader.sceneToLoad = HighschoolMap");
-		GameObject skip = Child(uiRoot, "SkipCutscene", "UISprite", "BoxCollider", "UIButton");
+		GameObject skip = Button(uiRoot, "SkipCutscene", "Misc:Skip", cutscenes, "IngameCutsceneManager.SkipCutScene");
 		skip.SetActive(false);
 
 		GameObject renderer = Make("CheatersClubRenderManager", "CheatersClubRenderManager");
@@ -91,7 +91,6 @@ public static partial class Scenes
 		Link(manager, "CheatersClubManager.menu", menu);
 		Link(manager, "CheatersClubManager.viewPort", viewport);
 		Link(manager, "CheatersClubManager.exitButton", uiRoot.transform.Find("Exit").gameObject);
-		skip.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)cutscenes.GetComponent("IngameCutsceneManager"), "SkipCutScene"));
 
 		share.AddComponent<ShareScript>();
 		GameObject club = Make("CheatersClubScript", "CheatersClubScript");
@@ -119,9 +118,7 @@ public static partial class Scenes
 		GameObject renderer = Make("IngameCutsceneRenderManager", "IngameCutsceneRenderManager");
 		Link(renderer, "IngameCutsceneRenderManager.uiContainerTransform", uiRoot.transform);
 		GameObject manager = Make("IngameCutsceneManager", "IngameCutsceneManager");
-		GameObject skip = Child(uiRoot, "Skip", "UILabel", "UILabelTranslatorScript", "BoxCollider", "UIButton");
-		skip.GetComponent<UILabel>().text = "Misc:Skip";
-		skip.GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)manager.GetComponent("IngameCutsceneManager"), "SkipCutScene"));
+		Button(uiRoot, "Skip", "Misc:Skip", manager, "IngameCutsceneManager.SkipCutScene");
 		Make("Bootstrap", "BootstrapScript");
 	}
 

@@ -204,6 +204,19 @@ namespace UnityEngine
 			return null;
 		}
 
+		/// <summary>A word that the start's `call` gives for a parameter of another type (an enum, a
+		/// number) is read as that type, as an event delegate's parameter set in the inspector is.</summary>
+		private static object Typed(object argument, Type type) {
+			if (argument is string word && type != typeof(string) && !type.IsInstanceOfType(argument)) {
+				try {
+					return PrefabFile.ParseValue(word, type);
+				}
+				catch (Exception e) when (e is FormatException || e is ArgumentException || e is InvalidCastException || e is OverflowException) {
+				}
+			}
+			return argument;
+		}
+
 		/// <summary>Calls the named message on the behaviour, as Unity does: any visibility, with or
 		/// without its one argument. Returns whether the behaviour has such a method.</summary>
 		internal static bool CallMessage(MonoBehaviour behaviour, string name, object argument, bool hasArgument) {
@@ -213,7 +226,7 @@ namespace UnityEngine
 				return false;
 			}
 			try {
-				arguments = arguments ?? (method.GetParameters().Length == 0 ? null : new[] { argument });
+				arguments = arguments ?? (method.GetParameters().Length == 0 ? null : new[] { Typed(argument, method.GetParameters()[0].ParameterType) });
 				object result = method.Invoke(behaviour, arguments);
 				if (result is IEnumerator routine) {
 					StartCoroutine(behaviour, routine);

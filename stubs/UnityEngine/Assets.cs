@@ -128,8 +128,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>Reads the plain prefab format: a component class a line, "tag NAME", "layer N",
-	/// "inactive" (the root is stored inactive, as popups are), "inactive PATH" (a child stored
-	/// inactive, as a template that the scripts copy and activate),
+	/// "inactive [PATH]" (the root, or that child, is stored inactive, as popups are),
 	/// "child PATH: Comp1, Comp2" and "[PATH/]Comp.member = value", where a button's event list
 	/// takes "[PATH/]Comp.Method", an object field "@[PATH]" or another prefab's path, and a list of
 	/// objects one such item a line. '#' starts a comment.</summary>

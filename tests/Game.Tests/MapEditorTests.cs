@@ -4,6 +4,8 @@ using Xunit;
 
 // The map editor (MapEditor scene): levels are made, opened and saved as the editor's UI calls the
 // managers (the start's `call`), its buttons are clicked, and map tiles are tapped with the mouse.
+// Edits are made on cc_pract01 (the Nerd at 4,4, Neutral1 with A2 B1, Target1 at 4,6, Teacher1
+// walking 8,2 to 8,8); MapTEST1, a chapter 1 level, is saved under a new name.
 public class MapEditorTests
 {
 	private static void OpenEditor(string level = null) {
@@ -20,7 +22,7 @@ public class MapEditorTests
 
 	/// <summary>A tap on a tile of the ground floor, as the editor's mouse clicks it.</summary>
 	private static void TapTile(int x, int y) {
-		Input.mousePosition = Singleton<MapEditorRenderManager>.Instance.GetMap("Map").GetTileObject(new Vector2(x, y)).transform.position;
+		Input.mousePosition = Camera.main.WorldToScreenPoint(Singleton<MapEditorRenderManager>.Instance.GetMap("Map").GetTileObject(new Vector2(x, y)).transform.position);
 		Input.Press(0);
 		PlayerLoop.RunFrame();
 	}
@@ -70,7 +72,7 @@ public class MapEditorTests
 
 	[Fact]
 	public void OpeningALevelShowsItsCharactersWithTheirDataAndTheTeachersWaypoints() {
-		OpenEditor("MapTEST1");
+		OpenEditor("cc_pract01");
 		string screen = Commands.Run("show");
 		Assert.Contains("Neutral1/testPoints/categoryAObject/categoryALabelObject \"2\"", screen);
 		Assert.Contains("Neutral1/testPoints/categoryBObject/categoryBLabelObject \"1\"", screen);
@@ -99,7 +101,7 @@ public class MapEditorTests
 
 	[Fact]
 	public void AnObjectsButtonsMoveItToATappedTileAndDeleteIt() {
-		OpenEditor("MapTEST1");
+		OpenEditor("cc_pract01");
 		Commands.Run("click Nerd");
 		Commands.Run("click Nerd/moveButton");
 		TapTile(2, 2);
@@ -116,7 +118,7 @@ public class MapEditorTests
 
 	[Fact]
 	public void ATeachersWaypointsAreDrawnOnTappedTilesDeletedAndHidden() {
-		OpenEditor("MapTEST1");
+		OpenEditor("cc_pract01");
 		Commands.Run("click Distracted");
 		Commands.Run("click Distracted/wayPointButton");
 		TapTile(5, 5);
@@ -139,7 +141,7 @@ public class MapEditorTests
 
 	[Fact]
 	public void DecorationCanBeHiddenAndShownAgain() {
-		OpenEditor("MapTEST1");
+		OpenEditor("cc_pract01");
 		Place("RoomObject", "Trashcan", 6, 2);
 		Commands.Run("click ShowDecoration");
 		Assert.Null(GameObject.Find("Trashcan"));

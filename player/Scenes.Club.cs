@@ -81,7 +81,7 @@ public static partial class Scenes
 		Link(renderer, "CheatersClubRenderManager.uiRoot", uiRoot.transform);
 		Link(renderer, "CheatersClubRenderManager.uiContainerTransform", container.transform);
 		IList wanderers = NewList(renderer, "CheatersClubRenderManager", "characterPrefabs");
-		foreach (string wanderer in new[] { "Nerd" }) {
+		foreach (string wanderer in new[] { "Nerd", "Cheerleader" }) {
 			wanderers.Add(Resources.Load("Prefabs/CheatersClub/Characters/" + wanderer));
 		}
 

@@ -1,9 +1,10 @@
 using UnityEngine;
 using Xunit;
 
-// The cheaters club: built from XML/CheatersClub (a nerd wandering two waypoint sets), its
-// locations, practice place, trophy spots and menu, and a club cutscene (CheatersClubCutscene01:
-// the nerd walks, then says his line). Built through the start's scene table.
+// The cheaters club: built from XML/CheatersClub (a nerd and a cheerleader wandering its two
+// waypoint sets, one a floor), its locations, practice place, trophy spots and menu, and a club
+// cutscene (CheatersClubCutscene01: the nerd walks, then says his line). Built through the start's
+// scene table.
 public class ClubTests
 {
 	private static void EnterClub() {
@@ -32,10 +33,17 @@ public class ClubTests
 		Assert.Contains("TrophySpot1/uiSprite [CheatersClubTrophyGlobe]", Commands.Run("show"));
 		Assert.Equal(1, Singleton<StorageManager>.Instance.GetAchievementStorage(Config.Achievements.uuids.CheatersClubEnteredTheClub15Times).GetAchievementCounter());
 
+		// Each wanderer takes a waypoint set of its own: the nerd the ground floor's, the
+		// cheerleader the top floor's; both walk on after a start delay.
 		GameObject nerd = GameObject.Find("Nerd");
-		Vector3 start = nerd.transform.localPosition;
-		PlayerLoop.Wait(12);
-		Assert.NotEqual(start, nerd.transform.localPosition);
+		GameObject cheerleader = GameObject.Find("Cheerleader");
+		Assert.Equal(Config.CheatersClub.topFloorPosition / 360f, cheerleader.transform.parent.position);
+		Assert.Equal(new Vector3(0, 0, 0), nerd.transform.parent.position);
+		Vector3 nerdStart = nerd.transform.localPosition;
+		Vector3 cheerleaderStart = cheerleader.transform.localPosition;
+		PlayerLoop.Wait(15);
+		Assert.NotEqual(nerdStart, nerd.transform.localPosition);
+		Assert.NotEqual(cheerleaderStart, cheerleader.transform.localPosition);
 		TestGame.AssertNoErrors();
 	}
 

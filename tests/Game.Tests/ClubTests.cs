@@ -143,4 +143,48 @@ public class ClubTests
 		Assert.Equal(own, highlight.localPosition);
 		TestGame.AssertNoErrors();
 	}
+
+	[Fact(Skip = "needs the club's popup prefabs (Prefabs/Popups from the popups branch): drop this Skip once they are merged")]
+	public void TheLocationsOpenTheirPopupsAndPauseTheClubWhileOneIsOpen() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		EnterClub();
+		Commands.Run("click PopupManager/close");
+		PlayerLoop.Wait(1);
+		foreach (string[] location in new[] { new[] { "ResearchLaboratory", "ResearchLaboratory" }, new[] { "GadgetWorkBench", "GadgetWorkBench" }, new[] { "CheatersClub", "JanitorsDiary" }, new[] { "TubeMail", "TubeMail" } }) {
+			Commands.Run("click " + location[0]);
+			PlayerLoop.Wait(1);
+			Assert.NotNull(Commands.Find("PopupManager/container/" + location[1]));
+			Assert.True(Singleton<GameManager>.Instance.IsPaused());
+			Commands.Run("click PopupManager/close");
+			PlayerLoop.Wait(1);
+			Assert.Null(Commands.Find("PopupManager/container/" + location[1]));
+			Assert.False(Singleton<GameManager>.Instance.IsPaused());
+		}
+		// The achievements open only in the development environment.
+		Commands.Run("click Achievements");
+		Assert.False(Singleton<PopupManager>.Instance.IsOpen());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact(Skip = "needs the club's popup prefabs (Prefabs/Popups from the popups branch): drop this Skip once they are merged")]
+	public void TappingAClubCharacterOpensItsSkillSetAndTheHundredthTapGivesTheAchievement() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Nerd).AddClickCount(98);
+		EnterClub();
+		Commands.Run("click PopupManager/close");
+		PlayerLoop.Wait(1);
+		AchievementStorage taps = Singleton<StorageManager>.Instance.GetAchievementStorage(Config.Achievements.uuids.CheatersClubTappedACharacter100Times);
+		Commands.Run("click Nerd");
+		PlayerLoop.Wait(1);
+		Assert.NotNull(Commands.Find("PopupManager/container/SkillSet"));
+		Assert.False(taps.IsAchievementReached());
+		Commands.Run("click PopupManager/close");
+		PlayerLoop.Wait(1);
+		Commands.Run("click Nerd");
+		Assert.Equal(100, Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Nerd).GetClickCounter());
+		Assert.True(taps.IsAchievementReached());
+		TestGame.AssertNoErrors();
+	}
 }

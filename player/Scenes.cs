@@ -18,6 +18,7 @@ public static partial class Scenes
 		table["HighschoolMap"] = HighschoolMap;
 		table["ComicCutscenes"] = ComicCutscenes;
 		AddClassroom(table);
+		AddClub(table);
 	}
 
 	public static void Build(string scene) {
@@ -154,4 +155,5 @@ public static partial class Scenes
 	}
 
 	static partial void AddClassroom(Dictionary<string, Action> scenes);
+	static partial void AddClub(Dictionary<string, Action> scenes);
 }

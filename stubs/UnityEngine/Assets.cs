@@ -292,7 +292,7 @@ namespace UnityEngine
 			return type == typeof(Transform) ? target : target.GetComponent(type);
 		}
 
-		private static object ParseValue(string value, Type type) {
+		internal static object ParseValue(string value, Type type) {
 			if (type.IsEnum) {
 				return Enum.Parse(type, value);
 			}

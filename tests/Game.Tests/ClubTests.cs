@@ -144,7 +144,7 @@ public class ClubTests
 		TestGame.AssertNoErrors();
 	}
 
-	[Fact(Skip = "needs the club's popup prefabs (Prefabs/Popups from the popups branch): drop this Skip once they are merged")]
+	[Fact]
 	public void TheLocationsOpenTheirPopupsAndPauseTheClubWhileOneIsOpen() {
 		TestGame.Fresh();
 		TestGame.Boot();
@@ -167,7 +167,7 @@ public class ClubTests
 		TestGame.AssertNoErrors();
 	}
 
-	[Fact(Skip = "needs the club's popup prefabs (Prefabs/Popups from the popups branch): drop this Skip once they are merged")]
+	[Fact]
 	public void TappingAClubCharacterOpensItsSkillSetAndTheHundredthTapGivesTheAchievement() {
 		TestGame.Fresh();
 		TestGame.Boot();

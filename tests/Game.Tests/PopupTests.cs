@@ -222,7 +222,7 @@ public class PopupTests
 	[Fact]
 	public void PauseHoldsTheMissionUntilContinueAndExitsToTheMap() {
 		Mission();
-		PopupManager.Instance.OpenPause();
+		Commands.Run("click PauseButton");
 		PlayerLoop.RunFrames(1);
 		Assert.True(GameManager.Instance.IsPaused());
 		Commands.Run("click Pause/soundEffects");
@@ -230,7 +230,7 @@ public class PopupTests
 		Commands.Run("click Pause/Continue");
 		Assert.False(GameManager.Instance.IsPaused());
 
-		PopupManager.Instance.OpenPause();
+		Commands.Run("click PauseButton");
 		Commands.Run("click Pause/exit");
 		PlayerLoop.RunFrames(5);
 		Assert.Equal("HighschoolMap", Application.loadedLevelName);

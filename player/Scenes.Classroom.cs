@@ -17,8 +17,11 @@ public static partial class Scenes
 
 	private static void Classroom() {
 		Camera("BlurEffect");
-		Tutorial();
-		Popups();
+		GameObject tutorial = Tutorial();
+		GameObject popups = Popups();
+		// In a tutorial mission the pause button is gone; the tutorial's skip button opens the pause
+		// popup, which holds "Skip Tutorial".
+		Child(tutorial, "skippButton", "UISprite", "UIButton", "BoxCollider").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "OpenPause"));
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Make("AchievementManager", "AchievementManager");
 		Make("TouchManager", "TouchManager");

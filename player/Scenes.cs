@@ -100,6 +100,18 @@ public static partial class Scenes
 		GameObject money = Child(map, "moneyContainer");
 		Child(money, "Dollar", "UILabel", "UIDollarScript");
 		money.SetActive(false);
+		// The map's menu: the club, the shop, help, settings and the cheats.
+		GameObject menu = Child(map, "menu");
+		Child(menu, "ClubButton", "UISprite", "BoxCollider", "UIClickSceneLoader");
+		Child(menu, "ShopButton", "UISprite", "BoxCollider", "PopupShopButton");
+		Child(menu, "HelpButton", "UISprite", "BoxCollider", "HelpButton");
+		GameObject popups = GameObject.Find("PopupManager");
+		foreach (string popup in new[] { "Settings", "Cheats" }) {
+			Child(menu, popup + "Button", "UISprite", "BoxCollider", "UIButton").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Open" + popup));
+		}
+		// The club's door on the map, shown from chapter 2 on.
+		Set(Make("CheatersClubDoor", "UISprite", "BoxCollider", "RoomScript"), "RoomScript.uuid = CheatersClub");
+		Set(GameObject.Find("CheatersClubDoor"), "RoomScript.roomScene = CheatersClub");
 	}
 
 	/// <summary>The popup frame: the container popups are put in, title, background, the background's

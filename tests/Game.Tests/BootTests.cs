@@ -54,4 +54,17 @@ public class BootTests
 		Assert.Equal(7, plastic.GetBoughtAmount());
 		Assert.Equal(7, plastic.GetAmount());
 	}
+
+	[Fact]
+	public void TheMapsMenuOpensSettingsAndLeadsToTheClub() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Assert.Null(GameObject.Find("CheatersClubDoor"));
+		Commands.Run("click SettingsButton");
+		Assert.NotNull(Commands.Find("Settings"));
+		Commands.Run("click ClubButton");
+		PlayerLoop.RunFrames(30);
+		TestGame.AssertNoErrors();
+		Assert.Equal("CheatersClub", Application.loadedLevelName);
+	}
 }

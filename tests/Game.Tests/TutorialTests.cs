@@ -129,4 +129,36 @@ public class TutorialTests
 		Assert.True(tutorial.IsActionAllowed("Janitor"));
 		Assert.False(tutorial.IsActionAllowed("Jock"));
 	}
+
+	/// <summary>Skipping the first tutorial mission (its skip button, then the pause popup's Skip
+	/// Tutorial) ends it as its end would: back on the map, the story goes on past
+	/// TutorialFinished.</summary>
+	[Fact]
+	public void SkippingTheTutorialMovesTheStoryOn() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		ProgressStorage.Instance.SetCurrentProgressEvent(Config.Progress.progressSteps.CutscenePlayed.ToString());
+		ProgressManager.Instance.SetProgressStepDone(Config.Progress.progressSteps.CutscenePlayed);
+		PlayerLoop.RunFrames(30);
+		Assert.Equal("TutorialFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
+		for (int i = 0; i < 3; i++) {
+			Commands.Run("call TutorialManager Continue");
+		}
+		Commands.Run("click MathsRoom");
+		for (int i = 0; i < 5; i++) {
+			Commands.Run("call TutorialManager Continue");
+		}
+		Commands.Run("click MissionBriefing/acceptButton");
+		PlayerLoop.RunFrames(30);
+		Assert.Equal("Classroom", Application.loadedLevelName);
+
+		Commands.Run("click skippButton");
+		Commands.Run("click Pause/SkipTutorial");
+		PlayerLoop.RunFrames(30);
+		TestGame.AssertNoErrors();
+		Assert.Equal("ChapterMissionsFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
+		Assert.Equal(3, ProgressStorage.Instance.GetPartNumber());
+		// The map then starts its own tutorial, as after a tutorial played to its end.
+		Assert.Equal(4, TutorialStorage.Instance.GetMissionNumber());
+	}
 }

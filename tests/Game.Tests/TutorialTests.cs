@@ -48,11 +48,7 @@ public class TutorialTests
 	/// accepting at the briefing's last part starts the mission at the placement step.</summary>
 	[Fact]
 	public void FirstTutorialStartsFromTheStory() {
-		TestGame.Fresh();
-		TestGame.Boot();
-		ProgressStorage.Instance.SetCurrentProgressEvent(Config.Progress.progressSteps.CutscenePlayed.ToString());
-		ProgressManager.Instance.SetProgressStepDone(Config.Progress.progressSteps.CutscenePlayed);
-		PlayerLoop.RunFrames(30);
+		StoryStartsTheTutorial();
 		TutorialStorage storage = TutorialStorage.Instance;
 		Assert.Equal(1, storage.GetMissionNumber());
 
@@ -135,11 +131,7 @@ public class TutorialTests
 	/// TutorialFinished.</summary>
 	[Fact]
 	public void SkippingTheTutorialMovesTheStoryOn() {
-		TestGame.Fresh();
-		TestGame.Boot();
-		ProgressStorage.Instance.SetCurrentProgressEvent(Config.Progress.progressSteps.CutscenePlayed.ToString());
-		ProgressManager.Instance.SetProgressStepDone(Config.Progress.progressSteps.CutscenePlayed);
-		PlayerLoop.RunFrames(30);
+		StoryStartsTheTutorial();
 		Assert.Equal("TutorialFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
 		for (int i = 0; i < 3; i++) {
 			Commands.Run("call TutorialManager Continue");
@@ -160,5 +152,15 @@ public class TutorialTests
 		Assert.Equal(3, ProgressStorage.Instance.GetPartNumber());
 		// The map then starts its own tutorial, as after a tutorial played to its end.
 		Assert.Equal(4, TutorialStorage.Instance.GetMissionNumber());
+	}
+
+	/// <summary>A new install whose story has played its first cutscene: StartTutorial opens the map
+	/// at the first tutorial mission.</summary>
+	private static void StoryStartsTheTutorial() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		ProgressStorage.Instance.SetCurrentProgressEvent(Config.Progress.progressSteps.CutscenePlayed.ToString());
+		ProgressManager.Instance.SetProgressStepDone(Config.Progress.progressSteps.CutscenePlayed);
+		PlayerLoop.RunFrames(30);
 	}
 }

@@ -156,9 +156,12 @@ public class SkillSelectionCardScript : CCMonoBehaviour
 		
 	private void ReloadCardSkillSlots(bool status)
 	{	
-		// Can run from SetCardStatus before Start has set characterStorage.
+		// Can run from SetCardStatus before Start has set the character and its storage.
 		if(characterStorage == null)
+		{
+			characterUuid = Parse.StringToEnum<Config.Character.uuids>(cardName.ToString());
 			characterStorage = StorageManager.Instance.GetCharacterStorage(characterUuid);
+		}
 			
 		List<Config.Skills.uuids> skillSet = characterStorage.GetSkillSet();
 		

@@ -4,9 +4,10 @@ using Xunit;
 
 /// <summary>A classroom mission as the tests play it: opened through GameManager and the loading
 /// screen, started with GO, and touched through the engine's input hooks and the start's commands.
-/// MapTEST1 holds the whole squad: the Nerd at (4,4) beside Neutral1 (4,5, charmed, A2 B1) and
-/// Target1 (4,6, needs A2, then B1), the Cheerleader at (5,4) beside Neutral2 (5,5, A1), the Jock
-/// at (6,4); Teacher1 patrols the back row from (10,2) to (10,8).</summary>
+/// MapTEST1 holds the whole squad, a desk every two tiles: the Nerd at (2,4) before Neutral1 (2,6,
+/// charmed, A2 B1) and Target1 (2,8, needs A2, then B1), the Cheerleader at (4,4) before Neutral2
+/// (4,6, A1), the Jock at (6,4); Teacher1 patrols the back row from (10,2) to (10,8). A skill that
+/// reaches one tile is used from the aisle between two desks.</summary>
 public static class Classroom
 {
 	public static void Open(string mission = "MapTEST1", Action prepare = null) {

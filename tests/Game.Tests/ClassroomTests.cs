@@ -37,17 +37,17 @@ public class ClassroomTests
 	[Fact]
 	public void AStarFindsTheShortestWayAroundTheBlockedDesks() {
 		Open();
-		ArrayList path = Helper.GetMapTilePath(new Vector2(3, 5), new Vector2(6, 5));
+		ArrayList path = Helper.GetMapTilePath(new Vector2(1, 6), new Vector2(6, 6));
 		MapGridManagerIso grid = Singleton<MapGridManagerIso>.Instance;
 		Vector2[] tiles = path.Cast<MapNode>().Select(node => grid.GetGridIndex(node.position)).Select(index => new Vector2(grid.GetRow(index), grid.GetColumn(index))).ToArray();
-		Assert.Equal(new Vector2(3, 5), tiles.First());
-		Assert.Equal(new Vector2(6, 5), tiles.Last());
+		Assert.Equal(new Vector2(1, 6), tiles.First());
+		Assert.Equal(new Vector2(6, 6), tiles.Last());
 		for (int i = 1; i < tiles.Length; i++) {
 			Assert.Equal(1f, Mathf.Abs(tiles[i].x - tiles[i - 1].x) + Mathf.Abs(tiles[i].y - tiles[i - 1].y));
 		}
 		// Every desk blocks the way, as does the hidden blocked field at (0,0).
-		Assert.DoesNotContain(new Vector2(4, 5), tiles);
-		Assert.DoesNotContain(new Vector2(5, 4), tiles);
+		Assert.DoesNotContain(new Vector2(2, 6), tiles);
+		Assert.DoesNotContain(new Vector2(4, 6), tiles);
 		Assert.Equal(8, tiles.Length);
 		Assert.True(Singleton<ClassroomRendererManager>.Instance.GetMap().GetTileScript(new Vector2(0, 0)).IsBlocked());
 	}
@@ -168,6 +168,9 @@ public class ClassroomTests
 	[Fact]
 	public void ATapOnACheaterOpensHisSkillsOnTheRadialMenu() {
 		Start();
+		// By Neutral1, in the Copy's reach.
+		Walk("Nerd", 2, 5);
+		PlayerLoop.Wait(1);
 		Tap("Nerd");
 		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.RadialMenuOpen));
 		Transform menu = Find("RadialMenu").transform;
@@ -289,6 +292,8 @@ public class ClassroomTests
 	[Fact]
 	public void ACharmWearsOffAfterItsDuration() {
 		Start(prepare: () => Learn(Config.Character.uuids.Cheerleader, Config.Skills.uuids.Charm));
+		Walk("Cheerleader", 4, 5);
+		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Config.Skills.uuids.Charm).Execute();
 		Tap("Neutral2");
 		PlayerLoop.Wait(8);

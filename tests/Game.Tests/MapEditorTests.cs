@@ -4,7 +4,7 @@ using Xunit;
 
 // The map editor (MapEditor scene): levels are made, opened and saved as the editor's UI calls the
 // managers (the start's `call`), its buttons are clicked, and map tiles are tapped with the mouse.
-// Edits are made on cc_pract01 (the Nerd at 4,4, Neutral1 with A2 B1, Target1 at 4,6, Teacher1
+// Edits are made on cc_pract01 (the Nerd at 4,4, Neutral1 with A2 B1, Target1 at 4,8, Teacher1
 // walking 8,2 to 8,8); MapTEST1, a chapter 1 level, is saved under a new name.
 public class MapEditorTests
 {
@@ -77,7 +77,7 @@ public class MapEditorTests
 		Assert.Contains("Neutral1/testPoints/categoryAObject/categoryALabelObject \"2\"", screen);
 		Assert.Contains("Neutral1/testPoints/categoryBObject/categoryBLabelObject \"1\"", screen);
 		Assert.Equal(new Vector2(4, 4), Tile("Nerd"));
-		Assert.Equal(new Vector2(4, 6), Tile("Target1"));
+		Assert.Equal(new Vector2(4, 8), Tile("Target1"));
 		Assert.Contains("Map/MapTile-8-2-WP-Teacher1-0/WayPoint_Teacher1_0 \"0\"", screen);
 		Assert.Contains("Map/MapTile-8-8-WP-Teacher1-1/WayPoint_Teacher1_1 \"1\"", screen);
 		Assert.Equal(Config.Room.uuids.MathsRoom, Singleton<LevelDataManager>.Instance.levelSetting);

@@ -37,6 +37,8 @@ public class SkillTests
 	[Fact]
 	public void CopiedPointsReachTheTargetThroughTheDistributionLink() {
 		Start();
+		Walk("Nerd", 2, 5);
+		PlayerLoop.Wait(1);
 		Skill("Nerd", Skills.Copy).Execute();
 		Tap("Neutral1");
 		PlayerLoop.Wait(5);
@@ -46,6 +48,8 @@ public class SkillTests
 		Assert.Equal(2, Points("Nerd"));
 		Assert.Equal(2, Reservoir("Nerd"));
 
+		Walk("Nerd", 2, 4);
+		PlayerLoop.Wait(1);
 		Skill("Nerd", Skills.DistributionLink).Execute();
 		Tap("Neutral1");
 		Tap("Target1");
@@ -66,6 +70,8 @@ public class SkillTests
 	[Fact]
 	public void CharmAddsPointsEachIntervalUntilThePupilIsCharmed() {
 		Start();
+		Walk("Cheerleader", 4, 5);
+		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Skills.Charm).Execute();
 		Tap("Neutral2");
 		Assert.True(Get<CharacterMainController>("Cheerleader").IsCheating());
@@ -156,6 +162,8 @@ public class SkillTests
 	[Fact]
 	public void AThreatCharmsThePupilAfterOneInterval() {
 		Start(prepare: () => Learn(Character.Cheerleader, Skills.Threaten));
+		Walk("Cheerleader", 4, 5);
+		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Skills.Threaten).Execute();
 		Tap("Neutral2");
 		PlayerLoop.Wait(1.9f);
@@ -181,6 +189,8 @@ public class SkillTests
 	[Fact]
 	public void AGroupCharmCharmsEveryFreePupilInRange() {
 		Start(prepare: () => Learn(Character.Cheerleader, Skills.GroupCharm));
+		Walk("Cheerleader", 4, 5);
+		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Skills.GroupCharm).Execute();
 		// One point each 1.5 seconds, ten to a charm.
 		PlayerLoop.Wait(13.6f);

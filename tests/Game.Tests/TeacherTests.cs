@@ -9,8 +9,8 @@ using TeacherSkills = Config.TeacherSkills.uuids;
 // The teacher skills, jobs 79 to 93: each given to Teacher1 through TeacherScript.SetSkill before
 // GO, and set off by its own trigger: the start, a waypoint reached on the patrol (every chance is
 // met: the engine's rolls come out lowest) or the end of a distraction. MapTEST4's teacher walks
-// from (3,4) to (3,6), between Neutral2 (2,5, A1, charmed) and the Nerd (4,4), Neutral1 (4,5, A2
-// B1, not charmed) and Target1 (4,6).
+// from (3,5) to (3,7), between Neutral2 (2,6, A1, charmed) and the Nerd (4,4), Neutral1 (4,6, A2
+// B1, not charmed) and Target1 (4,8).
 public class TeacherTests
 {
 	private static TeacherScript Teacher() {
@@ -81,7 +81,7 @@ public class TeacherTests
 		Get<TestPointScript>("Neutral2").RecalculateTestPoints(-1, Category.A);
 		Get<TestPointNeedsScript>("Target1").RecalculateTestPointNeeds(Category.A, 1);
 		// At his second waypoint, by the target, for five seconds.
-		Assert.True(Until(() => Tile("Teacher1") == new Vector2(3, 6) && Teacher().IsPause(), 10));
+		Assert.True(Until(() => Tile("Teacher1") == new Vector2(3, 7) && Teacher().IsPause(), 10));
 		PlayerLoop.Wait(5.1f);
 		// Two points a category come back, in the pupils' order; the next pupil keeps its charm.
 		Assert.Equal(2, Points("Neutral1"));
@@ -96,9 +96,13 @@ public class TeacherTests
 	public void TheRestrictorUncharmsTheCopyTargetOfACaughtNerd() {
 		Start("MapTEST4", skill: TeacherSkills.Restrictor);
 		CharmNeutral1();
+		// Unseen while the teacher is distracted, the Nerd steps beside Neutral1 and copies.
+		Get<VisualEffectScript>("Teacher1").Distract(2, null);
+		Walk("Nerd", 4, 5);
+		PlayerLoop.Wait(1);
 		Skill("Nerd", Config.Skills.uuids.Copy).Execute();
 		Tap("Neutral1");
-		PlayerLoop.Wait(0.5f);
+		PlayerLoop.Wait(1.5f);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		Assert.False(Get<CharmingScript>("Neutral1").IsCharmed());
 		Assert.True(Teacher().IsPause());
@@ -168,7 +172,7 @@ public class TeacherTests
 		PlayerLoop.Wait(6.6f);
 		Assert.Null(Find("Neutral2"));
 		GameObject pet = Find("TeachersPetByWatchdog");
-		Assert.Equal(new Vector2(2, 5), pet.GetComponent<PositionScript>().GetMapCoordinate());
+		Assert.Equal(new Vector2(2, 6), pet.GetComponent<PositionScript>().GetMapCoordinate());
 		Assert.False(Teacher().IsPause());
 		PlayerLoop.Wait(14.3f);
 		Assert.NotNull(Find("Neutral2"));

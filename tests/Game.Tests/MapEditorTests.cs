@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -40,6 +42,13 @@ public class MapEditorTests
 
 	private static void Forget(string file) {
 		File.Delete(Path.Combine(Application.dataPath, "Resources", file + ".xml"));
+	}
+
+	/// <summary>Each pupil's seat in the level's place grid.</summary>
+	private static string Seats(string level) {
+		XmlDocument xml = new XmlDocument();
+		xml.LoadXml(level);
+		return string.Join(" ", xml.SelectNodes("//place/character").Cast<XmlNode>().Select(character => character["uuid"].InnerText.Trim() + ":" + character.ParentNode["placePosition"]["x"].InnerText.Trim() + "," + character.ParentNode["placePosition"]["y"].InnerText.Trim()).OrderBy(seat => seat));
 	}
 
 	private static Vector2 Tile(string name) {
@@ -178,6 +187,8 @@ public class MapEditorTests
 		Assert.Contains("<positionMap type=\"Normal\">", level);
 		Assert.Contains("<tag>Timetable</tag>", level);
 		Assert.Equal(2, level.Split("<waypoint>").Length - 1);
+		// The desks stand two tiles apart, as the exporter counts seats: everyone keeps his seat.
+		Assert.Equal(Seats(((TextAsset)Resources.Load("Maps/MapTEST1")).text), Seats(level));
 		string missions = Exported("XML/MissionTest");
 		Assert.Contains("<chapter name=\"1\">", missions);
 		Assert.Contains("<uuid>MapTEST1</uuid>", missions);

@@ -198,6 +198,21 @@ public class PopupTests
 	}
 
 	[Fact]
+	public void CheatsListTheMissionsOfEachEpisode() {
+		Map();
+		Cheat("GradeB");
+		UIPopupList missions = Commands.Find("Cheats/popupListChapterMission").GetComponent<UIPopupList>();
+		for (int chapter = 2; chapter <= 5; chapter++) {
+			Commands.Find("Cheats/popupListChapter").GetComponent<UIPopupList>().value = chapter.ToString();
+			PlayerLoop.RunFrame();
+			Assert.Equal(Config.Progress.missionCountChapterFinished[chapter], missions.items.Count);
+			// Each with its level.
+			Assert.All(missions.items, mission => Assert.NotNull(Resources.Load("Maps/" + mission)));
+		}
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
 	public void TheResetCheatWipesTheStoredGame() {
 		Map();
 		Cheat("Plus1000Dollar");

@@ -304,6 +304,14 @@ public class SkillTests
 		Assert.Null(Find("Bees(Clone)"));
 		Assert.True(Has("Teacher1", Status.Distracted));
 		TestGame.AssertNoErrors();
+
+		// Every classroom has its vent: a biology room of episode 2.
+		Start("MapTEST13", () => Learn(Character.Janitor, Skills.Bees));
+		Commands.Run("click Janitor/skillSlotRight");
+		Assert.NotNull(Find("Bees(Clone)"));
+		PlayerLoop.Wait(8);
+		Assert.True(Has("Teacher1", Status.Distracted));
+		TestGame.AssertNoErrors();
 	}
 
 	[Fact]

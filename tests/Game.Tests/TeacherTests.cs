@@ -251,6 +251,21 @@ public class TeacherTests
 	}
 
 	[Fact]
+	public void EverySkillIsMetInAnEpisodesMissionAtATeacherOfItsType() {
+		foreach (var type in Config.TeacherSkills.teacherSkillList) {
+			foreach (TeacherSkills skill in type.Value.Where(skill => skill != TeacherSkills.None && skill != TeacherSkills.StayOnTarget)) {
+				// As the briefing shows it, then as the level gives it.
+				string mission = Enumerable.Range(1, 5).SelectMany(chapter => new XMLMissionLoader().GetMissions(chapter).GetAllMissions().Values)
+					.First(storage => storage.GetTeachers().TryGetValue(type.Key, out TeacherSkills given) && given == skill).GetUuid();
+				Open(mission);
+				GameObject teacher = Singleton<ClassroomRendererManager>.Instance.GetTeacher().Single(candidate => candidate.GetComponent("TeacherSkill" + skill + "Script") != null);
+				Assert.Equal(type.Key.ToString(), XMLTeacherImporter.Instance.GetTeacherIdentification()[teacher.name]["type"]);
+			}
+		}
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
 	public void StayOnTargetHasNoScriptAndIsLeftOut() {
 		Start(skill: TeacherSkills.StayOnTarget);
 		Assert.Null(TeacherSkill());

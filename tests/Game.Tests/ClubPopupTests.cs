@@ -236,17 +236,17 @@ public class ClubPopupTests
 	[Fact]
 	public void AMoneyOfferSellsItsResourcesOnlyForItsPrice() {
 		Club();
-		int plastic = Amount(Config.Resource.uuids.Plastic);
+		int gum = Amount(Config.Resource.uuids.ChewingGum);
 		Commands.Run("click TubeMail");
 		Commands.Run("click TubeMail/scrollContainer/Item1");
 		Commands.Run("click TubeMail/acceptButton");
-		Assert.Equal(plastic, Amount(Config.Resource.uuids.Plastic));
+		Assert.Equal(gum, Amount(Config.Resource.uuids.ChewingGum));
 
-		ProgressStorage.Instance.AddDollar(50);
+		ProgressStorage.Instance.AddDollar(80);
 		Commands.Run("click TubeMail/scrollContainer/Item2");
 		Commands.Run("click TubeMail/scrollContainer/Item1");
 		Commands.Run("click TubeMail/acceptButton");
-		Assert.Equal(plastic + 10, Amount(Config.Resource.uuids.Plastic));
+		Assert.Equal(gum + 5, Amount(Config.Resource.uuids.ChewingGum));
 		Assert.Equal(0, ProgressStorage.Instance.GetDollar());
 		PlayerLoop.Wait(1);
 
@@ -276,6 +276,84 @@ public class ClubPopupTests
 		PlayerLoop.RunFrames(2);
 		Assert.Equal(ductTape + 5, Amount(Config.Resource.uuids.DuctTape));
 		Assert.True(StorageManager.Instance.GetTubeMailStorage("tubemail1").IsDone());
+		TestGame.AssertNoErrors();
+	}
+
+	/// <summary>The offer as stored now.</summary>
+	private static TubeMailStorage Mail(string uuid) {
+		return new XMLTubeMailLoader().GetTubeMail(uuid);
+	}
+
+	private static int Offers(int chapter) {
+		return new XMLTubeMailLoader().GetTubeMailDictionary(chapter).GetAvailableTubeMails().Count;
+	}
+
+	[Fact]
+	public void ASecondMissionOfferReplacesTheFirstOnlyWhenConfirmedAndTheMapOffersItsExam() {
+		// Episode 1's five offers on hand: tubemail1 (Resource01), 3, 5, 6 and tubemail7 (Resource02).
+		Club();
+		Commands.Run("click TubeMail");
+		Assert.True(Shown("TubeMail/scrollContainer/Item4"));
+		Commands.Run("click TubeMail/acceptButton");
+		PlayerLoop.Wait(1);
+		Commands.Run("click infoContainer/Alright");
+		Commands.Run("click TubeMail");
+		Commands.Run("click TubeMail/scrollContainer/Item3");
+		Commands.Run("click TubeMail/acceptButton");
+		Assert.Equal(LanguageManager.Instance.GetText("Confirm:TubeMailMissionText"), Text("PopupManager/confirmContainer/confirmText"));
+		Assert.True(Mail("tubemail1").IsAccepted());
+		Commands.Run("click confirmContainer/Accept");
+		Assert.False(Mail("tubemail1").IsAccepted());
+		Assert.True(Mail("tubemail7").IsAccepted());
+
+		LoadingScreenManager.Instance.Load(Config.Scene.uuids.HighschoolMap);
+		PlayerLoop.RunFrames(5);
+		Commands.Run("click ResourceRoom");
+		Assert.Equal(LanguageManager.Instance.GetText("Missions:Resource02Name"), Text("MissionBriefing/missionName"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AResourceMissionsRewardPutsANewOfferInTheDoneOnesPlace() {
+		// Accepted in the tube mail, as AnAcceptedMissionOffersExamPaysTheOffersResources does.
+		Classroom.Start("Resource02", () => {
+			TubeMailStorage accepted = Mail("tubemail7");
+			accepted.SetAccepted(true);
+			accepted.SetAvailable(false);
+			accepted.SaveStorage();
+		});
+		Assert.Equal(Config.TubeMail.simultaneouslyAvailableResourceOffers[1] - 1, Offers(1));
+		TestPointNeedsScript target = GameObject.Find("Target1").GetComponent<TestPointNeedsScript>();
+		target.RecalculateTestPointNeeds(Config.Classroom.testPointCategories.A, 2);
+		target.RecalculateTestPointNeeds(Config.Classroom.testPointCategories.B, 1);
+		PlayerLoop.RunFrames(2);
+		Assert.True(Mail("tubemail7").IsDone());
+		Assert.Equal(Config.TubeMail.simultaneouslyAvailableResourceOffers[1], Offers(1));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void NextEpisodeBringsItsOwnOffers() {
+		// A saved game at the end of episode 1 whose player bought episode 2.
+		TestGame.Fresh();
+		PlayerPrefs.SetString("App_store_version", "1.1");
+		PlayerPrefs.SetInt("Tutorial_store_missionNumber", Config.Tutorial.finishedTutorial);
+		PlayerPrefs.SetInt("Progress_store_gameStarted", 1);
+		PlayerPrefs.SetInt("Progress_store_partNumber", 5);
+		PlayerPrefs.SetString("Progress_store_currentProgressEvent", "ChapterPreviewFinished");
+		PlayerPrefs.SetInt("Progress_store_chapterUnlocked", 2);
+		TestGame.Boot();
+		Commands.Run("click MainMenu/nextChapterButton");
+		Commands.Run("click confirmContainer/Accept");
+		PlayerLoop.Wait(1);
+		LoadingScreenManager.Instance.Load(Config.Scene.uuids.CheatersClub);
+		PlayerLoop.RunFrames(10);
+		Commands.Run("click TutorialInfo/close");
+		PlayerLoop.Wait(1);
+		Commands.Run("click TubeMail");
+		Assert.Equal(Config.TubeMail.simultaneouslyAvailableResourceOffers[2], Offers(2));
+		Assert.True(Shown("TubeMail/scrollContainer/Item6"));
+		Assert.False(Shown("TubeMail/scrollContainer/Item7"));
 		TestGame.AssertNoErrors();
 	}
 

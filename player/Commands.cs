@@ -1,5 +1,6 @@
 // The typed commands of the start: what the player's screen and touches would do.
-//   frames N | wait SECONDS | click NAME | call NAME METHOD [ARG] | show | quit
+//   frames N | wait SECONDS | click NAME | tap NAME | drag NAME NAME [NAME ...] | pick NAME ITEM
+//   | call NAME METHOD [ARG] | show | quit
 using System;
 using System.Globalization;
 using System.Linq;
@@ -32,7 +33,22 @@ public static class Commands
 				return "";
 			case "click":
 				return Send(words[1], "OnClick", null);
+			case "tap":
+				return Touch(line.Trim().Substring(4));
+			case "drag":
+				return Touch(line.Trim().Substring(5));
+			case "pick":
+				UIPopupList list = Find(words[1])?.GetComponent<UIPopupList>();
+				if (list == null || !list.items.Contains(words[2])) {
+					return "no popup list " + words[1] + " with item " + words[2] + (list == null ? "" : "; its items: " + string.Join(" ", list.items)) + "\n";
+				}
+				list.value = words[2];
+				return "";
 			case "call":
+				// As a button's event delegate: public methods only.
+				if (Find(words[1]) != null && !Find(words[1]).GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethods().Any(m => m.Name == words[2]))) {
+					return "no public method " + words[2] + " on " + words[1] + "\n";
+				}
 				return Send(words[1], words[2], words.Length > 3 ? words[3] : null);
 			case "show":
 				return Show();
@@ -55,6 +71,37 @@ public static class Commands
 			}
 		}
 		return null;
+	}
+
+	/// <summary>A finger down on the first object's point on the screen (the middle of its box, or
+	/// its position) for a frame; for a drag, moved on past the drag threshold (1% of the screen's
+	/// width) and then over each next object a frame apart; up a frame later.</summary>
+	private static string Touch(string names) {
+		GameObject[] targets = names.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(Find).ToArray();
+		if (targets.Length == 0 || targets.Contains(null)) {
+			return "no active object named " + names + "\n";
+		}
+		Input.mousePosition = Point(targets[0]);
+		Input.Press(0);
+		PlayerLoop.RunFrame();
+		if (targets.Length > 1) {
+			Input.mousePosition += new Vector3(Screen.width / 100, 0, 0);
+			PlayerLoop.RunFrame();
+		}
+		foreach (GameObject target in targets.Skip(1)) {
+			Input.mousePosition = Point(target);
+			PlayerLoop.RunFrame();
+		}
+		Input.Release(0);
+		PlayerLoop.RunFrame();
+		return "";
+	}
+
+	private static Vector3 Point(GameObject target) {
+		Collider box = target.GetComponent<Collider>();
+		Vector3 min = target.transform.position, max = min;
+		box?.Bounds(out min, out max);
+		return Camera.main.WorldToScreenPoint((min + max) / 2);
 	}
 
 	private static string Send(string name, string method, string argument) {

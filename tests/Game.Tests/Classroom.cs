@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>A classroom mission as the tests play it: opened through GameManager and the loading
-/// screen, started with GO, and touched through the engine's input hooks and the start's commands.
-/// MapTEST1 holds the whole squad: the Nerd at (4,4) beside Neutral1 (4,5, charmed, A2 B1) and
+/// screen, started with GO, and touched through the start's commands (`tap`, `drag`; a cheater's path
+/// is drawn from his feet, NAME/mapTileCollider, over the tiles MapTile-X-Y). MapTEST1 holds the whole squad: the Nerd at (4,4) beside Neutral1 (4,5, charmed, A2 B1) and
 /// Target1 (4,6, needs A2, then B1), the Cheerleader at (5,4) beside Neutral2 (5,5, A1), the Jock
 /// at (6,4); Teacher1 patrols the back row from (10,2) to (10,8).</summary>
 public static class Classroom
@@ -96,65 +96,10 @@ public static class Classroom
 		return Get<PositionScript>(name).GetMapCoordinate();
 	}
 
-	public static Vector3 Center(GameObject target) {
-		target.GetComponent<BoxCollider>().Bounds(out Vector3 min, out Vector3 max);
-		return (min + max) / 2;
-	}
-
-	public static void Mouse(Vector3 world) {
-		Input.mousePosition = Camera.main.WorldToScreenPoint(world);
-	}
-
-	/// <summary>A finger down and up on the object's box.</summary>
-	public static void Tap(string name) {
-		Tap(Find(name));
-	}
-
-	public static void Tap(GameObject target) {
-		Mouse(Center(target));
-		Input.Press(0);
-		PlayerLoop.RunFrame();
-		Input.Release(0);
-		PlayerLoop.RunFrame();
-	}
-
-	/// <summary>A finger pressed on one object, moved onto another and lifted.</summary>
-	public static void Drag(GameObject from, Vector3 to) {
-		Mouse(Center(from));
-		Input.Press(0);
-		PlayerLoop.RunFrame();
-		Mouse(to);
-		PlayerLoop.RunFrames(2);
-		Input.Release(0);
-		PlayerLoop.RunFrame();
-	}
-
-	/// <summary>A path drawn with the finger from the cheater's tile over the given tiles (the
-	/// tiles between two of them are filled in), then walked.</summary>
-	public static void Walk(string cheater, params int[] tiles) {
-		Map map = Singleton<ClassroomRendererManager>.Instance.GetMap();
-		GameObject character = Find(cheater);
-		Vector3 start = Center(character);
-		Vector3 tile = map.GetTilePosition(Tile(cheater));
-		Mouse(start);
-		Input.Press(0);
-		PlayerLoop.RunFrame();
-		// Past the drag threshold, still on the cheater's own tile.
-		Input.mousePosition += new Vector3(11, 0, 0);
-		PlayerLoop.RunFrame();
-		for (int i = 0; i < tiles.Length; i += 2) {
-			Mouse(start + map.GetTilePosition(new Vector2(tiles[i], tiles[i + 1])) - tile);
-			PlayerLoop.RunFrame();
-		}
-		Input.Release(0);
-		PlayerLoop.RunFrame();
-	}
-
-	/// <summary>Places a cheater on a free desk through the placement menu.</summary>
-	public static void Place(GameObject desk, string cheater) {
-		desk.SendMessage("OnClick");
-		PlayerLoop.RunFrame();
-		Tap(Find("PlacementMenu").transform.Find(cheater + "Piece").gameObject);
+	/// <summary>Places a cheater on a free desk, or on a placed cheater, through the placement menu.</summary>
+	public static void Place(string desk, string cheater) {
+		Commands.Run("click " + desk);
+		Commands.Run("tap PlacementMenu/" + cheater + "Piece");
 		PlayerLoop.RunFrames(10);
 	}
 

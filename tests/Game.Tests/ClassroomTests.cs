@@ -55,29 +55,28 @@ public class ClassroomTests
 	[Fact]
 	public void CheatersArePlacedOnFreeDesksAndSwapped() {
 		Open("MapTEST2");
-		GameObject[] desks = GameObject.FindGameObjectsWithTag("EmptyPlace");
-		Vector2 first = desks[0].GetComponent<PositionScript>().GetMapCoordinate();
-		Place(desks[0], "Cheerleader");
+		Vector2 first = Tile("EmptyPlace");
+		Place("EmptyPlace", "Cheerleader");
 		Assert.Equal(first, Tile("Cheerleader"));
 		// GO stays off while a desk is free.
 		Commands.Run("click StartButton");
 		Assert.True(Singleton<GameManager>.Instance.IsPaused());
-		Place(desks[1], "Nerd");
+		Place("EmptyPlace", "Nerd");
 		// Dragged onto the last free desk, the Cheerleader frees hers.
-		Vector2 third = desks[2].GetComponent<PositionScript>().GetMapCoordinate();
-		Drag(Find("Cheerleader"), Center(desks[2]));
+		Vector2 third = Tile("EmptyPlace");
+		Commands.Run("drag Cheerleader EmptyPlace");
 		Assert.Equal(third, Tile("Cheerleader"));
 		GameObject freed = GameObject.FindGameObjectsWithTag("EmptyPlace").Single();
 		Assert.Equal(first, freed.GetComponent<PositionScript>().GetMapCoordinate());
-		Place(freed, "Jock");
+		Place("EmptyPlace", "Jock");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("EmptyPlace"));
 
 		// The Jock taken onto the Nerd's desk: the Nerd leaves, the Jock's desk is free again.
 		Vector2 nerdDesk = Tile("Nerd");
-		Place(Find("Nerd"), "Jock");
+		Place("Nerd", "Jock");
 		Assert.Equal(nerdDesk, Tile("Jock"));
 		Assert.Null(Find("Nerd"));
-		Place(GameObject.FindGameObjectsWithTag("EmptyPlace").Single(), "Nerd");
+		Place("EmptyPlace", "Nerd");
 		Commands.Run("click StartButton");
 		PlayerLoop.RunFrame();
 		Assert.False(Singleton<GameManager>.Instance.IsPaused());
@@ -97,7 +96,7 @@ public class ClassroomTests
 		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillSelection));
 		Commands.Run("click TutorialManager/continueButton");
 		Commands.Run("click TutorialManager/continueButton");
-		Drag(Find("SkillPanel2"), Center(Find("CardContainer").transform.Find("NerdCard/SkillSlot2").gameObject));
+		Commands.Run("drag SkillPanel2 NerdCard/SkillSlot2");
 		Assert.Equal(new[] { Config.Skills.uuids.Copy, Config.Skills.uuids.Communicator }, Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Nerd).GetSkillSet());
 
 		Commands.Run("click StartButton");
@@ -118,7 +117,7 @@ public class ClassroomTests
 			ProgressStorage.Instance.SetFirstMissionGadgetCrafted(true);
 		});
 		Commands.Run("click CardContainer/GadgetCard");
-		Drag(Find("GadgetPanel2"), Center(Find("CardContainer").transform.Find("GadgetCard/GadgetSlot").gameObject));
+		Commands.Run("drag GadgetPanel2 GadgetCard/GadgetSlot");
 		Assert.True(overtime.IsInstalled());
 		Assert.Equal("2", Get<GadgetScript>("Gadget").amount.text);
 		TestGame.AssertNoErrors();
@@ -148,7 +147,7 @@ public class ClassroomTests
 	[Fact]
 	public void ADrawnPathTakesTheCheaterFromHisDeskAndBack() {
 		Start();
-		Walk("Jock", 7, 4);
+		Commands.Run("drag Jock/mapTileCollider MapTile-7-4");
 		Assert.True(Get<CharacterMainController>("Jock").IsMoving());
 		Assert.True(Find("JockEmptyPlace").activeSelf);
 		Assert.True(Get<CharacterMainController>("Jock").IsDetectable());
@@ -157,7 +156,7 @@ public class ClassroomTests
 		Assert.Equal(new Vector2(7, 4), Tile("Jock"));
 		Assert.False(Get<CharacterMainController>("Jock").IsMoving());
 
-		Walk("Jock", 6, 4);
+		Commands.Run("drag Jock/mapTileCollider MapTile-6-4");
 		PlayerLoop.Wait(1);
 		Assert.Equal(new Vector2(6, 4), Tile("Jock"));
 		Assert.Null(Find("JockEmptyPlace"));
@@ -168,12 +167,12 @@ public class ClassroomTests
 	[Fact]
 	public void ATapOnACheaterOpensHisSkillsOnTheRadialMenu() {
 		Start();
-		Tap("Nerd");
+		Commands.Run("tap Nerd");
 		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.RadialMenuOpen));
 		Transform menu = Find("RadialMenu").transform;
 		Assert.Equal("SkillCopy", menu.Find("radialMenuPieceMiddleLeft/icon").GetComponent<UISprite>().spriteName);
 		Assert.Equal("SkillDistributionLink", menu.Find("radialMenuPieceMiddle/icon").GetComponent<UISprite>().spriteName);
-		Tap(menu.Find("radialMenuPieceMiddleLeft").gameObject);
+		Commands.Run("tap RadialMenu/radialMenuPieceMiddleLeft");
 		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillCopy));
 		Assert.Null(Find("RadialMenu"));
 		TestGame.AssertNoErrors();
@@ -192,7 +191,7 @@ public class ClassroomTests
 	[Fact]
 	public void TheTeacherCatchesACheaterWalkingIntoHisView() {
 		Start();
-		Walk("Jock", 8, 3);
+		Commands.Run("drag Jock/mapTileCollider MapTile-8-3");
 		PlayerLoop.Wait(2.5f);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		Assert.NotNull(Find("EffectTextCaught"));
@@ -210,7 +209,7 @@ public class ClassroomTests
 		PlayerLoop.Wait(4.5f);
 		Assert.True(pet.ViewCone.activeSelf);
 		Assert.False(pet.PlayedWithOutActivating());
-		Walk("Jock", 7, 6);
+		Commands.Run("drag Jock/mapTileCollider MapTile-7-6");
 		PlayerLoop.Wait(2);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		TestGame.AssertNoErrors();
@@ -290,7 +289,7 @@ public class ClassroomTests
 	public void ACharmWearsOffAfterItsDuration() {
 		Start(prepare: () => Learn(Config.Character.uuids.Cheerleader, Config.Skills.uuids.Charm));
 		Skill("Cheerleader", Config.Skills.uuids.Charm).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		PlayerLoop.Wait(8);
 		CharmingScript neutral = Get<CharmingScript>("Neutral2");
 		Assert.True(neutral.IsCharmed());
@@ -410,7 +409,7 @@ public class ClassroomTests
 		Assert.Equal(Singleton<LanguageManager>.Instance.GetText("Tutorial:Text_4_3_1"), Bubble());
 		Commands.Run("click TutorialManager/continueButton");
 		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
-			Place(GameObject.FindGameObjectsWithTag("EmptyPlace")[0], cheater);
+			Place("EmptyPlace", cheater);
 		}
 		Assert.Equal(Singleton<LanguageManager>.Instance.GetText("Tutorial:Text_4_3_22"), Bubble());
 		Commands.Run("click StartButton");

@@ -89,7 +89,7 @@ public class ClubPopupTests
 		((CharacterClickScript)Object.FindObjectOfType(typeof(CharacterClickScript))).SendMessage("OnClick");
 		Assert.Equal(LanguageManager.Instance.GetText("Characters:Nerd"), Text("SkillSet/Character/characterName"));
 
-		Commands.Find("SkillSet/Character/Slot2").SendMessage("OnDrop", Commands.Find("SkillSet/Character/Skill2/drag"));
+		Commands.Run("drag SkillSet/Character/Skill2/drag SkillSet/Character/Slot2");
 		Assert.Equal(new[] { Config.Skills.uuids.Copy, Config.Skills.uuids.Communicator }, Character(Config.Character.uuids.Nerd).GetSkillSet());
 		Assert.Equal(LanguageManager.Instance.GetText("Skills:Communicator"), Text("SkillSet/Character/Slot2/name"));
 

@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
 
-// An ingame cutscene (IngameCutscene03): two pupils talk in turn, the nerd walks past from (2,8) to
-// (8,8), and the first pupil answers. Played as the story plays it, while chapter 1 waits for
-// CutscenePlayed.
+// A new game's comic, whose bubbles and panels taps advance; an ingame cutscene (IngameCutscene03):
+// two pupils talk in turn, the nerd walks past from (2,8) to (8,8), and the first pupil answers.
+// Played as the story plays it, while chapter 1 waits for CutscenePlayed.
 public class IngameCutsceneTests
 {
 	private static void PlayCutscene() {
@@ -18,13 +18,6 @@ public class IngameCutsceneTests
 		Assert.Equal("IngameCutscenes", Application.loadedLevelName);
 	}
 
-	private static void Tap() {
-		Input.Press(0);
-		PlayerLoop.RunFrame();
-		Input.Release(0);
-		PlayerLoop.RunFrame();
-	}
-
 	private static string Speaking() {
 		foreach (string line in Commands.Run("show").Split('\n')) {
 			if (line.Contains("speachBubbleLabel")) {
@@ -35,10 +28,27 @@ public class IngameCutsceneTests
 	}
 
 	[Fact]
+	public void TapsAdvanceTheComicsBubblesAndPanels() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("click MainMenu/NewGame");
+		PlayerLoop.RunFrames(30);
+		Assert.Equal("ComicCutscenes", Application.loadedLevelName);
+		Assert.DoesNotContain("Panel01/Bubble02", Commands.Run("show"));
+		Commands.Run("tap ComicCutsceneManager");
+		Assert.Contains("Panel01/Bubble02", Commands.Run("show"));
+		// The panel's last bubble done, the next tap starts the next panel.
+		Commands.Run("tap ComicCutsceneManager");
+		Commands.Run("tap ComicCutsceneManager");
+		Assert.Contains("Panel02/Bubble01", Commands.Run("show"));
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
 	public void TapsAdvanceTheActionsTalksAndWalksEndOnTheirOwnAndTheEndMovesTheStoryOn() {
 		PlayCutscene();
 		Assert.Equal("UIRoot/CharacterContainer/NeutralPupil-669124/speachBubble/speachBubbleLabel \"How did you pass the last math test??? That was tough as hell!?!\"", Speaking());
-		Tap();
+		Commands.Run("tap IngameCutsceneManager");
 		Assert.Contains("NeutralPupil-670084/speachBubble/speachBubbleLabel \"Have you ever heard", Speaking());
 		PlayerLoop.Wait(5.1f);
 		Assert.Null(Speaking());
@@ -59,13 +69,13 @@ public class IngameCutsceneTests
 	[Fact]
 	public void ATapDuringAWalkPutsTheWalkerAtItsWaypointAndStartsTheNextAction() {
 		PlayCutscene();
-		Tap();
-		Tap();
+		Commands.Run("tap IngameCutsceneManager");
+		Commands.Run("tap IngameCutsceneManager");
 		PlayerLoop.RunFrames(5);
 		PositionScript nerd = GameObject.Find("Nerd").GetComponent<PositionScript>();
 		Vector3 walking = nerd.transform.localPosition;
 		Assert.Null(Speaking());
-		Tap();
+		Commands.Run("tap IngameCutsceneManager");
 		Assert.Equal(new Vector2(8, 8), nerd.GetMapCoordinate());
 		Assert.NotEqual(walking, nerd.transform.localPosition);
 		Assert.Contains("You mean those cheating pros?", Speaking());

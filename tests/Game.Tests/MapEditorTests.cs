@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // The map editor (MapEditor scene): levels are made, opened and saved as the editor's UI calls the
-// managers (the start's `call`), its buttons are clicked, and map tiles are tapped with the mouse.
+// managers (the start's `call`), its buttons are clicked, and map tiles are tapped (`tap Map/MapTile-X-Y`).
 // Edits are made on cc_pract01 (the Nerd at 4,4, Neutral1 with A2 B1, Target1 at 4,6, Teacher1
 // walking 8,2 to 8,8); MapTEST1, a chapter 1 level, is saved under a new name.
 public class MapEditorTests
@@ -20,17 +20,10 @@ public class MapEditorTests
 		}
 	}
 
-	/// <summary>A tap on a tile of the ground floor, as the editor's mouse clicks it.</summary>
-	private static void TapTile(int x, int y) {
-		Input.mousePosition = Camera.main.WorldToScreenPoint(Singleton<MapEditorRenderManager>.Instance.GetMap("Map").GetTileObject(new Vector2(x, y)).transform.position);
-		Input.Press(0);
-		PlayerLoop.RunFrame();
-	}
-
 	private static void Place(string type, string name, int x, int y) {
 		Commands.Run("call ObjectManager SetCurrentObjectToPlace " + type + " " + name);
 		Commands.Run("call ClickManager SetState ObjectPlacement");
-		TapTile(x, y);
+		Commands.Run("tap Map/MapTile-" + x + "-" + y);
 	}
 
 	private static string Exported(string file) {
@@ -104,7 +97,7 @@ public class MapEditorTests
 		OpenEditor("cc_pract01");
 		Commands.Run("click Nerd");
 		Commands.Run("click Nerd/moveButton");
-		TapTile(2, 2);
+		Commands.Run("tap Map/MapTile-2-2");
 		Assert.Equal(new Vector2(2, 2), Tile("Nerd"));
 
 		Commands.Run("click Neutral1");
@@ -121,12 +114,12 @@ public class MapEditorTests
 		OpenEditor("cc_pract01");
 		Commands.Run("click Distracted");
 		Commands.Run("click Distracted/wayPointButton");
-		TapTile(5, 5);
+		Commands.Run("tap Map/MapTile-5-5");
 		Assert.Contains("WayPoint_Distracted_2 \"2\"", Commands.Run("show"));
 		Commands.Run("click Distracted/wayPointButton");
 
 		Commands.Run("click Distracted/wayPointDeleteButton");
-		TapTile(8, 8);
+		Commands.Run("tap Map/MapTile-8-8-WP-Teacher1-1");
 		PlayerLoop.RunFrame();
 		string screen = Commands.Run("show");
 		Assert.DoesNotContain("WayPoint_Teacher1_1", screen);

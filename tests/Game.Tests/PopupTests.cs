@@ -148,7 +148,7 @@ public class PopupTests
 		Assert.Equal(0, ProgressStorage.Instance.GetDollar());
 
 		Cheat("Plus1SkillPoint");
-		Commands.Find("Cheats/popupListCharacters").GetComponent<UIPopupList>().value = "Nerd";
+		Commands.Run("pick Cheats/popupListCharacters Nerd");
 		Cheat("Plus1SkillPoint");
 		Cheat("Plus1SkillPoint");
 		Cheat("Minus1SkillPoint");

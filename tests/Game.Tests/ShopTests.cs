@@ -33,6 +33,9 @@ public class ShopTests
 		OpenShop();
 		Buy("episodetwo");
 		Assert.Equal(1, ProgressStorage.Instance.GetUnlockedChapter());
+		// Nor does the start's call, which reaches public methods only, as a button's delegate does.
+		Assert.Equal("no public method UnlockProduct on IAPManager\n", Commands.Run("call IAPManager UnlockProduct com.sybemex.cheats4hire.episodetwo"));
+		Assert.Equal(1, ProgressStorage.Instance.GetUnlockedChapter());
 		Assert.Equal(LanguageManager.Instance.GetText("UIPopupShop:PurchaseFailed"), Commands.Find("Shop/errorBox/shopErrorMessage").GetComponent<UILabel>().text);
 		Commands.Run("click Shop/errorBox/Close");
 		Assert.Null(Commands.Find("Shop/errorBox"));

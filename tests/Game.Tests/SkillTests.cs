@@ -22,7 +22,7 @@ public class SkillTests
 	public void ABlowtubeDartDistractsTheTeacherAfterItsFlight() {
 		Start();
 		Skill("Jock", Skills.Blowtube).Execute();
-		Tap("Teacher1");
+		Commands.Run("tap Teacher1");
 		Assert.False(Has("Teacher1", Status.Distracted));
 		Assert.Equal(Now() + 20, Skill("Jock", Skills.Blowtube).GetCooldownUntil(), 1);
 		PlayerLoop.Wait(0.5f);
@@ -38,7 +38,7 @@ public class SkillTests
 	public void CopiedPointsReachTheTargetThroughTheDistributionLink() {
 		Start();
 		Skill("Nerd", Skills.Copy).Execute();
-		Tap("Neutral1");
+		Commands.Run("tap Neutral1");
 		PlayerLoop.Wait(5);
 		// The reservoir takes only what the target's current need lacks: A2, not the B point.
 		Assert.Equal(0, Points("Neutral1"));
@@ -47,8 +47,8 @@ public class SkillTests
 		Assert.Equal(2, Reservoir("Nerd"));
 
 		Skill("Nerd", Skills.DistributionLink).Execute();
-		Tap("Neutral1");
-		Tap("Target1");
+		Commands.Run("tap Neutral1");
+		Commands.Run("tap Target1");
 		// Its button pauses the link and resumes it.
 		Commands.Run("click Nerd/distributionLinkButtonContainer/ResumePause");
 		Assert.True(SkillDistributionLinkController.Instance.IsPaused());
@@ -67,7 +67,7 @@ public class SkillTests
 	public void CharmAddsPointsEachIntervalUntilThePupilIsCharmed() {
 		Start();
 		Skill("Cheerleader", Skills.Charm).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		Assert.True(Get<CharacterMainController>("Cheerleader").IsCheating());
 		PlayerLoop.Wait(1.6f);
 		Assert.Equal(2, Get<CharmingScript>("Neutral2").GetCurrentCharmingPoints());
@@ -137,7 +137,7 @@ public class SkillTests
 	public void ASignalLuresTheTeacherToTheJock() {
 		Start(prepare: () => Learn(Character.Jock, Skills.Signal));
 		Skill("Jock", Skills.Signal).Execute();
-		Tap("Teacher1");
+		Commands.Run("tap Teacher1");
 		Assert.True(Get<CharacterMainController>("Jock").IsBlocked());
 		PlayerLoop.Wait(12);
 		// The teacher stands on the tile below the Jock, distracted.
@@ -157,7 +157,7 @@ public class SkillTests
 	public void AThreatCharmsThePupilAfterOneInterval() {
 		Start(prepare: () => Learn(Character.Cheerleader, Skills.Threaten));
 		Skill("Cheerleader", Skills.Threaten).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		PlayerLoop.Wait(1.9f);
 		Assert.False(Get<CharmingScript>("Neutral2").IsCharmed());
 		PlayerLoop.Wait(0.2f);
@@ -195,7 +195,7 @@ public class SkillTests
 	public void BribingRainsMoneyAndCharmsThePupil() {
 		Start(prepare: () => Learn(Character.Cheerleader, Skills.Bribing));
 		Skill("Cheerleader", Skills.Bribing).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		Assert.True(Get<CharacterMainController>("Cheerleader").IsBlocked());
 		PlayerLoop.Wait(1.1f);
 		Assert.NotNull(Find("Money(Clone)"));
@@ -230,7 +230,7 @@ public class SkillTests
 		ISkillController cracker = Skill("Jock", Skills.FireCracker);
 		Assert.False(cracker.IsUsable());
 		// By the teacher's way, left before he comes.
-		Walk("Jock", 7, 4, 7, 5, 8, 5, 8, 6, 9, 6);
+		Commands.Run("drag Jock/mapTileCollider MapTile-7-4 MapTile-7-5 MapTile-8-5 MapTile-8-6 MapTile-9-6");
 		PlayerLoop.Wait(2.6f);
 		Assert.True(cracker.IsUsable());
 		cracker.Execute();
@@ -241,7 +241,7 @@ public class SkillTests
 		Assert.Equal(3, cracker.GetCharge());
 		cracker.Execute();
 		PlayerLoop.Wait(0.8f);
-		Walk("Jock", 8, 6, 8, 5, 7, 5, 7, 4, 6, 4);
+		Commands.Run("drag Jock/mapTileCollider MapTile-8-6 MapTile-8-5 MapTile-7-5 MapTile-7-4 MapTile-6-4");
 		// The teacher walks by; the button appears and sets the cracker off.
 		PlayerLoop.Wait(4);
 		Commands.Run("click FireCracker(Clone)/useButton");
@@ -256,7 +256,7 @@ public class SkillTests
 	public void AFlyFlapTakesAllTheRoomLeftInTheReservoir() {
 		Start(prepare: () => Learn(Character.Nerd, Skills.FlyFlap));
 		Skill("Nerd", Skills.FlyFlap).Execute();
-		Tap("Neutral1");
+		Commands.Run("tap Neutral1");
 		PlayerLoop.Wait(1);
 		Assert.Equal(0, Reservoir("Nerd"));
 		PlayerLoop.Wait(0.2f);
@@ -300,7 +300,7 @@ public class SkillTests
 	public void ADroneFliesToTheCharmedPupilAndCopiesItsPoints() {
 		Start(prepare: () => Learn(Character.Nerd, Skills.Drones));
 		Skill("Nerd", Skills.Drones).Execute();
-		Tap("Neutral1");
+		Commands.Run("tap Neutral1");
 		Assert.NotNull(Find("Drone(Clone)"));
 		Assert.True(Get<CharacterMainController>("Nerd").IsBlocked());
 		// A point each 2 seconds once there.

@@ -97,7 +97,7 @@ public class TeacherTests
 		Start("MapTEST4", skill: TeacherSkills.Restrictor);
 		CharmNeutral1();
 		Skill("Nerd", Config.Skills.uuids.Copy).Execute();
-		Tap("Neutral1");
+		Commands.Run("tap Neutral1");
 		PlayerLoop.Wait(0.5f);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		Assert.False(Get<CharmingScript>("Neutral1").IsCharmed());
@@ -134,7 +134,7 @@ public class TeacherTests
 		Assert.True(TeacherSkill().IsUnDistractable());
 		Assert.True(Teacher().deniedIcon.gameObject.activeSelf);
 		Skill("Jock", Config.Skills.uuids.Blowtube).Execute();
-		Tap("Teacher1");
+		Commands.Run("tap Teacher1");
 		PlayerLoop.Wait(1);
 		Assert.False(Has("Teacher1", Status.Distracted));
 		Skill("Janitor", Config.Skills.uuids.FireAlarm).Execute();
@@ -184,7 +184,7 @@ public class TeacherTests
 		Get<ReservoirScript>("Nerd").RecalculateReservoirPoints(2, Category.A);
 		// Five seconds' warning after his first waypoint, then twenty of punishing.
 		Assert.True(Until(() => TeacherSkill().IsPunishingPupil(), 8));
-		Walk("Nerd", 3, 3);
+		Commands.Run("drag Nerd/mapTileCollider MapTile-3-3");
 		PlayerLoop.Wait(0.5f);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		Assert.Equal(0, Get<ReservoirScript>("Nerd").GetTestPoints()[Category.A]);
@@ -211,7 +211,7 @@ public class TeacherTests
 		Assert.False(Teacher().viewDetection.activeSelf);
 		Assert.False(Teacher().hearDetection.activeSelf);
 		// A cheater walks by unseen.
-		Walk("Jock", 8, 3);
+		Commands.Run("drag Jock/mapTileCollider MapTile-8-3");
 		PlayerLoop.Wait(3);
 		Assert.Equal(0, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		PlayerLoop.Wait(12);

@@ -1,6 +1,8 @@
 // Stand-in for NGUI's panels, atlases and layout helpers: UIPanel (keeps its clip range and
 // clipping mode), UIDrawCall.Clipping, UIDraggablePanel, UIAnchor (follows its container),
 // UIAtlas (keeps its replacement atlas) and the DragDropItem script. Nothing is drawn or scrolled.
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 public class UIDrawCall : MonoBehaviour
@@ -63,7 +65,30 @@ public class UIAtlas : MonoBehaviour
 	}
 }
 
-/// <summary>The script that lets an item be dragged; the scripts only switch it on and off.</summary>
+/// <summary>The script that lets an item be dragged: a finger down on its box tells the item
+/// OnPress(true); let go, it sends OnDrop(item) to the nearest other box under the finger in the
+/// item's own UI (a popup covers the scene under it), then tells the item OnPress(false). Switched
+/// off, it does nothing.</summary>
 public class DragDropItem : MonoBehaviour
 {
+	private bool pressed;
+
+	private void Update() {
+		if (Input.GetMouseButtonDown(0) && Under().FirstOrDefault() == collider) {
+			pressed = true;
+			SendMessage("OnPress", true);
+		}
+		else if (pressed && Input.GetMouseButtonUp(0)) {
+			pressed = false;
+			Collider target = Under().FirstOrDefault(c => c != collider);
+			if (target != null) {
+				target.SendMessage("OnDrop", gameObject);
+			}
+			SendMessage("OnPress", false);
+		}
+	}
+
+	private IEnumerable<Collider> Under() {
+		return Physics.RaycastAll(Camera.main.ScreenPointToRay(Input.mousePosition), Mathf.Infinity, Physics.DefaultRaycastLayers).Select(hit => hit.collider).Where(c => c.transform.root == transform.root);
+	}
 }

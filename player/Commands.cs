@@ -34,9 +34,8 @@ public static class Commands
 			case "click":
 				return Send(words[1], "OnClick", null);
 			case "tap":
-				return Touch(line.Trim().Substring(4));
 			case "drag":
-				return Touch(line.Trim().Substring(5));
+				return Touch(string.Join(" ", words.Skip(1)));
 			case "pick":
 				UIPopupList list = Find(words[1])?.GetComponent<UIPopupList>();
 				if (list == null || !list.items.Contains(words[2])) {
@@ -46,7 +45,7 @@ public static class Commands
 				return "";
 			case "call":
 				// As a button's event delegate: public methods only.
-				if (Find(words[1]) != null && !Find(words[1]).GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethods().Any(m => m.Name == words[2]))) {
+				if (Find(words[1])?.GetComponents<MonoBehaviour>().Any(b => b.GetType().GetMethods().Any(m => m.Name == words[2])) == false) {
 					return "no public method " + words[2] + " on " + words[1] + "\n";
 				}
 				return Send(words[1], words[2], words.Length > 3 ? words[3] : null);
@@ -77,9 +76,10 @@ public static class Commands
 	/// its position) for a frame; for a drag, moved on past the drag threshold (1% of the screen's
 	/// width) and then over each next object a frame apart; up a frame later.</summary>
 	private static string Touch(string names) {
-		GameObject[] targets = names.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(Find).ToArray();
+		string[] words = names.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		GameObject[] targets = words.Select(Find).ToArray();
 		if (targets.Length == 0 || targets.Contains(null)) {
-			return "no active object named " + names + "\n";
+			return "no active object named " + words.FirstOrDefault(w => Find(w) == null) + "\n";
 		}
 		Input.mousePosition = Point(targets[0]);
 		Input.Press(0);

@@ -86,7 +86,7 @@ public class ClubPopupTests
 		Club();
 		StorageManager.Instance.GetSkillStorage(Config.Skills.uuids.Communicator).SetLevel(1);
 		Character(Config.Character.uuids.Nerd).AddSkillPoints(1);
-		((CharacterClickScript)Object.FindObjectOfType(typeof(CharacterClickScript))).SendMessage("OnClick");
+		Commands.Run("click Nerd");
 		Assert.Equal(LanguageManager.Instance.GetText("Characters:Nerd"), Text("SkillSet/Character/characterName"));
 
 		Commands.Run("drag SkillSet/Character/Skill2/drag SkillSet/Character/Slot2");

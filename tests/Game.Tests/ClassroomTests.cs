@@ -85,6 +85,28 @@ public class ClassroomTests
 	}
 
 	[Fact]
+	public void AMissionIsWonByPlayAsTheReadmePlaysIt() {
+		Open("MapTEST2");
+		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
+			Place("EmptyPlace", cheater);
+		}
+		Commands.Run("click StartButton");
+		PlayerLoop.RunFrames(2);
+		// The Nerd copies Neutral1's answers and links them over Neutral1 to Target1.
+		foreach (string line in new[] { "tap Nerd", "tap RadialMenu/radialMenuPieceMiddleLeft", "tap Neutral1" }) {
+			Assert.Equal("", Commands.Run(line));
+		}
+		PlayerLoop.Wait(8);
+		foreach (string line in new[] { "tap Nerd", "tap RadialMenu/radialMenuPieceMiddle", "tap Neutral1", "tap Target1" }) {
+			Assert.Equal("", Commands.Run(line));
+		}
+		PlayerLoop.Wait(10);
+		Assert.Equal("GRADE:A+", Debriefing().stampSuccessful.text);
+		Assert.Equal(Config.Mission.grades.APlus, Singleton<StorageManager>.Instance.GetMissionStorage("MapTEST2").GetGrade());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
 	public void ASecondSkillIsEquippedOnTheCardInItsTutorial() {
 		Open(prepare: () => {
 			Singleton<StorageManager>.Instance.GetSkillStorage(Config.Skills.uuids.Communicator).SetLevel(1);

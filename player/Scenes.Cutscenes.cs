@@ -15,6 +15,8 @@ public static partial class Scenes
 		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
 		Popups();
 		Tutorial();
+		// The end screen stores the completed game's achievement.
+		Make("AchievementManager", "AchievementManager");
 		Make("Bootstrap", "BootstrapScript");
 		GameObject manager = Make("ComicCutsceneManager", "ComicCutsceneManager");
 		IList cutscenes = NewList(manager, "ComicCutsceneManager", "cutsceneList");

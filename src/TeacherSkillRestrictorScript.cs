@@ -32,8 +32,10 @@ public class TeacherSkillRestrictorScript : TeacherSkill
 			this.animationScript.SetAnimation (Config.Animation.prefix.restricted);
 			MasterAudio.FireCustomEvent ("VO_Restrictor");
 			GameObject copyTarget = cheater.GetComponent<SkillCopyController> ().GetCopyTarget ();
-			copyTarget.GetComponent<CharmingScript> ().SetCharmingStatus (false);
-			copyTarget.GetComponent<VisualEffectScript> ().Drop ("Drop");
+			if (copyTarget != null) {
+				copyTarget.GetComponent<CharmingScript> ().SetCharmingStatus (false);
+				copyTarget.GetComponent<VisualEffectScript> ().Drop ("Drop");
+			}
 			SafeInvoke ("AnimationLoop", 0.3f);	
 			// The teacher stays paused for 2 s, and the saved animation is restored afterwards.
 			SafeInvoke ("CancelRestrictorAnimation", 2.0f);	

@@ -56,6 +56,22 @@ public class BootTests
 	}
 
 	[Fact]
+	public void TheEndScreenStoresTheCompletedGameAndReturnsToTheMapsMenu() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("call App SetComicCutsceneUuid ComicCutscene05");
+		Commands.Run("call LoadingScreenManager Load ComicCutscenes");
+		PlayerLoop.RunFrames(30);
+		Assert.Equal("ComicCutscenes", Application.loadedLevelName);
+		Assert.True(Classroom.Until(() => Application.loadedLevelName == "HighschoolMap", 120));
+		PlayerLoop.RunFrames(30);
+		TestGame.AssertNoErrors();
+		Assert.True(StorageManager.Instance.GetAchievementStorage(Config.Achievements.uuids.GameProgressCompletedTheGame).IsAchievementReached());
+		Assert.Equal(Config.Cutscenes.comicCutscenesUuid.None, ProgressStorage.Instance.GetComicCutsceneUuid());
+		Assert.NotNull(Commands.Find("MainMenu/NewGame"));
+	}
+
+	[Fact]
 	public void TheMapsMenuOpensSettingsAndLeadsToTheClub() {
 		TestGame.Fresh();
 		TestGame.Boot();

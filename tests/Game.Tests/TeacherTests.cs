@@ -108,6 +108,18 @@ public class TeacherTests
 	}
 
 	[Fact]
+	public void TheRestrictorCatchingANerdStillChoosingHisCopyTargetWalksOn() {
+		Start("MapTEST4", skill: TeacherSkills.Restrictor);
+		Skill("Nerd", Config.Skills.uuids.Copy).Execute();
+		PlayerLoop.Wait(0.5f);
+		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
+		Assert.True(Teacher().IsPause());
+		PlayerLoop.Wait(2);
+		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
 	public void AngerManagementWarnsAfterADistractionThenWidensViewAndHearing() {
 		Start(prepare: Lowest, skill: TeacherSkills.AngerManagement);
 		Vector3 view = Teacher().viewDetection.transform.localScale;

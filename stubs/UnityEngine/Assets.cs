@@ -14,6 +14,8 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; internal set; }
+		internal string file;
+		internal DateTime written;
 	}
 
 	public class Texture : Object
@@ -82,14 +84,15 @@ namespace UnityEngine
 
 		private static Object LoadFile(string path) {
 			path = path.Trim('/');
-			if (cache.TryGetValue(path, out Object cached)) {
+			string basePath = Path.Combine(folder, path);
+			// A text the editor's exporters have written again since it was loaded is read anew.
+			if (cache.TryGetValue(path, out Object cached) && !(cached is TextAsset text && text.written != File.GetLastWriteTimeUtc(text.file))) {
 				return cached;
 			}
-			string basePath = Path.Combine(folder, path);
 			Object asset = null;
 			foreach (string extension in textExtensions) {
 				if (File.Exists(basePath + extension)) {
-					asset = new TextAsset { text = File.ReadAllText(basePath + extension), name = Path.GetFileName(path) };
+					asset = new TextAsset { text = File.ReadAllText(basePath + extension), name = Path.GetFileName(path), file = basePath + extension, written = File.GetLastWriteTimeUtc(basePath + extension) };
 					break;
 				}
 			}
@@ -305,9 +308,9 @@ namespace UnityEngine
 			if (value.Length == 0 && typeof(System.Collections.IList).IsAssignableFrom(type)) {
 				return Activator.CreateInstance(type);
 			}
-			if (type == typeof(Vector3)) {
+			if (type == typeof(Vector3) || type == typeof(Vector2)) {
 				float[] parts = value.Trim('(', ')').Split(',').Select(p => float.Parse(p, CultureInfo.InvariantCulture)).ToArray();
-				return new Vector3(parts[0], parts[1], parts.Length > 2 ? parts[2] : 0);
+				return type == typeof(Vector2) ? new Vector2(parts[0], parts[1]) : new Vector3(parts[0], parts[1], parts.Length > 2 ? parts[2] : 0);
 			}
 			return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}

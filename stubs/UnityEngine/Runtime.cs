@@ -46,16 +46,10 @@ namespace UnityEngine
 			get { return false; }
 		}
 
-		/// <summary>The folder the editor's exporters write under: beside the program. As the
-		/// project's Assets folder, it holds the Resources folders (empty here).</summary>
+		/// <summary>The project's Assets folder, as in the editor: its Resources folder, which the
+		/// editor's exporters write into, is the one the game loads from.</summary>
 		public static string dataPath {
-			get {
-				string path = System.IO.Path.Combine(AppContext.BaseDirectory, "Data");
-				foreach (string folder in System.IO.Directory.GetDirectories(Resources.folder, "*", System.IO.SearchOption.AllDirectories)) {
-					System.IO.Directory.CreateDirectory(System.IO.Path.Combine(path, "Resources", System.IO.Path.GetRelativePath(Resources.folder, folder)));
-				}
-				return path;
-			}
+			get { return System.IO.Path.GetDirectoryName(Resources.folder.TrimEnd('/', '\\')); }
 		}
 
 		public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;

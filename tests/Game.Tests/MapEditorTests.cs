@@ -185,6 +185,50 @@ public class MapEditorTests
 	}
 
 	[Fact]
+	public void EachListedCharacterAndRoomObjectCanBePlaced() {
+		OpenEditor();
+		Commands.Run("call MapEditorManager CreateMap Level03 MathsRoom");
+		string[] characters = { "PartyMember Nerd", "PartyMember Jock", "PartyMember Cheerleader", "Teacher Headmaster", "TeachersPet TeacherPet1", "NeutralPupil Neutral1", "Target Target1" };
+		for (int i = 0; i < characters.Length; i++) {
+			Place(characters[i].Split(' ')[0], characters[i].Split(' ')[1], i + 2, 8);
+		}
+		Assert.Equal(characters.Length, Singleton<ObjectManager>.Instance.GetCharacterObjectList().Count);
+		foreach (Config.MapEditor.commonObjects roomObject in System.Enum.GetValues(typeof(Config.MapEditor.commonObjects))) {
+			Place("RoomObject", roomObject.ToString(), 5, 5);
+			Assert.NotNull(GameObject.Find(roomObject.ToString()));
+		}
+		Forget("Maps/Level03");
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void ALevelCreatedWithTheScenesTimetableLoadsBackInTheEditorAndPlaysInTheClassroom() {
+		string original = Exported("Maps/MapTEST5");
+		try {
+			OpenEditor();
+			PlayerLoop.Wait(2);
+			Commands.Run("call MapEditorManager CreateMap MapTEST5 PhysicsRoom");
+			Place("PartyMember", "Nerd", 4, 4);
+			Place("RoomObject", "Globedesk", 6, 2);
+			Commands.Run("click Save");
+			OpenEditor("MapTEST5");
+			Assert.Equal(new Vector2(6, 2), Tile("Globedesk"));
+			Assert.Contains("Decoration/Timetable [Timetable]", Commands.Run("show"));
+			TestGame.AssertNoErrors();
+
+			Classroom.Open("MapTEST5");
+			Commands.Run("click StartButton");
+			PlayerLoop.Wait(1);
+			Assert.Contains("UI Root/RoomObjectContainer/Globedesk [Globedesk]", Commands.Run("show"));
+			Assert.NotNull(GameObject.Find("Timetable"));
+			TestGame.AssertNoErrors();
+		}
+		finally {
+			File.WriteAllText(Path.Combine(Application.dataPath, "Resources", "Maps/MapTEST5.xml"), original);
+		}
+	}
+
+	[Fact]
 	public void ACutsceneOpensWithItsActorsLinesAndWaypointsAndSavesWithoutAMissionList() {
 		Forget("Maps/ClubCut01");
 		Forget("XML/MissionTest");

@@ -117,18 +117,27 @@ public static partial class Scenes
 	/// <summary>The popup frame: the container popups are put in, title, background, the background's
 	/// tap area, close button, and the confirm and info prompts with their labels and buttons. It
 	/// has the NGUI root's scale, since the popups' slides move in world units; its closing clips
-	/// (FadeOut, SlideOut) end with an event that resets the frame.</summary>
+	/// (FadeOut, SlideOut) end with an event that resets the frame. The opening clips show the
+	/// frame's close button, which the popup may hide, and the closing ones hide it.</summary>
 	public static GameObject Popups() {
 		GameObject popups = Make("PopupManager", "Animator", "PopupManager");
-		Set(popups, "Animator.m_ClipEvents = FadeOut:Reset");
-		Set(popups, "Animator.m_ClipEvents = SlideOut:Reset");
+		foreach (string clip in new[] { "FadeOut", "SlideOut" }) {
+			Set(popups, "Animator.m_ClipEvents = " + clip + ":Reset");
+			Set(popups, "Animator.m_ClipStates = " + clip + ":frame=false");
+		}
+		foreach (string clip in new[] { "FadeIn", "SlideIn", "InstantIn" }) {
+			Set(popups, "Animator.m_ClipStates = " + clip + ":frame=true");
+		}
 		foreach (string name in new[] { "container", "background" }) {
 			Child(popups, name);
 		}
 		Child(popups, "backgroundClickArea", "BoxCollider", "PopupBackgroundClickArea");
 		Child(popups, "title", "UILabel");
 		Child(popups, "subTitle", "UILabel");
-		Child(popups, "close", "UISprite", "UIButton", "BoxCollider").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Close"));
+		GameObject frame = Child(popups, "frame");
+		Child(frame, "close", "UISprite", "UIButton", "BoxCollider").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Close"));
+		Set(popups, "PopupManager.close = @frame/close");
+		frame.SetActive(false);
 		GameObject confirm = Child(popups, "confirmContainer");
 		Child(confirm, "confirmTitle", "UILabel");
 		Child(confirm, "confirmText", "UILabel");

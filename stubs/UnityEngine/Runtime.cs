@@ -182,6 +182,9 @@ namespace UnityEngine
 		/// <summary>The events at the end of the controller's clips, "Trigger:Method" each. The
 		/// controller asset is missing, so the scene or prefab that holds the Animator names them.</summary>
 		[SerializeField] private List<string> m_ClipEvents = new List<string>();
+		/// <summary>What a clip shows or hides when it plays, "Trigger:PATH=true" or "=false" each:
+		/// a child of this object that the clip leaves active or inactive.</summary>
+		[SerializeField] private List<string> m_ClipStates = new List<string>();
 
 		/// <summary>How long a clip plays before its end event.</summary>
 		internal const float ClipLength = 0.5f;
@@ -200,6 +203,9 @@ namespace UnityEngine
 		/// object's scripts when the clip ends.</summary>
 		public void SetTrigger(string name) {
 			triggers.Add(name);
+			foreach (string[] state in m_ClipStates.Where(e => e.StartsWith(name + ":")).Select(e => e.Substring(name.Length + 1).Split('='))) {
+				transform.Find(state[0]).gameObject.SetActive(bool.Parse(state[1]));
+			}
 			foreach (string clipEvent in m_ClipEvents.Where(e => e.StartsWith(name + ":"))) {
 				string method = clipEvent.Substring(name.Length + 1);
 				foreach (MonoBehaviour script in gameObject.GetComponents<MonoBehaviour>().Where(b => PlayerLoop.FindMethod(b.GetType(), method, 0) != null)) {

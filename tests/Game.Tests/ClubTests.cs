@@ -56,7 +56,7 @@ public class ClubTests
 		Assert.Contains("TutorialInfo/infoTitle \"Resources!\"", Commands.Run("show"));
 		Assert.True(ProgressStorage.Instance.EnteredClubFirstTime());
 
-		Commands.Run("click PopupManager/close");
+		Commands.Run("click PopupManager/frame/close");
 		Commands.Run("click Exit");
 		PlayerLoop.RunFrames(5);
 		Assert.Equal("HighschoolMap", Application.loadedLevelName);
@@ -149,14 +149,14 @@ public class ClubTests
 		TestGame.Fresh();
 		TestGame.Boot();
 		EnterClub();
-		Commands.Run("click PopupManager/close");
+		Commands.Run("click PopupManager/frame/close");
 		PlayerLoop.Wait(1);
 		foreach (string[] location in new[] { new[] { "ResearchLaboratory", "ResearchLaboratory" }, new[] { "GadgetWorkBench", "GadgetWorkBench" }, new[] { "CheatersClub", "JanitorsDiary" }, new[] { "TubeMail", "TubeMail" } }) {
 			Commands.Run("click " + location[0]);
 			PlayerLoop.Wait(1);
 			Assert.NotNull(Commands.Find("PopupManager/container/" + location[1]));
 			Assert.True(Singleton<GameManager>.Instance.IsPaused());
-			Commands.Run("click PopupManager/close");
+			Commands.Run("click PopupManager/frame/close");
 			PlayerLoop.Wait(1);
 			Assert.Null(Commands.Find("PopupManager/container/" + location[1]));
 			Assert.False(Singleton<GameManager>.Instance.IsPaused());
@@ -173,14 +173,14 @@ public class ClubTests
 		TestGame.Boot();
 		Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Nerd).AddClickCount(98);
 		EnterClub();
-		Commands.Run("click PopupManager/close");
+		Commands.Run("click PopupManager/frame/close");
 		PlayerLoop.Wait(1);
 		AchievementStorage taps = Singleton<StorageManager>.Instance.GetAchievementStorage(Config.Achievements.uuids.CheatersClubTappedACharacter100Times);
 		Commands.Run("click Nerd");
 		PlayerLoop.Wait(1);
 		Assert.NotNull(Commands.Find("PopupManager/container/SkillSet"));
 		Assert.False(taps.IsAchievementReached());
-		Commands.Run("click PopupManager/close");
+		Commands.Run("click PopupManager/frame/close");
 		PlayerLoop.Wait(1);
 		Commands.Run("click Nerd");
 		Assert.Equal(100, Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Nerd).GetClickCounter());

@@ -191,7 +191,8 @@ public class ClubPopupTests
 		Assert.True(Shown("JanitorsDiary/TeacherPage"));
 		Commands.Run("click JanitorsDiary/Menu/Chapter1");
 		Commands.Run("click JanitorsDiary/ChapterPage/scrollView/items/Item-MapTEST1");
-		Assert.Equal(LanguageManager.Instance.GetText("Missions:MapTEST1Name"), Text("JanitorsDiary/ChapterPage/missionName"));
+		Assert.Equal(LanguageManager.Instance.GetText("Missions:MapTEST1Name"), Text("JanitorsDiary/ChapterPage/missionPage/missionName"));
+		Assert.False(Shown("JanitorsDiary/ChapterPage/cutscenePage/cutscenePageHeader"));
 		Commands.Run("click JanitorsDiary/ChapterPage/missionPage/Replay");
 		PlayerLoop.RunFrames(1);
 		Commands.Run("click MissionBriefing/acceptButton");
@@ -207,7 +208,7 @@ public class ClubPopupTests
 		ProgressStorage.Instance.AddPlayedComicCutscene("ComicCutscene01");
 		Commands.Run("click CheatersClub");
 		Commands.Run("click JanitorsDiary/Menu/Chapter1");
-		Commands.Run("click JanitorsDiary/ChapterPage/cutsceneContainer/Cutscene-ComicCutscene01");
+		Commands.Run("click JanitorsDiary/ChapterPage/cutscenePage/cutsceneContainer/Cutscene-ComicCutscene01");
 		PlayerLoop.RunFrames(5);
 		Assert.Equal("ComicCutscenes", Application.loadedLevelName);
 		Assert.Equal("ComicCutscene01", ProgressStorage.Instance.GetReplayCutsceneUuid());

@@ -46,8 +46,8 @@ public class PopupTests
 		Assert.True(Shown("Credits"));
 		Assert.True(StorageManager.Instance.GetAchievementStorage(Config.Achievements.uuids.OtherWatchedTheCredits).IsAchievementReached());
 		Commands.Run("click Credits/Tab3");
-		Assert.True(Shown("Credits/plusContent"));
-		Assert.False(Shown("Credits/lorberixContent"));
+		Assert.True(Shown("Credits/Tab3/content"));
+		Assert.False(Shown("Credits/Tab1/content"));
 
 		Commands.Run("call PopupManager OpenSettings");
 		Commands.Run("click Settings/Infos");

@@ -22,8 +22,9 @@ public static partial class Scenes
 		// In a tutorial mission the pause button is gone; the tutorial's skip button opens the pause
 		// popup, which holds "Skip Tutorial".
 		Child(tutorial, "skippButton", "UISprite", "UIButton", "BoxCollider").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "OpenPause"));
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
 		Make("AchievementManager", "AchievementManager");
+		DevelopmentObjects();
 		Make("TouchManager", "TouchManager");
 		Make("TouchStateManager", "TouchStateManager");
 		Make("AnimationManager", "AnimationManager");
@@ -53,7 +54,7 @@ public static partial class Scenes
 			Make(importer, importer);
 		}
 
-		GameObject timer = Make("Timer", "UILabel", "Animator", "TimerScript");
+		GameObject timer = Make("Timer", "UILabel", "UILabelFont", "Animator", "TimerScript");
 		Set(timer, "TimerScript.timerLabel = @");
 		Set(timer, "TimerScript.animator = @");
 		// The skill menu over a tapped cheater: five pieces in an arc, nearer to the camera than

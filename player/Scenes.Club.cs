@@ -29,7 +29,8 @@ public static partial class Scenes
 		Camera("BlurEffect");
 		Tutorial();
 		Popups();
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
+		DevelopmentObjects();
 		Make("AchievementManager", "AchievementManager");
 		Make("GadgetManager", "GadgetManager");
 		Make("AnimationManager", "AnimationManager");
@@ -108,7 +109,8 @@ public static partial class Scenes
 		Camera("BlurEffect");
 		Tutorial();
 		Popups();
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
+		DevelopmentObjects();
 		Make("GadgetManager", "GadgetManager");
 		Make("AnimationManager", "AnimationManager");
 		foreach (string importer in cutsceneImporters) {
@@ -128,7 +130,8 @@ public static partial class Scenes
 	/// an obstacle. A level is made or opened by the editor's UI (CreateMap, RenderClassRoom).</summary>
 	private static void MapEditor() {
 		Camera();
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
+		DevelopmentObjects();
 		Tutorial();
 		foreach (string manager in new[] { "ObstacleManager", "LevelDataManager", "IngameCutsceneDataManager", "MapGridManagerIso", "XMLLevelExporter", "XMLMissionListExporter" }) {
 			Make(manager, manager);

@@ -12,7 +12,8 @@ public static partial class Scenes
 {
 	private static void ComicCutscenes() {
 		Camera("BlurEffect");
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
+		DevelopmentObjects();
 		Popups();
 		Tutorial();
 		// The end screen stores the completed game's achievement.

@@ -82,7 +82,7 @@ public static partial class Scenes
 	private static void HighschoolMap() {
 		Camera("BlurEffect");
 		Popups();
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
 		Make("AchievementManager", "AchievementManager");
 		Tutorial();
 		Make("Bootstrap", "BootstrapScript");
@@ -92,15 +92,17 @@ public static partial class Scenes
 			Set(roomObject, "RoomMissionScript.uuid = " + room);
 		}
 		GameObject map = Make("HighschoolMap", "HighschoolMapScript");
-		GameObject chapter = Child(map, "Chapter", "UILabel", "UIChapterScript");
-		Child(chapter, "chapterProgressLabel", "UILabel");
-		Child(chapter, "chapterGradeLabel", "UILabel");
+		// The HUD's labels take the HUD font.
+		GameObject chapter = Child(map, "Chapter", "UILabel", "UILabelFont", "UIChapterScript");
+		Child(chapter, "chapterProgressLabel", "UILabel", "UILabelFont");
+		Child(chapter, "chapterGradeLabel", "UILabel", "UILabelFont");
 		GameObject janitor = Child(map, "tutorialJanitor", "UISprite", "JanitorAvatarScript");
 		Child(janitor, "speechBubble", "UILabel").SetActive(false);
 		GameObject money = Child(map, "moneyContainer");
-		Child(money, "Dollar", "UILabel", "UIDollarScript");
+		Child(money, "Dollar", "UILabel", "UILabelFont", "UIDollarScript");
 		money.SetActive(false);
-		// The map's menu: the club, the shop, help, settings and the cheats.
+		// The map's menu: the club, the shop, help, settings and the cheats, which are there in the
+		// Development environment only.
 		GameObject menu = Child(map, "menu");
 		Child(menu, "ClubButton", "UISprite", "BoxCollider", "UIClickSceneLoader");
 		Child(menu, "ShopButton", "UISprite", "BoxCollider", "PopupShopButton");
@@ -109,6 +111,11 @@ public static partial class Scenes
 		foreach (string popup in new[] { "Settings", "Cheats" }) {
 			Child(menu, popup + "Button", "UISprite", "BoxCollider", "UIButton").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Open" + popup));
 		}
+		menu.transform.Find("CheatsButton").gameObject.AddComponent("EnvironmentScript");
+		// The debug buttons: the chapter jump, and the first tutorial mission's start.
+		GameObject debug = DevelopmentObjects();
+		Set(Child(debug, "ChapterJump", "UISprite", "BoxCollider", "UIButton", "ChapterJumpScript"), "UIButton.onClick = ChapterJumpScript.JumpToChapter");
+		Set(Child(debug, "PlayTutorial", "UISprite", "BoxCollider", "UIButton", "PlayTutorialScript"), "UIButton.onClick = PlayTutorialScript.StartTutorial");
 		// The club's door on the map, shown from chapter 2 on.
 		Set(Make("CheatersClubDoor", "UISprite", "BoxCollider", "RoomScript"), "RoomScript.uuid = CheatersClub");
 		Set(GameObject.Find("CheatersClubDoor"), "RoomScript.roomScene = CheatersClub");
@@ -152,6 +159,25 @@ public static partial class Scenes
 		}
 		// Scaled once its parts are in, which keep their own scale of 1.
 		return Set(popups, "Transform.localScale = 0.002777778,0.002777778,0.002777778");
+	}
+
+	/// <summary>The debug objects, kept in the Development environment (and the map editor) only:
+	/// the frame rate and the log overlays.</summary>
+	public static GameObject DevelopmentObjects() {
+		GameObject debug = Make("Debug", "EnvironmentScript");
+		Set(Child(debug, "FPS", "UILabel", "FPS"), "FPS.uiLabel = @");
+		Child(debug, "VisualDebug", "UILabel", "VisualDebug");
+		return debug;
+	}
+
+	/// <summary>The HD/SD atlas switch and its reference atlases, one for each of Config.ResourcePath's
+	/// atlas names (blank art), which registering points at the HD or SD atlas it loads.</summary>
+	public static GameObject AtlasSwitch() {
+		GameObject atlasSwitch = Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		foreach (string atlas in Enum.GetNames(typeof(Config.ResourcePath.spriteAtlasses))) {
+			Set(atlasSwitch, "HDSDAtlasSwitch.referenceAtlasList = Atlases/" + atlas);
+		}
+		return atlasSwitch;
 	}
 
 	/// <summary>The tutorial's manager, with its continue button (hidden until a part waits for it).</summary>

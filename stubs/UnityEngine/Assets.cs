@@ -1,7 +1,7 @@
 // Stand-in for Unity's assets and Resources: files in the Resources folder beside the program.
 // .xml/.txt files give a TextAsset, .prefab files a GameObject (the plain prefab format in
-// ../../shared/DESIGN.md). Art that has no file (textures, fonts, animator controllers) is a blank
-// placeholder of the asked type; a prefab or text that has no file gives null, as in Unity.
+// ../../shared/DESIGN.md). Art that has no file (textures, fonts, animator controllers, atlases) is a
+// blank placeholder of the asked type; a prefab or text that has no file gives null, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -111,19 +111,25 @@ namespace UnityEngine
 				case "Textures": return typeof(Texture2D);
 				case "Fonts": return typeof(Font);
 				case "Animations": return typeof(RuntimeAnimatorController);
+				case "Atlases": return typeof(GameObject);
 				default: return null;
 			}
 		}
 
-		/// <summary>The placeholder for missing art: a blank object of the asked art type.</summary>
+		/// <summary>The placeholder for missing art: a blank object of the asked art type; for an
+		/// atlas (Atlases/...), a blank prefab carrying NGUI's atlas script.</summary>
 		private static Object Blank(string path, Type type) {
-			if (type == null || !(typeof(Texture).IsAssignableFrom(type) || type == typeof(Font) || type == typeof(RuntimeAnimatorController) || type == typeof(Material))) {
+			bool atlas = type == typeof(GameObject) && ArtTypeFor(path) == type;
+			if (type == null || !(atlas || typeof(Texture).IsAssignableFrom(type) || type == typeof(Font) || type == typeof(RuntimeAnimatorController) || type == typeof(Material))) {
 				return null;
 			}
 			string key = "blank:" + type.Name + ":" + path.Trim('/');
 			if (!cache.TryGetValue(key, out Object blank)) {
-				blank = (Object)Activator.CreateInstance(type == typeof(Texture) ? typeof(Texture2D) : type);
+				PlayerLoop.buildingAssets++;
+				blank = atlas ? new GameObject() : (Object)Activator.CreateInstance(type == typeof(Texture) ? typeof(Texture2D) : type);
 				blank.name = Path.GetFileName(path.Trim('/'));
+				(blank as GameObject)?.AddComponent(PlayerLoop.FindComponentType("UIAtlas"));
+				PlayerLoop.buildingAssets--;
 				cache[key] = blank;
 			}
 			return blank;

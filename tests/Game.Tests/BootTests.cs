@@ -56,6 +56,19 @@ public class BootTests
 	}
 
 	[Fact]
+	public void TheMapRegistersItsAtlasesAndAfterASwapAPopupTakesTheOtherResolution() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		HDSDAtlasSwitch atlases = Singleton<HDSDAtlasSwitch>.Instance;
+		string resolution = AppManager.Instance.GetResolution().ToString();
+		Assert.Equal("HighschoolMap" + resolution, atlases.referenceAtlasList.Find(a => a.name == "HighschoolMap").replacement.name);
+		atlases.ToggleHDSD();
+		Commands.Run("click SettingsButton");
+		Assert.Equal("PopupSettings" + (resolution == "HD" ? "SD" : "HD"), atlases.referenceAtlasList.Find(a => a.name == "PopupSettings").replacement.name);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
 	public void TheEndScreenStoresTheCompletedGameAndReturnsToTheMapsMenu() {
 		TestGame.Fresh();
 		TestGame.Boot();

@@ -44,7 +44,11 @@ public static partial class Scenes
 			cutscenes.Add(cutscene.GetComponent("CutsceneScript"));
 			cutscene.SetActive(false);
 		}
-		Child(manager, "endScreenScript", "UISprite", "EndScreenScript").SetActive(false);
+		GameObject endScreen = Child(manager, "endScreenScript", "UISprite", "EndScreenScript");
+		Child(endScreen, "label", "UILabel");
+		Child(endScreen, "subLabel", "UILabel", "UILabelTranslatorScript").GetComponent<UILabel>().text = "Misc:ThankYouForPlaying";
+		endScreen.transform.Find("subLabel").gameObject.SetActive(false);
+		endScreen.SetActive(false);
 		Button(manager, "Skip", "Misc:Skip", "ComicCutsceneManager.SkipCutScene");
 	}
 

@@ -1,7 +1,7 @@
 // Stand-in for Unity's assets and Resources: files in the Resources folder beside the program.
 // .xml/.txt files give a TextAsset, .prefab files a GameObject (the plain prefab format in
-// ../../shared/DESIGN.md). Art that has no file (textures, fonts, animator controllers) is a blank
-// placeholder of the asked type; a prefab or text that has no file gives null, as in Unity.
+// ../../shared/DESIGN.md). Art that has no file (textures, fonts, animator controllers, atlases) is a
+// blank placeholder of the asked type; a prefab or text that has no file gives null, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,6 +14,8 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; internal set; }
+		internal string file;
+		internal DateTime written;
 	}
 
 	public class Texture : Object
@@ -82,14 +84,15 @@ namespace UnityEngine
 
 		private static Object LoadFile(string path) {
 			path = path.Trim('/');
-			if (cache.TryGetValue(path, out Object cached)) {
+			string basePath = Path.Combine(folder, path);
+			// A text the editor's exporters have written again since it was loaded is read anew.
+			if (cache.TryGetValue(path, out Object cached) && !(cached is TextAsset text && text.written != File.GetLastWriteTimeUtc(text.file))) {
 				return cached;
 			}
-			string basePath = Path.Combine(folder, path);
 			Object asset = null;
 			foreach (string extension in textExtensions) {
 				if (File.Exists(basePath + extension)) {
-					asset = new TextAsset { text = File.ReadAllText(basePath + extension), name = Path.GetFileName(path) };
+					asset = new TextAsset { text = File.ReadAllText(basePath + extension), name = Path.GetFileName(path), file = basePath + extension, written = File.GetLastWriteTimeUtc(basePath + extension) };
 					break;
 				}
 			}
@@ -108,19 +111,25 @@ namespace UnityEngine
 				case "Textures": return typeof(Texture2D);
 				case "Fonts": return typeof(Font);
 				case "Animations": return typeof(RuntimeAnimatorController);
+				case "Atlases": return typeof(GameObject);
 				default: return null;
 			}
 		}
 
-		/// <summary>The placeholder for missing art: a blank object of the asked art type.</summary>
+		/// <summary>The placeholder for missing art: a blank object of the asked art type; for an
+		/// atlas (Atlases/...), a blank prefab carrying NGUI's atlas script.</summary>
 		private static Object Blank(string path, Type type) {
-			if (type == null || !(typeof(Texture).IsAssignableFrom(type) || type == typeof(Font) || type == typeof(RuntimeAnimatorController) || type == typeof(Material))) {
+			bool atlas = type == typeof(GameObject) && ArtTypeFor(path) == type;
+			if (type == null || !(atlas || typeof(Texture).IsAssignableFrom(type) || type == typeof(Font) || type == typeof(RuntimeAnimatorController) || type == typeof(Material))) {
 				return null;
 			}
 			string key = "blank:" + type.Name + ":" + path.Trim('/');
 			if (!cache.TryGetValue(key, out Object blank)) {
-				blank = (Object)Activator.CreateInstance(type == typeof(Texture) ? typeof(Texture2D) : type);
+				PlayerLoop.buildingAssets++;
+				blank = atlas ? new GameObject() : (Object)Activator.CreateInstance(type == typeof(Texture) ? typeof(Texture2D) : type);
 				blank.name = Path.GetFileName(path.Trim('/'));
+				(blank as GameObject)?.AddComponent(PlayerLoop.FindComponentType("UIAtlas"));
+				PlayerLoop.buildingAssets--;
 				cache[key] = blank;
 			}
 			return blank;
@@ -305,9 +314,9 @@ namespace UnityEngine
 			if (value.Length == 0 && typeof(System.Collections.IList).IsAssignableFrom(type)) {
 				return Activator.CreateInstance(type);
 			}
-			if (type == typeof(Vector3)) {
+			if (type == typeof(Vector3) || type == typeof(Vector2)) {
 				float[] parts = value.Trim('(', ')').Split(',').Select(p => float.Parse(p, CultureInfo.InvariantCulture)).ToArray();
-				return new Vector3(parts[0], parts[1], parts.Length > 2 ? parts[2] : 0);
+				return type == typeof(Vector2) ? new Vector2(parts[0], parts[1]) : new Vector3(parts[0], parts[1], parts.Length > 2 ? parts[2] : 0);
 			}
 			return Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}

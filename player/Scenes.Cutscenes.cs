@@ -12,9 +12,12 @@ public static partial class Scenes
 {
 	private static void ComicCutscenes() {
 		Camera("BlurEffect");
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
+		DevelopmentObjects();
 		Popups();
 		Tutorial();
+		// The end screen stores the completed game's achievement.
+		Make("AchievementManager", "AchievementManager");
 		Make("Bootstrap", "BootstrapScript");
 		GameObject manager = Make("ComicCutsceneManager", "ComicCutsceneManager");
 		IList cutscenes = NewList(manager, "ComicCutsceneManager", "cutsceneList");
@@ -41,7 +44,11 @@ public static partial class Scenes
 			cutscenes.Add(cutscene.GetComponent("CutsceneScript"));
 			cutscene.SetActive(false);
 		}
-		Child(manager, "endScreenScript", "UISprite", "EndScreenScript").SetActive(false);
+		GameObject endScreen = Child(manager, "endScreenScript", "UISprite", "EndScreenScript");
+		Child(endScreen, "label", "UILabel");
+		Child(endScreen, "subLabel", "UILabel", "UILabelTranslatorScript").GetComponent<UILabel>().text = "Misc:ThankYouForPlaying";
+		endScreen.transform.Find("subLabel").gameObject.SetActive(false);
+		endScreen.SetActive(false);
 		Button(manager, "Skip", "Misc:Skip", "ComicCutsceneManager.SkipCutScene");
 	}
 

@@ -82,7 +82,7 @@ public static partial class Scenes
 	private static void HighschoolMap() {
 		Camera("BlurEffect");
 		Popups();
-		Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		AtlasSwitch();
 		Make("AchievementManager", "AchievementManager");
 		Tutorial();
 		Make("Bootstrap", "BootstrapScript");
@@ -92,15 +92,17 @@ public static partial class Scenes
 			Set(roomObject, "RoomMissionScript.uuid = " + room);
 		}
 		GameObject map = Make("HighschoolMap", "HighschoolMapScript");
-		GameObject chapter = Child(map, "Chapter", "UILabel", "UIChapterScript");
-		Child(chapter, "chapterProgressLabel", "UILabel");
-		Child(chapter, "chapterGradeLabel", "UILabel");
+		// The HUD's labels take the HUD font.
+		GameObject chapter = Child(map, "Chapter", "UILabel", "UILabelFont", "UIChapterScript");
+		Child(chapter, "chapterProgressLabel", "UILabel", "UILabelFont");
+		Child(chapter, "chapterGradeLabel", "UILabel", "UILabelFont");
 		GameObject janitor = Child(map, "tutorialJanitor", "UISprite", "JanitorAvatarScript");
 		Child(janitor, "speechBubble", "UILabel").SetActive(false);
 		GameObject money = Child(map, "moneyContainer");
-		Child(money, "Dollar", "UILabel", "UIDollarScript");
+		Child(money, "Dollar", "UILabel", "UILabelFont", "UIDollarScript");
 		money.SetActive(false);
-		// The map's menu: the club, the shop, help, settings and the cheats.
+		// The map's menu: the club, the shop, help, settings and the cheats, which are there in the
+		// Development environment only.
 		GameObject menu = Child(map, "menu");
 		Child(menu, "ClubButton", "UISprite", "BoxCollider", "UIClickSceneLoader");
 		Child(menu, "ShopButton", "UISprite", "BoxCollider", "PopupShopButton");
@@ -109,6 +111,11 @@ public static partial class Scenes
 		foreach (string popup in new[] { "Settings", "Cheats" }) {
 			Child(menu, popup + "Button", "UISprite", "BoxCollider", "UIButton").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Open" + popup));
 		}
+		menu.transform.Find("CheatsButton").gameObject.AddComponent("EnvironmentScript");
+		// The debug buttons: the chapter jump, and the first tutorial mission's start.
+		GameObject debug = DevelopmentObjects();
+		Set(Child(debug, "ChapterJump", "UISprite", "BoxCollider", "UIButton", "ChapterJumpScript"), "UIButton.onClick = ChapterJumpScript.JumpToChapter");
+		Set(Child(debug, "PlayTutorial", "UISprite", "BoxCollider", "UIButton", "PlayTutorialScript"), "UIButton.onClick = PlayTutorialScript.StartTutorial");
 		// The club's door on the map, shown from chapter 2 on.
 		Set(Make("CheatersClubDoor", "UISprite", "BoxCollider", "RoomScript"), "RoomScript.uuid = CheatersClub");
 		Set(GameObject.Find("CheatersClubDoor"), "RoomScript.roomScene = CheatersClub");
@@ -117,18 +124,27 @@ public static partial class Scenes
 	/// <summary>The popup frame: the container popups are put in, title, background, the background's
 	/// tap area, close button, and the confirm and info prompts with their labels and buttons. It
 	/// has the NGUI root's scale, since the popups' slides move in world units; its closing clips
-	/// (FadeOut, SlideOut) end with an event that resets the frame.</summary>
+	/// (FadeOut, SlideOut) end with an event that resets the frame. The opening clips show the
+	/// frame's close button, which the popup may hide, and the closing ones hide it.</summary>
 	public static GameObject Popups() {
 		GameObject popups = Make("PopupManager", "Animator", "PopupManager");
-		Set(popups, "Animator.m_ClipEvents = FadeOut:Reset");
-		Set(popups, "Animator.m_ClipEvents = SlideOut:Reset");
+		foreach (string clip in new[] { "FadeOut", "SlideOut" }) {
+			Set(popups, "Animator.m_ClipEvents = " + clip + ":Reset");
+			Set(popups, "Animator.m_ClipStates = " + clip + ":frame=false");
+		}
+		foreach (string clip in new[] { "FadeIn", "SlideIn", "InstantIn" }) {
+			Set(popups, "Animator.m_ClipStates = " + clip + ":frame=true");
+		}
 		foreach (string name in new[] { "container", "background" }) {
 			Child(popups, name);
 		}
 		Child(popups, "backgroundClickArea", "BoxCollider", "PopupBackgroundClickArea");
 		Child(popups, "title", "UILabel");
 		Child(popups, "subTitle", "UILabel");
-		Child(popups, "close", "UISprite", "UIButton", "BoxCollider").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Close"));
+		GameObject frame = Child(popups, "frame");
+		Child(frame, "close", "UISprite", "UIButton", "BoxCollider").GetComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)popups.GetComponent("PopupManager"), "Close"));
+		Set(popups, "PopupManager.close = @frame/close");
+		frame.SetActive(false);
 		GameObject confirm = Child(popups, "confirmContainer");
 		Child(confirm, "confirmTitle", "UILabel");
 		Child(confirm, "confirmText", "UILabel");
@@ -143,6 +159,25 @@ public static partial class Scenes
 		}
 		// Scaled once its parts are in, which keep their own scale of 1.
 		return Set(popups, "Transform.localScale = 0.002777778,0.002777778,0.002777778");
+	}
+
+	/// <summary>The debug objects, kept in the Development environment (and the map editor) only:
+	/// the frame rate and the log overlays.</summary>
+	public static GameObject DevelopmentObjects() {
+		GameObject debug = Make("Debug", "EnvironmentScript");
+		Set(Child(debug, "FPS", "UILabel", "FPS"), "FPS.uiLabel = @");
+		Child(debug, "VisualDebug", "UILabel", "VisualDebug");
+		return debug;
+	}
+
+	/// <summary>The HD/SD atlas switch and its reference atlases, one for each of Config.ResourcePath's
+	/// atlas names (blank art), which registering points at the HD or SD atlas it loads.</summary>
+	public static GameObject AtlasSwitch() {
+		GameObject atlasSwitch = Set(Make("HDSDAtlasSwitch", "HDSDAtlasSwitch"), "HDSDAtlasSwitch.referenceAtlasList = ");
+		foreach (string atlas in Enum.GetNames(typeof(Config.ResourcePath.spriteAtlasses))) {
+			Set(atlasSwitch, "HDSDAtlasSwitch.referenceAtlasList = Atlases/" + atlas);
+		}
+		return atlasSwitch;
 	}
 
 	/// <summary>The tutorial's manager, with its continue button (hidden until a part waits for it).</summary>

@@ -56,6 +56,35 @@ public class BootTests
 	}
 
 	[Fact]
+	public void TheMapRegistersItsAtlasesAndAfterASwapAPopupTakesTheOtherResolution() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		HDSDAtlasSwitch atlases = Singleton<HDSDAtlasSwitch>.Instance;
+		string resolution = AppManager.Instance.GetResolution().ToString();
+		Assert.Equal("HighschoolMap" + resolution, atlases.referenceAtlasList.Find(a => a.name == "HighschoolMap").replacement.name);
+		atlases.ToggleHDSD();
+		Commands.Run("click SettingsButton");
+		Assert.Equal("PopupSettings" + (resolution == "HD" ? "SD" : "HD"), atlases.referenceAtlasList.Find(a => a.name == "PopupSettings").replacement.name);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheEndScreenStoresTheCompletedGameAndReturnsToTheMapsMenu() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("call App SetComicCutsceneUuid ComicCutscene05");
+		Commands.Run("call LoadingScreenManager Load ComicCutscenes");
+		PlayerLoop.RunFrames(30);
+		Assert.Equal("ComicCutscenes", Application.loadedLevelName);
+		Assert.True(Classroom.Until(() => Application.loadedLevelName == "HighschoolMap", 120));
+		PlayerLoop.RunFrames(30);
+		TestGame.AssertNoErrors();
+		Assert.True(StorageManager.Instance.GetAchievementStorage(Config.Achievements.uuids.GameProgressCompletedTheGame).IsAchievementReached());
+		Assert.Equal(Config.Cutscenes.comicCutscenesUuid.None, ProgressStorage.Instance.GetComicCutsceneUuid());
+		Assert.NotNull(Commands.Find("MainMenu/NewGame"));
+	}
+
+	[Fact]
 	public void TheMapsMenuOpensSettingsAndLeadsToTheClub() {
 		TestGame.Fresh();
 		TestGame.Boot();

@@ -55,33 +55,58 @@ public class ClassroomTests
 	[Fact]
 	public void CheatersArePlacedOnFreeDesksAndSwapped() {
 		Open("MapTEST2");
-		GameObject[] desks = GameObject.FindGameObjectsWithTag("EmptyPlace");
-		Vector2 first = desks[0].GetComponent<PositionScript>().GetMapCoordinate();
-		Place(desks[0], "Cheerleader");
+		Vector2 first = Tile("EmptyPlace");
+		Place("EmptyPlace", "Cheerleader");
 		Assert.Equal(first, Tile("Cheerleader"));
 		// GO stays off while a desk is free.
 		Commands.Run("click StartButton");
 		Assert.True(Singleton<GameManager>.Instance.IsPaused());
-		Place(desks[1], "Nerd");
+		Place("EmptyPlace", "Nerd");
 		// Dragged onto the last free desk, the Cheerleader frees hers.
-		Vector2 third = desks[2].GetComponent<PositionScript>().GetMapCoordinate();
-		Drag(Find("Cheerleader"), Center(desks[2]));
+		Vector2 third = Tile("EmptyPlace");
+		Commands.Run("drag Cheerleader EmptyPlace");
 		Assert.Equal(third, Tile("Cheerleader"));
 		GameObject freed = GameObject.FindGameObjectsWithTag("EmptyPlace").Single();
 		Assert.Equal(first, freed.GetComponent<PositionScript>().GetMapCoordinate());
-		Place(freed, "Jock");
+		Place("EmptyPlace", "Jock");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("EmptyPlace"));
 
 		// The Jock taken onto the Nerd's desk: the Nerd leaves, the Jock's desk is free again.
 		Vector2 nerdDesk = Tile("Nerd");
-		Place(Find("Nerd"), "Jock");
+		Place("Nerd", "Jock");
 		Assert.Equal(nerdDesk, Tile("Jock"));
 		Assert.Null(Find("Nerd"));
-		Place(GameObject.FindGameObjectsWithTag("EmptyPlace").Single(), "Nerd");
+		Place("EmptyPlace", "Nerd");
 		Commands.Run("click StartButton");
 		PlayerLoop.RunFrame();
 		Assert.False(Singleton<GameManager>.Instance.IsPaused());
 		Assert.Equal(3, Singleton<ClassroomRendererManager>.Instance.GetPartyMember().Count);
+		TestGame.AssertNoErrors();
+	}
+
+	[Fact]
+	public void AMissionIsWonByPlayAsTheReadmePlaysIt() {
+		Open("MapTEST2");
+		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
+			Place("EmptyPlace", cheater);
+		}
+		Commands.Run("click StartButton");
+		PlayerLoop.RunFrames(2);
+		// The Nerd copies Neutral1's answers from the aisle and links them from his desk over Neutral1 to Target1.
+		Commands.Run("drag Nerd/mapTileCollider MapTile-2-5");
+		PlayerLoop.Wait(1);
+		foreach (string line in new[] { "tap Nerd", "tap RadialMenu/radialMenuPieceMiddleLeft", "tap Neutral1" }) {
+			Assert.Equal("", Commands.Run(line));
+		}
+		PlayerLoop.Wait(8);
+		Commands.Run("drag Nerd/mapTileCollider MapTile-2-4");
+		PlayerLoop.Wait(1);
+		foreach (string line in new[] { "tap Nerd", "tap RadialMenu/radialMenuPieceMiddle", "tap Neutral1", "tap Target1" }) {
+			Assert.Equal("", Commands.Run(line));
+		}
+		PlayerLoop.Wait(10);
+		Assert.Equal("GRADE:A+", Debriefing().stampSuccessful.text);
+		Assert.Equal(Config.Mission.grades.APlus, Singleton<StorageManager>.Instance.GetMissionStorage("MapTEST2").GetGrade());
 		TestGame.AssertNoErrors();
 	}
 
@@ -97,7 +122,7 @@ public class ClassroomTests
 		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillSelection));
 		Commands.Run("click TutorialManager/continueButton");
 		Commands.Run("click TutorialManager/continueButton");
-		Drag(Find("SkillPanel2"), Center(Find("CardContainer").transform.Find("NerdCard/SkillSlot2").gameObject));
+		Commands.Run("drag SkillPanel2 NerdCard/SkillSlot2");
 		Assert.Equal(new[] { Config.Skills.uuids.Copy, Config.Skills.uuids.Communicator }, Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Nerd).GetSkillSet());
 
 		Commands.Run("click StartButton");
@@ -118,7 +143,7 @@ public class ClassroomTests
 			ProgressStorage.Instance.SetFirstMissionGadgetCrafted(true);
 		});
 		Commands.Run("click CardContainer/GadgetCard");
-		Drag(Find("GadgetPanel2"), Center(Find("CardContainer").transform.Find("GadgetCard/GadgetSlot").gameObject));
+		Commands.Run("drag GadgetPanel2 GadgetCard/GadgetSlot");
 		Assert.True(overtime.IsInstalled());
 		Assert.Equal("2", Get<GadgetScript>("Gadget").amount.text);
 		TestGame.AssertNoErrors();
@@ -148,7 +173,7 @@ public class ClassroomTests
 	[Fact]
 	public void ADrawnPathTakesTheCheaterFromHisDeskAndBack() {
 		Start();
-		Walk("Jock", 7, 4);
+		Commands.Run("drag Jock/mapTileCollider MapTile-7-4");
 		Assert.True(Get<CharacterMainController>("Jock").IsMoving());
 		Assert.True(Find("JockEmptyPlace").activeSelf);
 		Assert.True(Get<CharacterMainController>("Jock").IsDetectable());
@@ -157,7 +182,7 @@ public class ClassroomTests
 		Assert.Equal(new Vector2(7, 4), Tile("Jock"));
 		Assert.False(Get<CharacterMainController>("Jock").IsMoving());
 
-		Walk("Jock", 6, 4);
+		Commands.Run("drag Jock/mapTileCollider MapTile-6-4");
 		PlayerLoop.Wait(1);
 		Assert.Equal(new Vector2(6, 4), Tile("Jock"));
 		Assert.Null(Find("JockEmptyPlace"));
@@ -169,14 +194,14 @@ public class ClassroomTests
 	public void ATapOnACheaterOpensHisSkillsOnTheRadialMenu() {
 		Start();
 		// By Neutral1, in the Copy's reach.
-		Walk("Nerd", 2, 5);
+		Commands.Run("drag Nerd/mapTileCollider MapTile-2-5");
 		PlayerLoop.Wait(1);
-		Tap("Nerd");
+		Commands.Run("tap Nerd");
 		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.RadialMenuOpen));
 		Transform menu = Find("RadialMenu").transform;
 		Assert.Equal("SkillCopy", menu.Find("radialMenuPieceMiddleLeft/icon").GetComponent<UISprite>().spriteName);
 		Assert.Equal("SkillDistributionLink", menu.Find("radialMenuPieceMiddle/icon").GetComponent<UISprite>().spriteName);
-		Tap(menu.Find("radialMenuPieceMiddleLeft").gameObject);
+		Commands.Run("tap RadialMenu/radialMenuPieceMiddleLeft");
 		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillCopy));
 		Assert.Null(Find("RadialMenu"));
 		TestGame.AssertNoErrors();
@@ -195,7 +220,7 @@ public class ClassroomTests
 	[Fact]
 	public void TheTeacherCatchesACheaterWalkingIntoHisView() {
 		Start();
-		Walk("Jock", 8, 3);
+		Commands.Run("drag Jock/mapTileCollider MapTile-8-3");
 		PlayerLoop.Wait(2.5f);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		Assert.NotNull(Find("EffectTextCaught"));
@@ -213,7 +238,7 @@ public class ClassroomTests
 		PlayerLoop.Wait(4.5f);
 		Assert.True(pet.ViewCone.activeSelf);
 		Assert.False(pet.PlayedWithOutActivating());
-		Walk("Jock", 7, 6);
+		Commands.Run("drag Jock/mapTileCollider MapTile-7-6");
 		PlayerLoop.Wait(2);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		TestGame.AssertNoErrors();
@@ -292,10 +317,10 @@ public class ClassroomTests
 	[Fact]
 	public void ACharmWearsOffAfterItsDuration() {
 		Start(prepare: () => Learn(Config.Character.uuids.Cheerleader, Config.Skills.uuids.Charm));
-		Walk("Cheerleader", 4, 5);
+		Commands.Run("drag Cheerleader/mapTileCollider MapTile-4-5");
 		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Config.Skills.uuids.Charm).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		PlayerLoop.Wait(8);
 		CharmingScript neutral = Get<CharmingScript>("Neutral2");
 		Assert.True(neutral.IsCharmed());
@@ -415,7 +440,7 @@ public class ClassroomTests
 		Assert.Equal(Singleton<LanguageManager>.Instance.GetText("Tutorial:Text_4_3_1"), Bubble());
 		Commands.Run("click TutorialManager/continueButton");
 		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
-			Place(GameObject.FindGameObjectsWithTag("EmptyPlace")[0], cheater);
+			Place("EmptyPlace", cheater);
 		}
 		Assert.Equal(Singleton<LanguageManager>.Instance.GetText("Tutorial:Text_4_3_22"), Bubble());
 		Commands.Run("click StartButton");

@@ -46,8 +46,8 @@ public class PopupTests
 		Assert.True(Shown("Credits"));
 		Assert.True(StorageManager.Instance.GetAchievementStorage(Config.Achievements.uuids.OtherWatchedTheCredits).IsAchievementReached());
 		Commands.Run("click Credits/Tab3");
-		Assert.True(Shown("Credits/plusContent"));
-		Assert.False(Shown("Credits/lorberixContent"));
+		Assert.True(Shown("Credits/Tab3/content"));
+		Assert.False(Shown("Credits/Tab1/content"));
 
 		Commands.Run("call PopupManager OpenSettings");
 		Commands.Run("click Settings/Infos");
@@ -148,7 +148,7 @@ public class PopupTests
 		Assert.Equal(0, ProgressStorage.Instance.GetDollar());
 
 		Cheat("Plus1SkillPoint");
-		Commands.Find("Cheats/popupListCharacters").GetComponent<UIPopupList>().value = "Nerd";
+		Commands.Run("pick Cheats/popupListCharacters Nerd");
 		Cheat("Plus1SkillPoint");
 		Cheat("Plus1SkillPoint");
 		Cheat("Minus1SkillPoint");

@@ -22,7 +22,7 @@ public class SkillTests
 	public void ABlowtubeDartDistractsTheTeacherAfterItsFlight() {
 		Start();
 		Skill("Jock", Skills.Blowtube).Execute();
-		Tap("Teacher1");
+		Commands.Run("tap Teacher1");
 		Assert.False(Has("Teacher1", Status.Distracted));
 		Assert.Equal(Now() + 20, Skill("Jock", Skills.Blowtube).GetCooldownUntil(), 1);
 		PlayerLoop.Wait(0.5f);
@@ -37,10 +37,10 @@ public class SkillTests
 	[Fact]
 	public void CopiedPointsReachTheTargetThroughTheDistributionLink() {
 		Start();
-		Walk("Nerd", 2, 5);
+		Commands.Run("drag Nerd/mapTileCollider MapTile-2-5");
 		PlayerLoop.Wait(1);
 		Skill("Nerd", Skills.Copy).Execute();
-		Tap("Neutral1");
+		Commands.Run("tap Neutral1");
 		PlayerLoop.Wait(5);
 		// The reservoir takes only what the target's current need lacks: A2, not the B point.
 		Assert.Equal(0, Points("Neutral1"));
@@ -48,11 +48,11 @@ public class SkillTests
 		Assert.Equal(2, Points("Nerd"));
 		Assert.Equal(2, Reservoir("Nerd"));
 
-		Walk("Nerd", 2, 4);
+		Commands.Run("drag Nerd/mapTileCollider MapTile-2-4");
 		PlayerLoop.Wait(1);
 		Skill("Nerd", Skills.DistributionLink).Execute();
-		Tap("Neutral1");
-		Tap("Target1");
+		Commands.Run("tap Neutral1");
+		Commands.Run("tap Target1");
 		// Its button pauses the link and resumes it.
 		Commands.Run("click Nerd/distributionLinkButtonContainer/ResumePause");
 		Assert.True(SkillDistributionLinkController.Instance.IsPaused());
@@ -70,10 +70,10 @@ public class SkillTests
 	[Fact]
 	public void CharmAddsPointsEachIntervalUntilThePupilIsCharmed() {
 		Start();
-		Walk("Cheerleader", 4, 5);
+		Commands.Run("drag Cheerleader/mapTileCollider MapTile-4-5");
 		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Skills.Charm).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		Assert.True(Get<CharacterMainController>("Cheerleader").IsCheating());
 		PlayerLoop.Wait(1.6f);
 		Assert.Equal(2, Get<CharmingScript>("Neutral2").GetCurrentCharmingPoints());
@@ -143,7 +143,7 @@ public class SkillTests
 	public void ASignalLuresTheTeacherToTheJock() {
 		Start(prepare: () => Learn(Character.Jock, Skills.Signal));
 		Skill("Jock", Skills.Signal).Execute();
-		Tap("Teacher1");
+		Commands.Run("tap Teacher1");
 		Assert.True(Get<CharacterMainController>("Jock").IsBlocked());
 		PlayerLoop.Wait(12);
 		// The teacher stands on the tile below the Jock, distracted.
@@ -162,10 +162,10 @@ public class SkillTests
 	[Fact]
 	public void AThreatCharmsThePupilAfterOneInterval() {
 		Start(prepare: () => Learn(Character.Cheerleader, Skills.Threaten));
-		Walk("Cheerleader", 4, 5);
+		Commands.Run("drag Cheerleader/mapTileCollider MapTile-4-5");
 		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Skills.Threaten).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		PlayerLoop.Wait(1.9f);
 		Assert.False(Get<CharmingScript>("Neutral2").IsCharmed());
 		PlayerLoop.Wait(0.2f);
@@ -189,7 +189,7 @@ public class SkillTests
 	[Fact]
 	public void AGroupCharmCharmsEveryFreePupilInRange() {
 		Start(prepare: () => Learn(Character.Cheerleader, Skills.GroupCharm));
-		Walk("Cheerleader", 4, 5);
+		Commands.Run("drag Cheerleader/mapTileCollider MapTile-4-5");
 		PlayerLoop.Wait(1);
 		Skill("Cheerleader", Skills.GroupCharm).Execute();
 		// One point each 1.5 seconds, ten to a charm.
@@ -205,7 +205,7 @@ public class SkillTests
 	public void BribingRainsMoneyAndCharmsThePupil() {
 		Start(prepare: () => Learn(Character.Cheerleader, Skills.Bribing));
 		Skill("Cheerleader", Skills.Bribing).Execute();
-		Tap("Neutral2");
+		Commands.Run("tap Neutral2");
 		Assert.True(Get<CharacterMainController>("Cheerleader").IsBlocked());
 		PlayerLoop.Wait(1.1f);
 		Assert.NotNull(Find("Money(Clone)"));
@@ -240,7 +240,7 @@ public class SkillTests
 		ISkillController cracker = Skill("Jock", Skills.FireCracker);
 		Assert.False(cracker.IsUsable());
 		// By the teacher's way, left before he comes.
-		Walk("Jock", 7, 4, 7, 5, 8, 5, 8, 6, 9, 6);
+		Commands.Run("drag Jock/mapTileCollider MapTile-7-4 MapTile-7-5 MapTile-8-5 MapTile-8-6 MapTile-9-6");
 		PlayerLoop.Wait(2.6f);
 		Assert.True(cracker.IsUsable());
 		cracker.Execute();
@@ -251,7 +251,7 @@ public class SkillTests
 		Assert.Equal(3, cracker.GetCharge());
 		cracker.Execute();
 		PlayerLoop.Wait(0.8f);
-		Walk("Jock", 8, 6, 8, 5, 7, 5, 7, 4, 6, 4);
+		Commands.Run("drag Jock/mapTileCollider MapTile-8-6 MapTile-8-5 MapTile-7-5 MapTile-7-4 MapTile-6-4");
 		// The teacher walks by; the button appears and sets the cracker off.
 		PlayerLoop.Wait(4);
 		Commands.Run("click FireCracker(Clone)/useButton");
@@ -266,7 +266,7 @@ public class SkillTests
 	public void AFlyFlapTakesAllTheRoomLeftInTheReservoir() {
 		Start(prepare: () => Learn(Character.Nerd, Skills.FlyFlap));
 		Skill("Nerd", Skills.FlyFlap).Execute();
-		Tap("Neutral1");
+		Commands.Run("tap Neutral1");
 		PlayerLoop.Wait(1);
 		Assert.Equal(0, Reservoir("Nerd"));
 		PlayerLoop.Wait(0.2f);
@@ -318,7 +318,7 @@ public class SkillTests
 	public void ADroneFliesToTheCharmedPupilAndCopiesItsPoints() {
 		Start(prepare: () => Learn(Character.Nerd, Skills.Drones));
 		Skill("Nerd", Skills.Drones).Execute();
-		Tap("Neutral1");
+		Commands.Run("tap Neutral1");
 		Assert.NotNull(Find("Drone(Clone)"));
 		Assert.True(Get<CharacterMainController>("Nerd").IsBlocked());
 		// A point each 2 seconds once there.

@@ -1,6 +1,7 @@
 // The comic cutscene scene of the start's table. A comic's panels and their speech bubbles are
-// scene content; here each cutscene gets a panel for every "<cutscene>PanelNN" group of bubble keys
-// in the English text table, and each bubble a label that the translator fills.
+// scene content; here each cutscene gets the panels numbered up to its last "<cutscene>PanelNN" bubble
+// key in the English text table (a panel without keys is a picture alone), and each bubble a label
+// that the translator fills.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,11 +27,14 @@ public static partial class Scenes
 			GameObject cutscene = Child(manager, uuid.ToString(), "CutsceneScript");
 			Set(cutscene, "CutsceneScript.uuid = " + uuid);
 			IList panels = NewList(cutscene, "CutsceneScript", "panelList");
-			foreach (IGrouping<string, string> panelKeys in texts.Keys.Where(k => k.StartsWith(uuid + "Panel")).GroupBy(k => k.Substring(0, uuid.ToString().Length + 7))) {
-				GameObject panel = Child(cutscene, panelKeys.Key.Substring(uuid.ToString().Length), "UITexture", "PanelScript");
+			string[] keys = texts.Keys.Where(k => k.StartsWith(uuid + "Panel")).ToArray();
+			int lastPanel = keys.Max(k => int.Parse(k.Substring(uuid.ToString().Length + 5, 2)));
+			for (int number = 1; number <= lastPanel; number++) {
+				string panelName = "Panel" + number.ToString("00");
+				GameObject panel = Child(cutscene, panelName, "UITexture", "PanelScript");
 				IList elements = NewList(panel, "PanelScript", "panelElementList");
-				foreach (string key in panelKeys) {
-					GameObject bubble = Child(panel, key.Substring(panelKeys.Key.Length), "UILabel", "UILabelTranslatorScript", "PanelElementScript");
+				foreach (string key in keys.Where(k => k.StartsWith(uuid + panelName))) {
+					GameObject bubble = Child(panel, key.Substring((uuid + panelName).Length), "UILabel", "UILabelTranslatorScript", "PanelElementScript");
 					bubble.GetComponent<UILabel>().text = "Cutscenes:" + key;
 					elements.Add(bubble.GetComponent("PanelElementScript"));
 					bubble.SetActive(false);

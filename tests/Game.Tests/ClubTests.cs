@@ -3,8 +3,8 @@ using Xunit;
 
 // The cheaters club: built from XML/CheatersClub (a nerd and a cheerleader wandering its two
 // waypoint sets, one a floor), its locations, practice place, trophy spots and menu, and a club
-// cutscene (CheatersClubCutscene01: the nerd walks, then says his line). Built through the start's
-// scene table.
+// cutscene (CheatersClubCutscene01: the janitor walks in, then says his first line). Built through
+// the start's scene table.
 public class ClubTests
 {
 	private static void EnterClub() {
@@ -82,7 +82,7 @@ public class ClubTests
 		Assert.DoesNotContain("Share", screen);
 		Assert.DoesNotContain("tubeMailHighlight", screen);
 		PlayerLoop.Wait(4);
-		Assert.Contains("Nerd/speachBubble/speachBubbleLabel \"YEAH! SHINY!\"", Commands.Run("show"));
+		Assert.Contains("Janitor/speachBubble/speachBubbleLabel \"I thought we might need some place to improve our cheating.\"", Commands.Run("show"));
 		Commands.Run("click TubeMail");
 		Assert.False(Singleton<PopupManager>.Instance.IsOpen());
 

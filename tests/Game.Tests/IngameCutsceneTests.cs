@@ -2,8 +2,8 @@ using UnityEngine;
 using Xunit;
 
 // An ingame cutscene (IngameCutscene03): two pupils talk in turn, the nerd walks past from (2,8) to
-// (8,8), and the first pupil answers. Played as the story plays it, while chapter 1 waits for
-// CutscenePlayed.
+// (8,8), the pupils talk on, and a teacher walks up from (9,6) to (7,6) and has the last word.
+// Played as the story plays it, while chapter 1 waits for CutscenePlayed.
 public class IngameCutsceneTests
 {
 	private static void PlayCutscene() {
@@ -48,6 +48,12 @@ public class IngameCutsceneTests
 		PlayerLoop.Wait(6);
 		Assert.Equal(new Vector2(8, 8), nerd.GetMapCoordinate());
 		Assert.Contains("NeutralPupil-669124/speachBubble/speachBubbleLabel \"You mean those cheating pros?\"", Speaking());
+		// Three more lines of the pupils, then the teacher walks up and has the last word.
+		for (int second = 0; second < 30 && !(Speaking() ?? "").Contains("Lovebottom"); second++) {
+			PlayerLoop.Wait(1);
+		}
+		Assert.Equal(new Vector2(7, 6), GameObject.Find("Lovebottom").GetComponent<PositionScript>().GetMapCoordinate());
+		Assert.Contains("Lovebottom/speachBubble/speachBubbleLabel \"What was that?!? A \"CHEATER'S CLUB\"?\"", Speaking());
 		PlayerLoop.Wait(5.1f);
 		Assert.Equal(Config.Cutscenes.ingameCutscenesUuid.None, ProgressStorage.Instance.GetIngameCutsceneUuid());
 		Assert.Equal(2, ProgressStorage.Instance.GetPartNumber());

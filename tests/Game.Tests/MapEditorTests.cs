@@ -194,10 +194,11 @@ public class MapEditorTests
 		Commands.Run("click Save");
 
 		string level = Exported("Maps/ClubCut01");
-		Assert.Contains("<chapter>1</chapter>", level);
+		Assert.Contains("<chapter>2</chapter>", level);
 		Assert.Contains("<text>CheatersClubCutscene01Nerd01</text>", level);
-		Assert.Equal(2, level.Split("<waypoint>").Length - 1);
-		Assert.Equal(3, level.Split("<action>").Length - 1);
+		Assert.Contains("<text>CheatersClubCutscene01Janitor03</text>", level);
+		Assert.Equal(5, level.Split("<waypoint>").Length - 1);
+		Assert.Equal(11, level.Split("<action>").Length - 1);
 		Assert.Null(Exported("XML/MissionTest"));
 		TestGame.AssertNoErrors();
 	}

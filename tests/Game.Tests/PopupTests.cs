@@ -116,17 +116,6 @@ public class PopupTests
 		TestGame.AssertNoErrors();
 	}
 
-	[Fact]
-	public void ABoughtEpisodesPreviewGoesOnToIt() {
-		ContinueAt(5, "ChapterPreviewFinished", 2);
-		Assert.False(Shown("ChapterPreview/buyNowButton"));
-		Commands.Run("click ChapterPreview/goButton");
-		PlayerLoop.Wait(1);
-		Assert.Equal(2, ProgressStorage.Instance.GetChapter());
-		Assert.Equal("ChapterMissionsFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
-		TestGame.AssertNoErrors();
-	}
-
 	private static void Cheat(string button) {
 		if (!Shown("Cheats")) {
 			PopupManager.Instance.OpenCheats();

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The story of XML/Progress from the saved game of a player who bought the episodes: an episode's
+// preview leads through the next episode's opening cutscenes to its missions, and the last mission
+// of episode 5 leads through its summary to the game ending and the end screen.
+public class StoryTests
+{
+	/// <summary>An installed game, started (tutorials done) and saved in the given episode, waiting at the given part for
+	/// the given step, with the episodes up to the given one bought and the given number of its
+	/// exams passed; booted to the map.</summary>
+	private static void SavedGame(int chapter, int part, string step, int unlockedChapter, int examsPassed = 0) {
+		TestGame.Fresh();
+		TestGame.Boot();
+		Commands.Run("quit");
+		TestGame.Restart();
+		PlayerPrefs.SetInt("Tutorial_store_missionNumber", Config.Tutorial.finishedTutorial);
+		PlayerPrefs.SetInt("Progress_store_gameStarted", 1);
+		PlayerPrefs.SetInt("Progress_store_highSchoolMapTutorialPlayed", 1);
+		PlayerPrefs.SetInt("Progress_store_chapter", chapter);
+		PlayerPrefs.SetInt("Progress_store_partNumber", part);
+		PlayerPrefs.SetString("Progress_store_currentProgressEvent", step);
+		PlayerPrefs.SetInt("Progress_store_chapterUnlocked", unlockedChapter);
+		PlayerPrefs.SetInt("Progress_store_successfullMissionsChapter", examsPassed);
+		TestGame.Boot();
+	}
+
+	[Fact]
+	public void ABoughtEpisodesPreviewGoesThroughItsOpeningCutscenesToItsMissions() {
+		SavedGame(1, 5, "ChapterPreviewFinished", 2);
+		Commands.Run("click MainMenu/continueButton");
+		PlayerLoop.Wait(2);
+		Commands.Run("click ChapterPreview/goButton");
+		PlayerLoop.RunFrames(5);
+		Assert.Equal(2, ProgressStorage.Instance.GetChapter());
+		// Episode 2 opens with the gang's escape, the club's four tours and the principal's comic.
+		string[] scenes = { "IngameCutscenes", "CheatersClub", "CheatersClub", "CheatersClub", "CheatersClub", "ComicCutscenes" };
+		string[] skips = { "Skip", "SkipCutscene", "SkipCutscene", "SkipCutscene", "SkipCutscene", "Skip" };
+		for (int i = 0; i < scenes.Length; i++) {
+			Assert.Equal(scenes[i], Application.loadedLevelName);
+			Assert.Equal(i + 1, ProgressStorage.Instance.GetPartNumber());
+			Commands.Run("click " + skips[i]);
+			PlayerLoop.RunFrames(5);
+		}
+		TestGame.AssertNoErrors();
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		Assert.Equal("ChapterMissionsFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
+		List<string> offered = ProgressStorage.Instance.GetCurrentMissionList();
+		Assert.NotEmpty(offered);
+		Assert.All(offered, uuid => Assert.Contains(uuid, new XMLMissionLoader().GetMissions(2).GetAllMissions().Keys));
+	}
+
+	[Fact]
+	public void TheLastMissionOfEpisodeFiveLeadsThroughItsSummaryToTheEndingOfTheOverallGrade() {
+		SavedGame(5, 2, "ChapterMissionsFinished", 5, Config.Progress.missionCountChapterFinished[5] - 1);
+		// Every exam of the five episodes passed with an A, but the last of episode 5.
+		MissionStorage last = null;
+		for (int chapter = 1; chapter <= 5; chapter++) {
+			foreach (MissionStorage mission in new XMLMissionLoader().GetMissions(chapter).GetAllMissions().Values) {
+				if (mission.GetMissionType() == Config.Mission.types.Standard || mission.GetMissionType() == Config.Mission.types.Special || mission.GetMissionType() == Config.Mission.types.Advanced) {
+					last?.SetGrade(Config.Mission.grades.A);
+					last?.SaveStorage();
+					last = mission;
+				}
+			}
+		}
+
+		Singleton<GameManager>.Instance.SetMissionStorage(last);
+		Singleton<LoadingScreenManager>.Instance.Load(Config.Scene.uuids.Classroom);
+		PlayerLoop.RunFrames(5);
+		string[] squad = { "Nerd", "Cheerleader", "Jock" };
+		for (int i = 0; GameObject.FindGameObjectsWithTag("EmptyPlace").Length > 0; i++) {
+			Classroom.Place(GameObject.FindGameObjectsWithTag("EmptyPlace")[0], squad[i]);
+		}
+		Commands.Run("click StartButton");
+		PlayerLoop.RunFrames(2);
+		// The target's needs met: the mission is won.
+		Singleton<ClassroomManager>.Instance.GameOver(ClassroomManager.status.GameOverSuccess);
+		Commands.Run("click MissionDebriefing/continueText");
+		PlayerLoop.Wait(2);
+		TestGame.AssertNoErrors();
+		Assert.Equal("HighschoolMap", Application.loadedLevelName);
+		Assert.NotNull(Commands.Find("ChapterSummary/Continue"));
+
+		Commands.Run("click ChapterSummary/Continue");
+		PlayerLoop.Wait(2);
+		Assert.Equal("ComicCutscenes", Application.loadedLevelName);
+		Assert.Equal(Config.Cutscenes.comicCutscenesUuid.ComicCutscene06, ProgressStorage.Instance.GetComicCutsceneUuid());
+		Assert.True(StorageManager.Instance.GetAchievementStorage(Config.Achievements.uuids.GameProgressCompletedTheGameWithEnding2).IsAchievementReached());
+		Assert.NotNull(Commands.Find("ComicCutsceneManager/ComicCutscene06/Panel01/Bubble01"));
+		// Its two panels' nine bubbles, three seconds each, then the end screen types its text.
+		PlayerLoop.Wait(30);
+		Assert.NotNull(Commands.Find("ComicCutsceneManager/endScreenScript"));
+		Assert.StartsWith("T", Commands.Find("ComicCutsceneManager/endScreenScript/label").GetComponent<UILabel>().text);
+		TestGame.AssertNoErrors();
+	}
+}

@@ -347,6 +347,11 @@ public class ClubPopupTests
 		Commands.Run("click MainMenu/nextChapterButton");
 		Commands.Run("click confirmContainer/Accept");
 		PlayerLoop.Wait(1);
+		// Past episode 2's opening cutscenes.
+		foreach (string skip in new[] { "Skip", "SkipCutscene", "SkipCutscene", "SkipCutscene", "SkipCutscene", "Skip" }) {
+			Commands.Run("click " + skip);
+			PlayerLoop.RunFrames(5);
+		}
 		LoadingScreenManager.Instance.Load(Config.Scene.uuids.CheatersClub);
 		PlayerLoop.RunFrames(10);
 		Commands.Run("click TutorialInfo/close");

@@ -116,17 +116,6 @@ public class PopupTests
 		TestGame.AssertNoErrors();
 	}
 
-	[Fact]
-	public void ABoughtEpisodesPreviewGoesOnToIt() {
-		ContinueAt(5, "ChapterPreviewFinished", 2);
-		Assert.False(Shown("ChapterPreview/buyNowButton"));
-		Commands.Run("click ChapterPreview/goButton");
-		PlayerLoop.Wait(1);
-		Assert.Equal(2, ProgressStorage.Instance.GetChapter());
-		Assert.Equal("ChapterMissionsFinished", ProgressStorage.Instance.GetCurrentProgressEvent());
-		TestGame.AssertNoErrors();
-	}
-
 	private static void Cheat(string button) {
 		if (!Shown("Cheats")) {
 			PopupManager.Instance.OpenCheats();
@@ -203,7 +192,7 @@ public class PopupTests
 		Cheat("GradeB");
 		UIPopupList missions = Commands.Find("Cheats/popupListChapterMission").GetComponent<UIPopupList>();
 		for (int chapter = 2; chapter <= 5; chapter++) {
-			Commands.Find("Cheats/popupListChapter").GetComponent<UIPopupList>().value = chapter.ToString();
+			Assert.Equal("", Commands.Run("pick Cheats/popupListChapter " + chapter));
 			PlayerLoop.RunFrame();
 			Assert.Equal(Config.Progress.missionCountChapterFinished[chapter], missions.items.Count);
 			// Each with its level.

@@ -336,14 +336,7 @@ public class ClubPopupTests
 	[Fact]
 	public void NextEpisodeBringsItsOwnOffers() {
 		// A saved game at the end of episode 1 whose player bought episode 2.
-		TestGame.Fresh();
-		PlayerPrefs.SetString("App_store_version", "1.1");
-		PlayerPrefs.SetInt("Tutorial_store_missionNumber", Config.Tutorial.finishedTutorial);
-		PlayerPrefs.SetInt("Progress_store_gameStarted", 1);
-		PlayerPrefs.SetInt("Progress_store_partNumber", 5);
-		PlayerPrefs.SetString("Progress_store_currentProgressEvent", "ChapterPreviewFinished");
-		PlayerPrefs.SetInt("Progress_store_chapterUnlocked", 2);
-		TestGame.Boot();
+		TestGame.SavedGame(1, 5, "ChapterPreviewFinished", 2);
 		Commands.Run("click MainMenu/nextChapterButton");
 		Commands.Run("click confirmContainer/Accept");
 		PlayerLoop.Wait(1);

@@ -84,24 +84,11 @@ public class PopupTests
 		TestGame.AssertNoErrors();
 	}
 
-	/// <summary>A started game of episode 1 (tutorial done) waiting at the given part for the
-	/// given step, booted to the map and continued from the main menu.</summary>
-	private static void ContinueAt(int part, string step, int unlockedChapter = 1) {
-		TestGame.Fresh();
-		PlayerPrefs.SetString("App_store_version", "1.1");
-		PlayerPrefs.SetInt("Tutorial_store_missionNumber", Config.Tutorial.finishedTutorial);
-		PlayerPrefs.SetInt("Progress_store_gameStarted", 1);
-		PlayerPrefs.SetInt("Progress_store_partNumber", part);
-		PlayerPrefs.SetString("Progress_store_currentProgressEvent", step);
-		PlayerPrefs.SetInt("Progress_store_chapterUnlocked", unlockedChapter);
-		TestGame.Boot();
-		Commands.Run("click MainMenu/continueButton");
-		PlayerLoop.Wait(2);
-	}
-
 	[Fact]
 	public void AnEpisodesSummaryLeadsToThePreviewWhoseBuyButtonOpensTheShop() {
-		ContinueAt(4, "ChapterSummaryFinished");
+		TestGame.SavedGame(1, 4, "ChapterSummaryFinished", 1);
+		Commands.Run("click MainMenu/continueButton");
+		PlayerLoop.Wait(2);
 		Assert.True(Shown("ChapterSummary/Continue"));
 		Commands.Run("click ChapterSummary/Continue");
 		PlayerLoop.Wait(1);

@@ -7,28 +7,9 @@ using Xunit;
 // of episode 5 leads through its summary to the game ending and the end screen.
 public class StoryTests
 {
-	/// <summary>An installed game, started (tutorials done) and saved in the given episode, waiting at the given part for
-	/// the given step, with the episodes up to the given one bought and the given number of its
-	/// exams passed; booted to the map.</summary>
-	private static void SavedGame(int chapter, int part, string step, int unlockedChapter, int examsPassed = 0) {
-		TestGame.Fresh();
-		TestGame.Boot();
-		Commands.Run("quit");
-		TestGame.Restart();
-		PlayerPrefs.SetInt("Tutorial_store_missionNumber", Config.Tutorial.finishedTutorial);
-		PlayerPrefs.SetInt("Progress_store_gameStarted", 1);
-		PlayerPrefs.SetInt("Progress_store_highSchoolMapTutorialPlayed", 1);
-		PlayerPrefs.SetInt("Progress_store_chapter", chapter);
-		PlayerPrefs.SetInt("Progress_store_partNumber", part);
-		PlayerPrefs.SetString("Progress_store_currentProgressEvent", step);
-		PlayerPrefs.SetInt("Progress_store_chapterUnlocked", unlockedChapter);
-		PlayerPrefs.SetInt("Progress_store_successfullMissionsChapter", examsPassed);
-		TestGame.Boot();
-	}
-
 	[Fact]
 	public void ABoughtEpisodesPreviewGoesThroughItsOpeningCutscenesToItsMissions() {
-		SavedGame(1, 5, "ChapterPreviewFinished", 2);
+		TestGame.SavedGame(1, 5, "ChapterPreviewFinished", 2);
 		Commands.Run("click MainMenu/continueButton");
 		PlayerLoop.Wait(2);
 		Commands.Run("click ChapterPreview/goButton");
@@ -53,7 +34,7 @@ public class StoryTests
 
 	[Fact]
 	public void TheLastMissionOfEpisodeFiveLeadsThroughItsSummaryToTheEndingOfTheOverallGrade() {
-		SavedGame(5, 2, "ChapterMissionsFinished", 5, Config.Progress.missionCountChapterFinished[5] - 1);
+		TestGame.SavedGame(5, 2, "ChapterMissionsFinished", 5, Config.Progress.missionCountChapterFinished[5] - 1);
 		// Every exam of the five episodes passed with an A, but the last of episode 5.
 		MissionStorage last = null;
 		for (int chapter = 1; chapter <= 5; chapter++) {

@@ -53,6 +53,25 @@ public static class TestGame
 		PlayerLoop.RunFrames(frames);
 	}
 
+	/// <summary>An installed game, started (tutorials done) and saved in the given episode, waiting at the given part for
+	/// the given step, with the episodes up to the given one bought and the given number of its
+	/// exams passed; booted to the map.</summary>
+	public static void SavedGame(int chapter, int part, string step, int unlockedChapter, int examsPassed = 0) {
+		Fresh();
+		Boot();
+		Commands.Run("quit");
+		Restart();
+		PlayerPrefs.SetInt("Tutorial_store_missionNumber", Config.Tutorial.finishedTutorial);
+		PlayerPrefs.SetInt("Progress_store_gameStarted", 1);
+		PlayerPrefs.SetInt("Progress_store_highSchoolMapTutorialPlayed", 1);
+		PlayerPrefs.SetInt("Progress_store_chapter", chapter);
+		PlayerPrefs.SetInt("Progress_store_partNumber", part);
+		PlayerPrefs.SetString("Progress_store_currentProgressEvent", step);
+		PlayerPrefs.SetInt("Progress_store_chapterUnlocked", unlockedChapter);
+		PlayerPrefs.SetInt("Progress_store_successfullMissionsChapter", examsPassed);
+		Boot();
+	}
+
 	/// <summary>Fails the test with the first exception a script threw.</summary>
 	public static void AssertNoErrors() {
 		if (PlayerLoop.Errors.Count > 0) {

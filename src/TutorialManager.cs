@@ -100,7 +100,8 @@ public class TutorialManager : Singleton<TutorialManager>
 	}
 
 	/// <summary>
-	/// Ends the current part if it waits for this action, then starts the next part.
+	/// Ends the current part if it waits for this action, then starts the next part (after a part
+	/// that showed an info popup, in the next frame).
 	/// </summary>
 	public void SetActionDone(Config.Tutorial.actionNames action)
 	{
@@ -109,6 +110,13 @@ public class TutorialManager : Singleton<TutorialManager>
 
 		if (IsInTutorial() && part != null && part.TryGetValue(Config.Tutorial.types.ActionPassive, out awaitedAction) && awaitedAction == action.ToString())
 		{
+			if (part.ContainsKey(Config.Tutorial.types.Popup))
+			{
+				// The info popup reports its close before PopupManager resets it, so the next part
+				// (which may open the next info popup) starts in the next frame, once it is reset.
+				Invoke("NextPart", 0f);
+				return;
+			}
 			NextPart();
 		}
 	}

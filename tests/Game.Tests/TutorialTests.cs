@@ -86,12 +86,51 @@ public class TutorialTests
 		Assert.Equal("Congratulations!", Commands.Find("TutorialInfo").GetComponent<PopupTutorialInfo>().infoTitle.text);
 
 		Commands.Run("click TutorialInfo/close");
+		PlayerLoop.RunFrame();
 
 		Assert.False(TutorialManager.Instance.IsInTutorial());
 		Assert.True(TutorialStorage.Instance.IsTutorialMissionPlayed("1"));
 		Assert.Equal(3, ProgressStorage.Instance.GetPartNumber());
 		Assert.Equal(Config.Progress.progressSteps.ChapterMissionsFinished.ToString(), ProgressStorage.Instance.GetCurrentProgressEvent());
 		TestGame.AssertNoErrors();
+	}
+
+	/// <summary>An info popup that follows another is the one left open when the first is closed by
+	/// its button: the Nerd's, then the Teacher's; the Jock's, then Team Work.</summary>
+	[Fact]
+	public void AnInfoPopupClosedOpensTheNextOne() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		TutorialStorage.Instance.SetMissionNumber(1);
+		TutorialStorage.Instance.SetStepNumber(6);
+		TutorialStorage.Instance.SetPartNumber(2);
+		new XMLTutorialLoader().LoadTutorialFromXML(Config.Tutorial.firstTutorialMissionName);
+		TutorialManager.Instance.DoStepActions();
+
+		Assert.Equal("The Nerd", InfoTitle());
+		Assert.Equal("The Teacher", CloseInfo());
+		Assert.Null(CloseInfo());
+		for (int i = 0; i < 3; i++) {
+			Commands.Run("click TutorialManager/continueButton");
+		}
+		Assert.Equal("The Jock", InfoTitle());
+		Assert.Equal("Teamwork", CloseInfo());
+		Assert.Null(CloseInfo());
+		Assert.Equal(9, TutorialStorage.Instance.GetStepNumber());
+		Assert.Equal(2, TutorialStorage.Instance.GetPartNumber());
+		TestGame.AssertNoErrors();
+	}
+
+	/// <summary>Closes the info popup by its button and returns the title of the one open a frame
+	/// later, if any.</summary>
+	private static string CloseInfo() {
+		Commands.Run("click TutorialInfo/close");
+		PlayerLoop.RunFrame();
+		return InfoTitle();
+	}
+
+	private static string InfoTitle() {
+		return Commands.Find("TutorialInfo")?.GetComponent<PopupTutorialInfo>().infoTitle.text;
 	}
 
 	/// <summary>A step id holds from that step on within its mission, numbers compared as numbers;

@@ -1,5 +1,6 @@
-// Stand-in for Unity's physics as the game uses it: box colliders, ray casts straight into the screen
-// (along z) and trigger overlaps between boxes, measured on the x-y plane.
+// Stand-in for Unity's physics as the game uses it: box colliders (turned with their object about z),
+// ray casts straight into the screen (along z) and trigger overlaps between boxes, measured on the x-y
+// plane.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -41,14 +42,36 @@ namespace UnityEngine
 			set { m_Size = value; }
 		}
 
+		/// <summary>The axis-aligned box around the turned one (z: its near face).</summary>
 		internal override bool Bounds(out Vector3 min, out Vector3 max) {
-			Vector3 scale = transform.lossyScale;
-			Vector3 middle = transform.position + Vector3.Scale(scale, m_Center);
-			Vector3 half = Vector3.Scale(scale, m_Size) * 0.5f;
-			half = new Vector3(System.Math.Abs(half.x), System.Math.Abs(half.y), System.Math.Abs(half.z));
-			min = middle - half;
-			max = middle + half;
+			Vector3[] corners = Corners();
+			min = max = corners[0];
+			for (int i = 1; i < corners.Length; i++) {
+				min = new Vector3(System.Math.Min(min.x, corners[i].x), System.Math.Min(min.y, corners[i].y), min.z);
+				max = new Vector3(System.Math.Max(max.x, corners[i].x), System.Math.Max(max.y, corners[i].y), max.z);
+			}
 			return true;
+		}
+
+		/// <summary>The box's four corners on the x-y plane (at its near z), turned with the object
+		/// about z around its position, as the scripts turn things.</summary>
+		internal Vector3[] Corners() {
+			Vector3 scale = transform.lossyScale;
+			Vector3 middle = Vector3.Scale(scale, m_Center);
+			Vector3 half = Vector3.Scale(scale, m_Size) * 0.5f;
+			Quaternion turn = transform.rotation;
+			float cos = 1, sin = 0;
+			if (turn.z != 0) {
+				double angle = 2 * System.Math.Atan2(turn.z, turn.w);
+				cos = (float)System.Math.Cos(angle);
+				sin = (float)System.Math.Sin(angle);
+			}
+			Vector3[] corners = new Vector3[4];
+			for (int i = 0; i < 4; i++) {
+				float x = middle.x + (i == 1 || i == 2 ? half.x : -half.x), y = middle.y + (i < 2 ? -half.y : half.y);
+				corners[i] = transform.position + new Vector3(x * cos - y * sin, x * sin + y * cos, middle.z - System.Math.Abs(half.z));
+			}
+			return corners;
 		}
 	}
 
@@ -79,7 +102,7 @@ namespace UnityEngine
 				if ((layerMask & (1 << collider.gameObject.layer)) == 0 || !collider.Bounds(out Vector3 min, out Vector3 max)) {
 					continue;
 				}
-				if (ray.origin.x >= min.x && ray.origin.x <= max.x && ray.origin.y >= min.y && ray.origin.y <= max.y) {
+				if (!Apart(((BoxCollider)collider).Corners(), new[] { ray.origin })) {
 					float along = min.z - ray.origin.z;
 					if (along <= distance) {
 						hits.Add(new RaycastHit { collider = collider, distance = along });
@@ -93,11 +116,41 @@ namespace UnityEngine
 			return PlayerLoop.ActiveObjects().SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled && !c.destroyed);
 		}
 
-		internal static bool Overlap(Collider a, Collider b) {
-			if (!a.Bounds(out Vector3 aMin, out Vector3 aMax) || !b.Bounds(out Vector3 bMin, out Vector3 bMax)) {
-				return false;
+		/// <summary>A collider's box as Overlap takes it: its corners, or null if it has none.</summary>
+		internal static Vector3[] Box(Collider collider) {
+			return (collider as BoxCollider)?.Corners();
+		}
+
+		internal static bool Overlap(Vector3[] a, Vector3[] b) {
+			return a != null && b != null && !Apart(a, b);
+		}
+
+		/// <summary>Whether a line lies between the two shapes on the x-y plane: an edge of one of
+		/// them that has the other wholly outside it (the separating axis test for convex shapes).
+		/// A point touching an edge is inside; boxes that only touch are apart.</summary>
+		private static bool Apart(Vector3[] a, Vector3[] b) {
+			foreach (Vector3[] shape in new[] { a, b }) {
+				for (int i = 0; i < shape.Length && shape.Length > 1; i++) {
+					Vector3 edge = shape[(i + 1) % shape.Length] - shape[i];
+					float nx = edge.y, ny = -edge.x;
+					Project(a, nx, ny, out float aMin, out float aMax);
+					Project(b, nx, ny, out float bMin, out float bMax);
+					if (b.Length == 1 ? (bMin < aMin || bMin > aMax) : (aMax <= bMin || bMax <= aMin)) {
+						return true;
+					}
+				}
 			}
-			return aMin.x < bMax.x && bMin.x < aMax.x && aMin.y < bMax.y && bMin.y < aMax.y;
+			return false;
+		}
+
+		private static void Project(Vector3[] shape, float nx, float ny, out float min, out float max) {
+			min = float.MaxValue;
+			max = float.MinValue;
+			foreach (Vector3 p in shape) {
+				float along = nx * p.x + ny * p.y;
+				min = System.Math.Min(min, along);
+				max = System.Math.Max(max, along);
+			}
 		}
 	}
 }

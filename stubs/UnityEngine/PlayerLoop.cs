@@ -401,11 +401,12 @@ namespace UnityEngine
 			List<Collider> colliders = Physics.ActiveColliders().ToList();
 			// Only a pair where some script takes trigger messages is measured; no other pair is told.
 			bool[] hears = colliders.Select(c => c.gameObject.components.OfType<MonoBehaviour>().Any(HearsTriggers)).ToArray();
+			Vector3[][] boxes = colliders.Select(Physics.Box).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
-					if ((hears[i] || hears[j]) && (a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Physics.Overlap(a, b)) {
+					if ((hears[i] || hears[j]) && (a.isTrigger || b.isTrigger) && a.gameObject != b.gameObject && Physics.Overlap(boxes[i], boxes[j])) {
 						now.Add((a, b));
 					}
 				}

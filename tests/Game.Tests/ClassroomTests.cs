@@ -220,7 +220,7 @@ public class ClassroomTests
 	[Fact]
 	public void TheTeacherCatchesACheaterWalkingIntoHisView() {
 		Start();
-		Commands.Run("drag Jock/mapTileCollider MapTile-8-3");
+		Commands.Run("drag Jock/mapTileCollider MapTile-8-4");
 		PlayerLoop.Wait(2.5f);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		Assert.NotNull(Find("EffectTextCaught"));

@@ -114,12 +114,29 @@ public class TeacherTests
 	[Fact]
 	public void TheRestrictorCatchingANerdStillChoosingHisCopyTargetWalksOn() {
 		Start("MapTEST4", skill: TeacherSkills.Restrictor);
+		// The teacher turned to the Nerd, behind him.
+		Get<ViewScript>("Teacher1").ViewPortFocus(70);
 		Skill("Nerd", Config.Skills.uuids.Copy).Execute();
 		PlayerLoop.Wait(0.5f);
 		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		Assert.True(Teacher().IsPause());
 		PlayerLoop.Wait(2);
 		Assert.False(Teacher().IsPause());
+		TestGame.AssertNoErrors();
+	}
+
+	/// <summary>The teacher sees what lies in front of him: a Nerd copying at his desk behind him
+	/// (MapTEST4's teacher at the start looks along +y) is caught once the teacher's view is turned
+	/// to him.</summary>
+	[Fact]
+	public void TheTeacherSeesOnlyWhereHeLooks() {
+		Start("MapTEST4");
+		Skill("Nerd", Config.Skills.uuids.Copy).Execute();
+		PlayerLoop.Wait(0.5f);
+		Assert.Equal(0, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
+		Get<ViewScript>("Teacher1").ViewPortFocus(70);
+		PlayerLoop.Wait(0.5f);
+		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
 		TestGame.AssertNoErrors();
 	}
 
@@ -200,9 +217,9 @@ public class TeacherTests
 		Get<ReservoirScript>("Nerd").RecalculateReservoirPoints(2, Category.A);
 		// Five seconds' warning after his first waypoint, then twenty of punishing.
 		Assert.True(Until(() => TeacherSkill().IsPunishingPupil(), 8));
-		Commands.Run("drag Nerd/mapTileCollider MapTile-3-3");
-		PlayerLoop.Wait(0.5f);
-		Assert.Equal(1, Singleton<DetentionPointsManager>.Instance.GetDetentionPoints());
+		// Into his view at (3,7), where he looks along +x.
+		Commands.Run("drag Nerd/mapTileCollider MapTile-5-4 MapTile-5-7");
+		Assert.True(Until(() => Singleton<DetentionPointsManager>.Instance.GetDetentionPoints() == 1, 5));
 		Assert.Equal(0, Get<ReservoirScript>("Nerd").GetTestPoints()[Category.A]);
 		Assert.Equal(2, Points("Neutral1"));
 		TestGame.AssertNoErrors();

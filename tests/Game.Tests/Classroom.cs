@@ -1,16 +1,28 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
 /// <summary>A classroom mission as the tests play it: opened through GameManager and the loading
 /// screen, started with GO, and touched through the start's commands (`tap`, `drag`; a cheater's path
-/// is drawn from his feet, NAME/mapTileCollider, over the tiles MapTile-X-Y). MapTEST1 holds the
+/// is drawn from his feet, NAME/mapTileCollider, over the tiles MapTile-X-Y). Before GO the squad
+/// is placed on the free desks through the placement menu, in the desks' order. MapTEST1 takes the
 /// whole squad, a desk every two tiles: the Nerd at (2,4) before Neutral1 (2,6, charmed, A2 B1) and
 /// Target1 (2,8, needs A2, then B1), the Cheerleader at (4,4) before Neutral2 (4,6, A1), the Jock at
 /// (6,4); Teacher1 patrols the back row from (10,2) to (10,8). A skill that reaches one tile is used
 /// from the aisle between two desks.</summary>
 public static class Classroom
 {
+	/// <summary>The cheaters placed on a mission's free desks, in the desks' order; the tests of
+	/// the others (MapTEST2, the tutorial) place their own, and an Advanced mission seats them.</summary>
+	private static readonly Dictionary<string, string[]> squads = new Dictionary<string, string[]> {
+		{ "MapTEST1", new[] { "Nerd", "Cheerleader", "Jock" } },
+		{ "MapTEST3", new[] { "Nerd", "Jock" } },
+		{ "MapTEST4", new[] { "Nerd", "Cheerleader" } },
+		{ "MapTEST5", new[] { "Nerd", "Jock" } },
+		{ "Resource02", new[] { "Nerd" } },
+	};
+
 	public static void Open(string mission = "MapTEST1", Action prepare = null) {
 		TestGame.Fresh();
 		TestGame.Boot();
@@ -19,6 +31,11 @@ public static class Classroom
 		Singleton<LoadingScreenManager>.Instance.Load(Config.Scene.uuids.Classroom);
 		PlayerLoop.RunFrames(5);
 		Assert.Equal("Classroom", Application.loadedLevelName);
+		if (squads.TryGetValue(mission, out string[] squad)) {
+			foreach (string cheater in squad) {
+				Place("EmptyPlace", cheater);
+			}
+		}
 	}
 
 	/// <summary>Opens the mission, gives Teacher1 a skill if asked, and taps GO.</summary>

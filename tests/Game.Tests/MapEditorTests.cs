@@ -37,11 +37,11 @@ public class MapEditorTests
 		File.Delete(Path.Combine(Application.dataPath, "Resources", file + ".xml"));
 	}
 
-	/// <summary>Each pupil's seat in the level's place grid.</summary>
+	/// <summary>Each pupil's seat and each free desk in the level's place grid.</summary>
 	private static string Seats(string level) {
 		XmlDocument xml = new XmlDocument();
 		xml.LoadXml(level);
-		return string.Join(" ", xml.SelectNodes("//place/character").Cast<XmlNode>().Select(character => character["uuid"].InnerText.Trim() + ":" + character.ParentNode["placePosition"]["x"].InnerText.Trim() + "," + character.ParentNode["placePosition"]["y"].InnerText.Trim()).OrderBy(seat => seat));
+		return string.Join(" ", xml.SelectNodes("//place/character | //place/emptyPlace").Cast<XmlNode>().Select(seat => (seat["uuid"]?.InnerText.Trim() ?? "EmptyPlace") + ":" + (seat["placePosition"] ?? seat.ParentNode["placePosition"])["x"].InnerText.Trim() + "," + (seat["placePosition"] ?? seat.ParentNode["placePosition"])["y"].InnerText.Trim()).OrderBy(seat => seat));
 	}
 
 	private static Vector2 Tile(string name) {
@@ -78,7 +78,7 @@ public class MapEditorTests
 		string screen = Commands.Run("show");
 		Assert.Contains("Neutral1/testPoints/categoryAObject/categoryALabelObject \"2\"", screen);
 		Assert.Contains("Neutral1/testPoints/categoryBObject/categoryBLabelObject \"1\"", screen);
-		Assert.Equal(new Vector2(4, 4), Tile("Nerd"));
+		Assert.Equal(new Vector2(4, 4), Tile("EmptyPlace"));
 		Assert.Equal(new Vector2(4, 8), Tile("Target1"));
 		Assert.Contains("Map/MapTile-8-2-WP-Teacher1-0/WayPoint_Teacher1_0 \"0\"", screen);
 		Assert.Contains("Map/MapTile-8-8-WP-Teacher1-1/WayPoint_Teacher1_1 \"1\"", screen);
@@ -104,13 +104,13 @@ public class MapEditorTests
 	[Fact]
 	public void AnObjectsButtonsMoveItToATappedTileAndDeleteIt() {
 		OpenEditor("cc_pract01");
-		Commands.Run("click Nerd");
-		Commands.Run("click Nerd/moveButton");
+		Commands.Run("click Target1");
+		Commands.Run("click Target1/moveButton");
 		Commands.Run("tap Map/MapTile-2-2");
-		Assert.Equal(new Vector2(2, 2), Tile("Nerd"));
+		Assert.Equal(new Vector2(2, 2), Tile("Target1"));
 
 		Commands.Run("click Neutral1");
-		Assert.Null(Commands.Find("Nerd/moveButton"));
+		Assert.Null(Commands.Find("Target1/moveButton"));
 		Commands.Run("click Neutral1/deleteButton");
 		PlayerLoop.RunFrame();
 		Assert.Null(GameObject.Find("Neutral1"));

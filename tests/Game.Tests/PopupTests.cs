@@ -206,6 +206,14 @@ public class PopupTests
 		Commands.Run("click MathsRoom");
 		Commands.Run("click MissionBriefing/acceptButton");
 		PlayerLoop.RunFrames(5);
+		Go();
+	}
+
+	/// <summary>The squad placed on the free desks through the placement menu, then GO.</summary>
+	private static void Go() {
+		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
+			Classroom.Place("EmptyPlace", cheater);
+		}
 		Commands.Run("click StartButton");
 		PlayerLoop.RunFrames(2);
 	}
@@ -237,7 +245,7 @@ public class PopupTests
 		PlayerLoop.RunFrames(5);
 		Assert.False(ClassroomManager.Instance.IsGameOver());
 
-		Commands.Run("click StartButton");
+		Go();
 		DetentionPointsManager.Instance.AddDetentionPoints(3);
 		Commands.Run("click MissionDebriefing/continueText");
 		PlayerLoop.RunFrames(5);

@@ -58,7 +58,7 @@ public static partial class Scenes
 		Set(timer, "TimerScript.timerLabel = @");
 		Set(timer, "TimerScript.animator = @");
 		// The skill menu over a tapped cheater: five pieces in an arc, nearer to the camera than
-		// the pupils under it.
+		// the pupils under it, even than one whose box the game raises (2000 deep, so 1000 out).
 		GameObject radialMenu = Make("RadialMenu", "RadialMenu");
 		string[] pieces = { "radialMenuPieceLeft", "radialMenuPieceMiddleLeft", "radialMenuPieceMiddle", "radialMenuPieceMiddleRight", "radialMenuPieceRight" };
 		for (int i = 0; i < pieces.Length; i++) {
@@ -67,10 +67,15 @@ public static partial class Scenes
 			pieceObject.layer = 20;
 			Set(pieceObject, "Transform.localPosition = " + (i - 2) * 45 + "," + (i == 0 || i == 4 ? 0 : i == 2 ? 60 : 40) + ",0");
 			Set(pieceObject, "BoxCollider.size = 40,40,1");
-			Set(pieceObject, "BoxCollider.center = 0,0,-2");
+			Set(pieceObject, "BoxCollider.center = 0,0,-1500");
 			Child(pieceObject, "icon", "UISprite");
 			Child(pieceObject, "label", "UILabel");
+			// A sprite a charge: FireCracker, the one skill with charges, holds three.
 			Set(pieceObject, "RadialMenuPiece.chargeList = ");
+			for (int charge = 1; charge <= 3; charge++) {
+				Set(Child(pieceObject, "charge" + charge, "UISprite"), "Transform.localPosition = " + (charge - 2) * 12 + ",-24,0");
+				Set(pieceObject, "RadialMenuPiece.chargeList = @charge" + charge);
+			}
 		}
 		GameObject janitor = Make("Janitor", "JanitorCharacterController");
 		Set(Child(janitor, "skillSlotLeft", "UISprite", "BoxCollider", "SkillSlotJanitorScript"), "SkillSlotJanitorScript.iconSprite = @");
@@ -97,6 +102,9 @@ public static partial class Scenes
 		Link(start, "StartMissionScript.progressBar", progressBar);
 		Link(start, "StartMissionScript.skillSelectionObject", cards);
 		Make("PauseButton", "UISprite", "BoxCollider", "PauseButtonScript").tag = "PauseButton";
+		// Help, top right; the classroom hides it in a tutorial and at GO.
+		GameObject help = Attach(Set(Make("HelpButton", "UISprite", "BoxCollider", "HelpButton"), "Transform.localPosition = 440,320,0"), uiRoot);
+		Set(help, "BoxCollider.size = 40,40,1");
 		// Buttons wired to the classroom: three times the speed, and a new try (practice only).
 		GameObject speed = Make("SpeedButton", "UISprite", "BoxCollider", "UIButton");
 		GameObject restart = Make("RestartButton", "UISprite", "BoxCollider", "UIButton");
@@ -111,8 +119,9 @@ public static partial class Scenes
 			piece.layer = 20;
 			Set(piece, "Transform.localPosition = " + (i - 1) * 60 + ",30,0");
 			Set(piece, "BoxCollider.size = 50,50,1");
-			// Nearer to the camera than the desks under the menu.
-			Set(piece, "BoxCollider.center = 0,0,-2");
+			// Nearer to the camera than the desks under the menu, and than a placed cheater's box,
+			// which the game raises.
+			Set(piece, "BoxCollider.center = 0,0,-1500");
 			Set(piece, "PlacementMenuPeace.uuid = " + cheaters[i]);
 			Set(placementMenu, "PlacementMenu.placementMenuPieceList = @" + piece.name);
 		}
@@ -127,6 +136,7 @@ public static partial class Scenes
 		Link(renderer, "ClassroomRendererManager.rootDecorationObject", decoration);
 		Link(renderer, "ClassroomRendererManager.skillSelectionContainer", cards);
 		Link(renderer, "ClassroomRendererManager.pauseButton", GameObject.Find("PauseButton"));
+		Link(renderer, "ClassroomRendererManager.helpButton", help);
 		GameObject classroom = Make("ClassroomManager", "ClassroomManager");
 		Link(classroom, "ClassroomManager.timerScript", timer.GetComponent("TimerScript"));
 		Link(classroom, "ClassroomManager.radialMenu", radialMenu.GetComponent("RadialMenu"));

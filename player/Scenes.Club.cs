@@ -41,9 +41,11 @@ public static partial class Scenes
 		}
 		GameObject cutscenes = Make("IngameCutsceneManager", "IngameCutsceneManager");
 
-		GameObject uiRoot = Set(Make("UIRoot"), "Transform.localScale = 0.002777778,0.002777778,0.002777778");
-		// The scrolled view of the club: the screen's 1280 by 720 pixels show part of it.
-		GameObject viewport = Child(uiRoot, "viewport", "UIPanel");
+		// The UI root, scaled once its children are in: they keep NGUI's pixel units.
+		GameObject uiRoot = Make("UIRoot");
+		// The scrolled view of the club: the screen's 1280 by 720 pixels show part of it, and a drag
+		// over it moves it.
+		GameObject viewport = Child(uiRoot, "viewport", "UIPanel", "UIDraggablePanel");
 		viewport.GetComponent<UIPanel>().clipRange = new Vector4(0, 0, 1280, 720);
 		GameObject container = Child(viewport, "Container");
 		foreach (Config.Location.uuids uuid in new[] { Config.Location.uuids.ResearchLaboratory, Config.Location.uuids.Achievements, Config.Location.uuids.GadgetWorkBench, Config.Location.uuids.CheatersClub, Config.Location.uuids.TubeMail }) {
@@ -73,10 +75,13 @@ public static partial class Scenes
 
 		GameObject menu = Child(uiRoot, "menu");
 		GameObject share = Child(menu, "Share", "UISprite", "BoxCollider");
+		// Help, top right; gone during a club cutscene.
+		Set(Set(Child(menu, "HelpButton", "UISprite", "BoxCollider", "HelpButton"), "Transform.localPosition = 440,320,0"), "BoxCollider.size = 40,40,1");
 		Child(uiRoot, "logo", "UISprite");
 		Set(Child(uiRoot, "Exit", "UISprite", "BoxCollider", "UIClickSceneLoader"), "UIClickSceneLoader.sceneToLoad = HighschoolMap");
 		GameObject skip = Button(uiRoot, "SkipCutscene", "Misc:Skip", cutscenes, "IngameCutsceneManager.SkipCutScene");
 		skip.SetActive(false);
+		Set(uiRoot, "Transform.localScale = 0.002777778,0.002777778,0.002777778");
 
 		GameObject renderer = Make("CheatersClubRenderManager", "CheatersClubRenderManager");
 		Link(renderer, "CheatersClubRenderManager.uiRoot", uiRoot.transform);

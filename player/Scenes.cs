@@ -90,6 +90,11 @@ public static partial class Scenes
 			GameObject roomObject = Make(room.ToString(), "UISprite", "BoxCollider", "RoomMissionScript");
 			roomObject.tag = "MissionRoom";
 			Set(roomObject, "RoomMissionScript.uuid = " + room);
+			// A new mission's highlight and the Advanced marker, shown by the room's mission.
+			foreach (string mark in new[] { "highlight", "advanced" }) {
+				Child(roomObject, mark, "UISprite").SetActive(false);
+				Set(roomObject, "RoomMissionScript." + mark + " = @" + mark);
+			}
 		}
 		GameObject map = Make("HighschoolMap", "HighschoolMapScript");
 		// The HUD's labels take the HUD font.

@@ -207,6 +207,19 @@ public class ClassroomTests
 		TestGame.AssertNoErrors();
 	}
 
+	/// <summary>A piece lying over a box that the game raises (a placed cheater's, 900 deep) is the
+	/// one tapped: beside the Nerd's desk, the Cheerleader's Charm piece lies over the Nerd.</summary>
+	[Fact]
+	public void ARadialMenuPieceOverARaisedBoxIsTapped() {
+		Start();
+		Commands.Run("drag Cheerleader/mapTileCollider MapTile-5-4 MapTile-5-5 MapTile-3-5");
+		PlayerLoop.Wait(3);
+		Commands.Run("tap Cheerleader");
+		Commands.Run("tap RadialMenu/radialMenuPieceLeft");
+		Assert.True(Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillCharm));
+		TestGame.AssertNoErrors();
+	}
+
 	[Fact]
 	public void TheJanitorsSlotSetsOffTheFireAlarmOnce() {
 		Start();

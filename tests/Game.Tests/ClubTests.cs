@@ -123,6 +123,21 @@ public class ClubTests
 		TestGame.AssertNoErrors();
 	}
 
+	/// <summary>A wanderer whose mission rewards raised his level plays his level-up on the next
+	/// entry, once.</summary>
+	[Fact]
+	public void AWandererWhoLevelledUpPlaysItOnEnteringTheClub() {
+		TestGame.Fresh();
+		TestGame.Boot();
+		CharacterStorage nerd = Singleton<StorageManager>.Instance.GetCharacterStorage(Config.Character.uuids.Nerd);
+		Assert.True(nerd.AddExperience(Config.Character.experienceLevelTable[Config.Character.uuids.Nerd][1]));
+		nerd.SaveStorage();
+		EnterClub();
+		Assert.Equal(Config.Animation.prefix.levelUp, GameObject.Find("Nerd").GetComponent<AnimationScript>().GetCurrentAnimationPrefix());
+		Assert.False(nerd.GetLevelUp());
+		TestGame.AssertNoErrors();
+	}
+
 	[Fact]
 	public void TheTubeMailHighlightFollowsTheViewUntilTheMailIsInSight() {
 		TestGame.Fresh();

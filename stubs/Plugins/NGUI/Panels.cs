@@ -1,6 +1,7 @@
 // Stand-in for NGUI's panels, atlases and layout helpers: UIPanel (keeps its clip range and
-// clipping mode), UIDrawCall.Clipping, UIDraggablePanel, UIAnchor (follows its container),
-// UIAtlas (keeps its replacement atlas) and the DragDropItem script. Nothing is drawn or scrolled.
+// clipping mode), UIDrawCall.Clipping, UIDraggablePanel (follows a dragging finger), UIAnchor
+// (follows its container), UIAtlas (keeps its replacement atlas) and the DragDropItem script.
+// Nothing is drawn.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -30,10 +31,70 @@ public class UIPanel : MonoBehaviour
 	}
 }
 
+/// <summary>A panel that the finger drags: put down within its clipped area, on one of the panel's
+/// own boxes or on none, and moved past the drag threshold (1% of the screen's width), the panel
+/// follows the finger until it is lifted, while its clipped area stays where it is on the screen (the
+/// clip range moves back by what the panel moves).</summary>
 public class UIDraggablePanel : MonoBehaviour
 {
-	/// <summary>Scrolls the panel back to its start; nothing scrolls here.</summary>
+	private Vector3 start;
+	private bool pressed;
+	private bool dragging;
+	private Vector3 pressedAt;
+	private Vector3 lastTouch;
+
+	private void Awake() {
+		start = transform.localPosition;
+	}
+
+	/// <summary>Scrolls the panel back to where it started.</summary>
 	public void ResetPosition() {
+		MoveRelative(start - transform.localPosition);
+	}
+
+	private void Update() {
+		if (Input.GetMouseButtonDown(0)) {
+			pressed = PressedOnPanel();
+			dragging = false;
+			pressedAt = lastTouch = Input.mousePosition;
+		}
+		if (pressed) {
+			dragging |= (Input.mousePosition - pressedAt).magnitude >= Screen.width / 100;
+			if (dragging) {
+				MoveRelative(InParent(Input.mousePosition) - InParent(lastTouch));
+			}
+			lastTouch = Input.mousePosition;
+			pressed = !Input.GetMouseButtonUp(0);
+		}
+	}
+
+	private bool PressedOnPanel() {
+		Vector3 touch = transform.InverseTransformPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
+		UIPanel panel = GetComponent<UIPanel>();
+		Vector4 clip = panel != null ? panel.clipRange : new Vector4();
+		if (clip.z > 0 && clip.w > 0 && (Mathf.Abs(touch.x - clip.x) > clip.z / 2 || Mathf.Abs(touch.y - clip.y) > clip.w / 2)) {
+			return false;
+		}
+		RaycastHit[] hits = Physics.RaycastAll(Camera.main.ScreenPointToRay(Input.mousePosition), Mathf.Infinity, Physics.DefaultRaycastLayers);
+		Transform hit = hits.Length > 0 ? hits[0].collider.transform : transform;
+		while (hit != null && hit != transform) {
+			hit = hit.parent;
+		}
+		return hit == transform;
+	}
+
+	private Vector3 InParent(Vector3 screenPoint) {
+		Vector3 world = Camera.main.ScreenToWorldPoint(screenPoint);
+		return transform.parent != null ? transform.parent.InverseTransformPoint(world) : world;
+	}
+
+	private void MoveRelative(Vector3 delta) {
+		delta.z = 0;
+		transform.localPosition += delta;
+		UIPanel panel = GetComponent<UIPanel>();
+		if (panel != null) {
+			panel.clipRange = new Vector4(panel.clipRange.x - delta.x, panel.clipRange.y - delta.y, panel.clipRange.z, panel.clipRange.w);
+		}
 	}
 }
 

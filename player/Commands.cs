@@ -1,6 +1,6 @@
 // The typed commands of the start: what the player's screen and touches would do.
 //   frames N | wait SECONDS | click NAME | tap NAME | drag NAME NAME [NAME ...] | pick NAME ITEM
-//   | call NAME METHOD [ARG] | show | quit
+//   | call NAME METHOD [ARG] | show | pause | resume | quit
 using System;
 using System.Globalization;
 using System.Linq;
@@ -51,6 +51,10 @@ public static class Commands
 				return Send(words[1], words[2], words.Length > 3 ? words[3] : null);
 			case "show":
 				return Show();
+			case "pause":
+			case "resume":
+				PlayerLoop.Pause(words[0] == "pause");
+				return "";
 			case "quit":
 				PlayerLoop.Quit();
 				Quitted = true;

@@ -7,6 +7,7 @@
 // must run. XMLCharacterImporter comes before its subclasses, so a lookup of the base class finds
 // it first.
 using System;
+using System.Globalization;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -186,9 +187,14 @@ public static partial class Scenes
 		Child(clicks, "statusLableObjectCheatersClub", "UILabel");
 		Make("MapEditorManager", "MapEditorManager");
 
+		// The editor's buttons, one under the other at the screen's top left (in world units), clear
+		// of the map, which is drawn from the screen's middle to the right.
 		GameObject menu = Make("Menu");
 		Set(Child(menu, "Save", "UISprite", "BoxCollider", "SaveMissionScript", "UIButton"), "UIButton.onClick = SaveMissionScript.SaveMission");
 		Set(Child(menu, "ShowWayPoints", "UISprite", "BoxCollider", "WayPointShowScript", "UIButton"), "UIButton.onClick = WayPointShowScript.WayPointShow");
 		Set(Child(menu, "ShowDecoration", "UISprite", "BoxCollider", "DecorationShowScript", "UIButton"), "UIButton.onClick = DecorationShowScript.DecorationShow");
+		for (int i = 0; i < menu.transform.childCount; i++) {
+			Set(Set(menu.transform.GetChild(i).gameObject, "Transform.localPosition = -1.1," + (0.85f - i * 0.2f).ToString(CultureInfo.InvariantCulture) + ",0"), "BoxCollider.size = 0.3,0.15,1");
+		}
 	}
 }

@@ -414,6 +414,12 @@ public class MapEditorRenderManager : Singleton<MapEditorRenderManager> {
                 ds.SetTeacherSkill(skillData[pair.Key].ToString());
             }
 
+            // A cutscene teacher's lines, which the level exporter reads back from the script.
+            if (XMLTeacherImporter.Instance.GetSpeachBubbleTexts().ContainsKey(pair.Key)) {
+                tmp.GetComponent<IngameCutsceneScript>().SetSpeachbubbleText(XMLTeacherImporter.Instance.GetSpeachBubbleTexts()[pair.Key]);
+                tmp.GetComponent<IngameCutsceneScript>().SetTexteffect(XMLTeacherImporter.Instance.GetTextEffectList()[pair.Key]);
+            }
+
             // set waypoints, action data and move speed
             Singleton<WayPointManager>.Instance.SetTeacher(tmp);
             List<Vector2> waypointDataList = waypointDataLinks[pair.Key];
@@ -585,6 +591,12 @@ public class MapEditorRenderManager : Singleton<MapEditorRenderManager> {
                 ds.categoryAPoints = testPointData[pair.Key][Config.Classroom.testPointCategories.A];
                 ds.categoryBPoints = testPointData[pair.Key][Config.Classroom.testPointCategories.B];
                 ds.categoryCPoints = testPointData[pair.Key][Config.Classroom.testPointCategories.C];
+
+                // A cutscene pupil's lines, as a cutscene teacher's.
+                if (Singleton<XMLCharacterImporter>.Instance.GetSpeachBubbleTexts().ContainsKey(pair.Key)) {
+                    tmp.GetComponent<IngameCutsceneScript>().SetSpeachbubbleText(Singleton<XMLCharacterImporter>.Instance.GetSpeachBubbleTexts()[pair.Key]);
+                    tmp.GetComponent<IngameCutsceneScript>().SetTexteffect(Singleton<XMLCharacterImporter>.Instance.GetTextEffectList()[pair.Key]);
+                }
 
                 i++;
             }

@@ -538,6 +538,14 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>The app sent to the background (paused) or back: OnApplicationPause to every
+		/// script.</summary>
+		public static void Pause(bool paused) {
+			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.destroyed && b.awoken).ToList()) {
+				CallMessage(behaviour, "OnApplicationPause", paused, true);
+			}
+		}
+
 		/// <summary>What quitting the application does: OnApplicationQuit, every object destroyed,
 		/// then PlayerPrefs written.</summary>
 		public static void Quit() {

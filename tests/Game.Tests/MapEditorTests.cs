@@ -6,7 +6,7 @@ using Xunit;
 
 // The map editor (MapEditor scene): levels are made, opened and saved as the editor's UI calls the
 // managers (the start's `call`), its buttons are clicked, and map tiles are tapped (`tap Map/MapTile-X-Y`).
-// Edits are made on cc_pract01 (the Nerd at 4,4, Neutral1 with A2 B1, Target1 at 4,8, Teacher1
+// Edits are made on cc_pract01 (a free desk at 4,4, Neutral1 with A2 B1, Target1 at 4,8, Teacher1
 // walking 8,2 to 8,8); MapTEST1, a chapter 1 level, is saved under a new name.
 public class MapEditorTests
 {
@@ -186,6 +186,38 @@ public class MapEditorTests
 		Assert.Contains("<chapter name=\"1\">", missions);
 		Assert.Contains("<uuid>MapTEST1</uuid>", missions);
 		TestGame.AssertNoErrors();
+	}
+
+	/// <summary>A cutscene level saved from the editor keeps every actor's lines, the teacher's too,
+	/// and the cutscene plays them from the saved file.</summary>
+	[Fact]
+	public void ACutsceneLevelSavesWithItsLinesAndPlaysThemBack() {
+		string path = Path.Combine(Application.dataPath, "Resources", "Maps", "IngameCutscene05.xml");
+		string original = File.ReadAllText(path);
+		try {
+			OpenEditor();
+			Commands.Run("call MapEditorRenderManager RenderClassRoom IngameCutscene05 true");
+			Commands.Run("call LevelDataManager SetLevelName IngameCutscene05");
+			Commands.Run("click Save");
+			string saved = Exported("Maps/IngameCutscene05");
+			Assert.NotEqual(original, saved);
+			Assert.Equal(Lines(original), Lines(saved));
+
+			Commands.Run("call App SetIngameCutsceneUuid IngameCutscene05");
+			Commands.Run("call LoadingScreenManager Load IngameCutscenes");
+			Assert.True(Classroom.Until(() => Commands.Run("show").Contains("Lovebottom/speachBubble/speachBubbleLabel \"Sure! What's on your mind?\""), 15));
+			TestGame.AssertNoErrors();
+		}
+		finally {
+			File.WriteAllText(path, original);
+			Forget("XML/MissionTest");
+		}
+	}
+
+	private static string Lines(string level) {
+		XmlDocument xml = new XmlDocument();
+		xml.LoadXml(level);
+		return string.Join("|", xml.SelectNodes("//speachBubbleText").Cast<XmlNode>().Select(line => line.ParentNode.ParentNode["uuid"]?.InnerText.Trim() + ":" + line["text"].InnerText.Trim()));
 	}
 
 	[Fact]

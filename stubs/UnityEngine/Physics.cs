@@ -99,14 +99,13 @@ namespace UnityEngine
 		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) {
 			List<RaycastHit> hits = new List<RaycastHit>();
 			foreach (Collider collider in ActiveColliders()) {
-				if ((layerMask & (1 << collider.gameObject.layer)) == 0 || !collider.Bounds(out Vector3 min, out Vector3 max)) {
+				Vector3[] box = Box(collider);
+				if ((layerMask & (1 << collider.gameObject.layer)) == 0 || box == null || Apart(box, new[] { ray.origin })) {
 					continue;
 				}
-				if (!Apart(((BoxCollider)collider).Corners(), new[] { ray.origin })) {
-					float along = min.z - ray.origin.z;
-					if (along <= distance) {
-						hits.Add(new RaycastHit { collider = collider, distance = along });
-					}
+				float along = box[0].z - ray.origin.z;
+				if (along <= distance) {
+					hits.Add(new RaycastHit { collider = collider, distance = along });
 				}
 			}
 			return hits.OrderBy(h => h.distance).ToArray();

@@ -85,8 +85,7 @@ public class TutorialTests
 		TutorialManager.Instance.DoStepActions();
 		Assert.Equal("Congratulations!", Commands.Find("TutorialInfo").GetComponent<PopupTutorialInfo>().infoTitle.text);
 
-		Commands.Run("click TutorialInfo/close");
-		PlayerLoop.RunFrame();
+		Assert.Null(CloseInfo());
 
 		Assert.False(TutorialManager.Instance.IsInTutorial());
 		Assert.True(TutorialStorage.Instance.IsTutorialMissionPlayed("1"));

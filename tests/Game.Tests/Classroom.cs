@@ -32,9 +32,7 @@ public static class Classroom
 		PlayerLoop.RunFrames(5);
 		Assert.Equal("Classroom", Application.loadedLevelName);
 		if (squads.TryGetValue(mission, out string[] squad)) {
-			foreach (string cheater in squad) {
-				Place("EmptyPlace", cheater);
-			}
+			PlaceSquad(squad);
 		}
 	}
 
@@ -113,6 +111,14 @@ public static class Classroom
 
 	public static Vector2 Tile(string name) {
 		return Get<PositionScript>(name).GetMapCoordinate();
+	}
+
+	/// <summary>Places the cheaters on the free desks in turn, through the placement menu (the whole
+	/// squad if none is named).</summary>
+	public static void PlaceSquad(params string[] cheaters) {
+		foreach (string cheater in cheaters.Length > 0 ? cheaters : new[] { "Nerd", "Cheerleader", "Jock" }) {
+			Place("EmptyPlace", cheater);
+		}
 	}
 
 	/// <summary>Places a cheater on a free desk, or on a placed cheater, through the placement menu.</summary>

@@ -87,9 +87,7 @@ public class ClassroomTests
 	[Fact]
 	public void AMissionIsWonByPlayAsTheReadmePlaysIt() {
 		Open("MapTEST2");
-		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
-			Place("EmptyPlace", cheater);
-		}
+		PlaceSquad();
 		Commands.Run("click StartButton");
 		PlayerLoop.RunFrames(2);
 		// The Nerd copies Neutral1's answers from the aisle and links them from his desk over Neutral1 to Target1.
@@ -452,9 +450,7 @@ public class ClassroomTests
 		});
 		Assert.Equal(Singleton<LanguageManager>.Instance.GetText("Tutorial:Text_4_3_1"), Bubble());
 		Commands.Run("click TutorialManager/continueButton");
-		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
-			Place("EmptyPlace", cheater);
-		}
+		PlaceSquad();
 		Assert.Equal(Singleton<LanguageManager>.Instance.GetText("Tutorial:Text_4_3_22"), Bubble());
 		Commands.Run("click StartButton");
 		PlayerLoop.RunFrame();

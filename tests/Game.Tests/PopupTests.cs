@@ -211,9 +211,7 @@ public class PopupTests
 
 	/// <summary>The squad placed on the free desks through the placement menu, then GO.</summary>
 	private static void Go() {
-		foreach (string cheater in new[] { "Nerd", "Cheerleader", "Jock" }) {
-			Classroom.Place("EmptyPlace", cheater);
-		}
+		Classroom.PlaceSquad();
 		Commands.Run("click StartButton");
 		PlayerLoop.RunFrames(2);
 	}

@@ -507,7 +507,7 @@ public class AnimationScript : CCMonoBehaviour
             {
                 return 0;
             }
-            else
+            else if (direction != 0)
             {
                 currentDirectionValue = direction;
             }

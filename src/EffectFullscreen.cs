@@ -107,10 +107,10 @@ public class EffectFullscreen : CCMonoBehaviour {
 		
 		fadeCurrentAmount = 0;
 		
-		// Both flags are set and the counter reset, so Update fades in and out again on the next
-		// frames.
-		fadeIn = true;
-		fadeOut = true;
+		// Both flags are cleared and the counter reset, so Update does no fading until the effect
+		// is started again.
+		fadeIn = false;
+		fadeOut = false;
 		useRealTime = false;
 	}
 	

@@ -22,6 +22,7 @@ public class EffectPulse : CCMonoBehaviour {
 		RuntimeAnimatorController controller = (RuntimeAnimatorController)Resources.Load("Animations/" + animationName);
 		GameObject childGameObject = new GameObject(gameObject.name + "Effect");
 		childGameObject.transform.parent = gameObject.transform;
+		childGameObject.transform.localScale = Vector3.one;
 		childGameObject.transform.position = gameObject.transform.position;
 		
 		UISprite clonedUiSprite = childGameObject.AddComponent<UISprite>();

@@ -1,10 +1,12 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class FireCrackerDetectionScript : MonoBehaviour {
 	public SkillFireCrackerObstacleController skillObstacleController;
 	public UISprite visual;
 	
 	private SkillFireCrackerController skillController;
+	private List<Collider> countedTargets = new List<Collider>();
 	
 	private void Start() {
         visual.color = Color.green;
@@ -15,11 +17,13 @@ public class FireCrackerDetectionScript : MonoBehaviour {
 	}
 
 	private void OnTriggerExit(Collider collider) {
-        // Only valid target tags change the indicator: green when a target leaves, red when one
-        // enters.
-        if(skillController.IsValidTargetTag(collider.tag)) {
+        // Only counted targets change the indicator: green when the last one leaves, red when one
+        // enters; while others stay, the last of them becomes the target.
+        if(countedTargets.Remove(collider) && countedTargets.Count == 0) {
 			visual.color = Color.green;
 			skillObstacleController.TargetDetected(false, null);
+		} else if(countedTargets.Count > 0) {
+			skillObstacleController.TargetDetected(true, countedTargets[countedTargets.Count - 1].GetComponent<CharacterMainColliderScript>().visualEffectScript);
 		}
 	}
 	
@@ -30,6 +34,9 @@ public class FireCrackerDetectionScript : MonoBehaviour {
 			// it as undistractable.
 			if(targetTeacherScript == null || (targetTeacherScript != null && targetTeacherScript.GetSkillComponent() != null && !targetTeacherScript.GetSkillComponent().IsUnDistractable()) || (targetTeacherScript != null && targetTeacherScript.GetSkillComponent() == null)) {
 		        visual.color = Color.red;
+				if(!countedTargets.Contains(collider)) {
+					countedTargets.Add(collider);
+				}
 				skillObstacleController.TargetDetected(true, collider.gameObject.GetComponent<CharacterMainColliderScript>().visualEffectScript);
 			}
 		}

@@ -15,6 +15,10 @@ public class GadgetScript : MonoBehaviour {
 		}
 	}
 
+	private void OnDestroy() {
+		DetentionPointsManager.OnDetentionPointAdded -= DetentionPointAdded;
+	}
+
 	/// <summary>
 	/// Paused time freezes the countdown; the slot is only re-enabled once the cooldown reaches
 	/// exactly 0 and stock remains.

@@ -131,6 +131,10 @@ public class GadgetSelectionDragScript : CCMonoBehaviour
                 }
             }
         }
+        else
+        {
+            dragTarget = null;
+        }
     }
 
     void RenderSkillGhost()

@@ -141,6 +141,9 @@ public class ClassroomTests
 			ProgressStorage.Instance.SetFirstMissionGadgetCrafted(true);
 		});
 		Commands.Run("click CardContainer/GadgetCard");
+		// Let go away from the slot, it stays in the panel.
+		Commands.Run("drag GadgetPanel2 GadgetCard/GadgetSlot StartButton");
+		Assert.False(overtime.IsInstalled());
 		Commands.Run("drag GadgetPanel2 GadgetCard/GadgetSlot");
 		Assert.True(overtime.IsInstalled());
 		Assert.Equal("2", Get<GadgetScript>("Gadget").amount.text);

@@ -126,6 +126,7 @@ public class IngameCutsceneManager : Singleton<IngameCutsceneManager> {
 	* @brief Handling cutscene transition
 	*/
 	private void FinishIngameCutscene() {
+		isCutsceneActive = false;
 		ProgressStorage.Instance.SetIngameCutsceneUuid(Config.Cutscenes.ingameCutscenesUuid.None);
 		if (ProgressStorage.Instance.GetCurrentProgressEvent() == Config.Progress.progressSteps.ChapterMissionsFinished.ToString()) {
 			Singleton<LoadingScreenManager>.Instance.Load(Config.Scene.uuids.HighschoolMap, string.Empty);

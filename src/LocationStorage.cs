@@ -71,11 +71,11 @@ public class LocationStorage : StorageGameObject {
 
     public virtual bool Upgrade() {
         if (!IsMaxLevel()) {
-            // The level rises before paying, so the price charged is the one for the new level,
+            // Paying happens before the level rises, so the price charged is the one for the new level,
             // matching what GetUpgradeCosts() quoted beforehand.
+            // SubstractDollar throws when money is short, before the level has been raised.
+            ProgressStorage.Instance.SubstractDollar(GetUpgradeCosts());
             store_level++;
-            // SubstractDollar throws when money is short, after the level has already been raised.
-            ProgressStorage.Instance.SubstractDollar(GetUpgradeCosts(GetLevel()));
 
             if(uuid == Config.Location.uuids.CheatersClub)
             {

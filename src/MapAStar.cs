@@ -44,6 +44,7 @@ public class MapAStar {
 		openList.Push(start);
 
 		start.nodeTotalCost = 0.0f;
+		start.parent = null;
 		start.estimatedCost = HeuristicEstimateCost(start, goal);
 		
 		closedList = new MapPriorityQueue();
@@ -74,9 +75,11 @@ public class MapAStar {
 				float totalCost = node.nodeTotalCost + cost;
 				float neighbourNodeEstCost = HeuristicEstimateCost(neighbourNode, goal);
 				
-				neighbourNode.nodeTotalCost = totalCost;
-				neighbourNode.parent = node;
-				neighbourNode.estimatedCost = totalCost + neighbourNodeEstCost;
+				if(!openList.Contains(neighbourNode) || totalCost < neighbourNode.nodeTotalCost){
+					neighbourNode.nodeTotalCost = totalCost;
+					neighbourNode.parent = node;
+					neighbourNode.estimatedCost = totalCost + neighbourNodeEstCost;
+				}
 				
 				if(!openList.Contains(neighbourNode)){
 

@@ -276,9 +276,9 @@ public class ObjectManager : Singleton<ObjectManager>
             {
                 instanceMap.Remove(objectToRemove.GetInstanceID());
             }
-            // Removal by name, so with duplicate names this can drop the entry of a different
-            // object with that name.
-            if (characterObjects.ContainsKey(objectToRemove.name))
+            // Removal by name, but only when the entry for that name is this object, so a
+            // different object with the same name keeps its entry.
+            if (characterObjects.ContainsKey(objectToRemove.name) && characterObjects[objectToRemove.name] == objectToRemove)
             {
                 characterObjects.Remove(objectToRemove.name);
             }

@@ -210,7 +210,7 @@ public class PlaceManager : Singleton<PlaceManager> {
 
         // The grid cell of the target is given to the moving character before the target is
         // destroyed.
-        AddPupilToGrid (currentCharCoords, this.characterToPlace);
+        AddPupilToGrid (currentCharCoords, previousChar);
 
         previousCharPositionScript.SetHomeCoordinate(currentCharHomeCoord);
         previousCharPositionScript.BeamToPosition(currentCharHomeCoord, true, true);

@@ -73,8 +73,11 @@ public class ClassroomTests
 
 		// The Jock taken onto the Nerd's desk: the Nerd leaves, the Jock's desk is free again.
 		Vector2 nerdDesk = Tile("Nerd");
+		Vector2 nerdSeat = Singleton<PlaceManager>.Instance.GetPlaceCoordinate(Find("Nerd"));
 		Place("Nerd", "Jock");
 		Assert.Equal(nerdDesk, Tile("Jock"));
+		// The seat grid, that links are routed by, holds him on his new seat.
+		Assert.Equal(nerdSeat, Singleton<PlaceManager>.Instance.GetPlaceCoordinate(Find("Jock")));
 		Assert.Null(Find("Nerd"));
 		Place("EmptyPlace", "Nerd");
 		Commands.Run("click StartButton");

@@ -242,7 +242,7 @@ public class PopupJanitorsDiaryChapterPage : CCMonoBehaviour
 
 
         // Passed employer icons fill the first slots and failed icons follow, so the sprite list
-        // needs at least passed + failed entries; slots beyond that keep their earlier state.
+        // needs at least passed + failed entries; slots beyond that are hidden.
         int tempCounter = 0;
         for (int i = 0; i < missionStorage.GetPassedEmployerAmount(); i++)
         {
@@ -256,6 +256,11 @@ public class PopupJanitorsDiaryChapterPage : CCMonoBehaviour
             passedEmployer[tempCounter].spriteName = "PopupMissionDebriefingEmployerFailed";
             passedEmployer[tempCounter].gameObject.SetActive(true);
             tempCounter++;
+        }
+
+        for (int k = tempCounter; k < passedEmployer.Count; k++)
+        {
+            passedEmployer[k].gameObject.SetActive(false);
         }
 
         // In replay mode rewards are hidden and the old and new grades are compared instead.

@@ -213,9 +213,11 @@ public class PopupManager : Singleton<PopupManager>
     /// <param name="locationController">the location controller of the classroom</param>
     public void OpenTubeMail(LocationController locationController)
     {
+        bool pausedHere = false;
         if (Helper.GetCurrentScene() == Config.Scene.cheatersClub && !GameManager.Instance.IsPaused())
         {
             GameManager.Instance.EnablePause();
+            pausedHere = true;
         }
 
         HDSDAtlasSwitch.Instance.RegisterAtlas(Config.ResourcePath.spriteAtlasses.PopupTubeMail);
@@ -234,6 +236,10 @@ public class PopupManager : Singleton<PopupManager>
         }
         else
         {
+            if (pausedHere)
+            {
+                GameManager.Instance.DisablePause();
+            }
             LoadInfo("TubeMailNoOffers");
         }
     }
@@ -522,7 +528,12 @@ public class PopupManager : Singleton<PopupManager>
         // reset popup container if popup is already there
         if (popupController != null)
         {
+            bool wasPaused = GameManager.Instance.IsPaused();
             Reset();
+            if (wasPaused && !GameManager.Instance.IsPaused())
+            {
+                GameManager.Instance.EnablePause();
+            }
         }
 
         // load prefab if not allready loaded and instantiate it

@@ -179,6 +179,19 @@ public class ClubTests
 		// The achievements open only in the development environment.
 		Commands.Run("click Achievements");
 		Assert.False(Singleton<PopupManager>.Instance.IsOpen());
+		// With no tube mail on offer only a note shows, and the club goes on.
+		foreach (TubeMailStorage mail in new XMLTubeMailLoader().GetTubeMailDictionary(ProgressStorage.Instance.GetChapter()).GetAllTubeMails().Values) {
+			mail.SetAvailable(false);
+			mail.SaveStorage();
+		}
+		Commands.Run("click TubeMail");
+		Commands.Run("click infoContainer/Alright");
+		Assert.False(Singleton<GameManager>.Instance.IsPaused());
+		// A popup opened while the last one closes pauses the club too.
+		Commands.Run("click ResearchLaboratory");
+		Commands.Run("click PopupManager/frame/close");
+		Commands.Run("click GadgetWorkBench");
+		Assert.True(Singleton<GameManager>.Instance.IsPaused());
 		TestGame.AssertNoErrors();
 	}
 

@@ -87,6 +87,7 @@ public class PopupMissionBriefing : CCMonoBehaviour, IPopupController
 
 			if (teachersPetList.Count > 1)
 			{
+				this.teachersPetAmount.gameObject.SetActive(true);
 				this.teachersPetAmount.text = "x " + teachersPetList.Count;
 			}
 			else
@@ -103,6 +104,7 @@ public class PopupMissionBriefing : CCMonoBehaviour, IPopupController
 
 			if (teachersPetList.Count > 1)
 			{
+				this.teachersPetBottomAmount.gameObject.SetActive(true);
 				this.teachersPetBottomAmount.text = "x" + teachersPetList.Count;
 			}
 			else

@@ -32,7 +32,7 @@ public class ProgressbarManager : Singleton<ProgressbarManager> {
         } else {
             if (!registeredJanitorMarker.ContainsKey(skill)) {
                 for (int i = 0; i < janitorMarkerList.Count; i++) {
-                    if (janitorMarkerList[i].IsInUse() == false) {
+                    if (janitorMarkerList[i].IsInUse() == false && !registeredJanitorMarker.ContainsValue(janitorMarkerList[i])) {
                         ProgressbarMarkerScript markerToActivate = janitorMarkerList[i];
                         markerToActivate.SetVisibility (true);
                         markerToActivate.SetDuration (duration);

@@ -61,12 +61,12 @@ public class RadialMenuPiece : CCMonoBehaviour
 			this.skillComponent = skillComponent;
 
 			// A negative charge means the skill does not use charges, so the charge sprites are
-			// hidden.
-			if(this.skillComponent.GetCharge() < 0 && chargeList.Count > 0)
+			// hidden; otherwise they are shown.
+			if(chargeList.Count > 0)
 			{
 				for(int i=0; i<chargeList.Count; i++)
 				{
-					chargeList[i].gameObject.SetActive(false);
+					chargeList[i].gameObject.SetActive(this.skillComponent.GetCharge() >= 0);
 				}
 			}
 

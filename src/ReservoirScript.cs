@@ -121,7 +121,7 @@ public class ReservoirScript : CCMonoBehaviour
 			&& this.GetTargetsNeededTestPointsSum().ContainsKey(category)
 			&& this.GetTargetsNeededTestPointsSum()[category] - this.categoryReservoir[category] - amount < 0)
 		{
-			amount = this.GetTargetsNeededTestPointsSum()[category] - this.categoryReservoir[category];
+			amount = Mathf.Max(0, this.GetTargetsNeededTestPointsSum()[category] - this.categoryReservoir[category]);
 		}
 		
 		this.categoryReservoir[category] += amount;
@@ -302,6 +302,10 @@ public class ReservoirScript : CCMonoBehaviour
 		foreach (Config.Classroom.testPointCategories category in System.Enum.GetValues(typeof(Config.Classroom.testPointCategories)))
 		{
 			this.categoryReservoir.Add(category, 0);
+			if (this.categoryLabel.ContainsKey(category))
+			{
+				this.categoryLabel[category].text = "0";
+			}
 		}
 		this.reservoirPointsObject.SetActive(false);
 	}

@@ -315,6 +315,10 @@ namespace UnityEngine
 		public static float Pow(float f, float p) {
 			return (float)Math.Pow(f, p);
 		}
+
+		public static int Max(int a, int b) {
+			return Math.Max(a, b);
+		}
 	}
 
 	public static class Random

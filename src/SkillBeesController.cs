@@ -98,8 +98,8 @@ public class SkillBeesController : SkillBeesStorage, ISkillController
 	
 	public bool IsUsable()
 	{
-		// For multi-use skills this still turns false after the first use.
-		if (allreadyUsed == false)
+		// Multi-use skills stay usable after the first use.
+		if (allreadyUsed == false || IsSingleUse() == false)
 			return true;
 		return false;
 	}

@@ -55,11 +55,23 @@ public class SkillDronesController : SkillDronesStorage, ISkillController {
 						DronesStart(target,false);					
 					}
 				} else {
-					DeactivateDronesMode(true);
+					CancelDronesMode();
 				}
 			} else {
-				DeactivateDronesMode(true);
+				CancelDronesMode();
 			}
+		}
+	}
+
+	private void CancelDronesMode() {
+		// With a first drone already out, only the second pick ends: the cooldown starts and the
+		// first target stays held for its drone.
+		if (secondTargetCheck && target != null) {
+			Singleton<TouchStateManager>.Instance.ResetState(TouchStateManager.states.SkillDrones,0.1f);
+			ResetCharacterStatus();
+			ActivateCooldown(0);
+		} else {
+			DeactivateDronesMode(true);
 		}
 	}
 

@@ -49,9 +49,11 @@ public class SkillFireAlarmController : SkillFireAlarmStorage, ISkillController 
 		if (Singleton<TutorialManager>.Instance.IsInTutorial()) {
 			Singleton<TutorialManager>.Instance.SetActionDone(Config.Tutorial.actionNames.FireAlarmUsed);
 		}
-		// This is set even when the alarm is not single-use, and IsUsable reads it, so after one
-		// activation the skill always reports itself unusable.
-		allreadyUsed = true;
+		// This is set only when the alarm is single-use, and IsUsable reads it, so a reusable
+		// alarm stays usable after activation.
+		if(IsSingleUse()){
+			allreadyUsed = true;
+		}
 	}
 
 	public bool IsUsable () {

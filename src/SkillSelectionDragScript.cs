@@ -123,6 +123,10 @@ public class SkillSelectionDragScript : CCMonoBehaviour
 					dragTarget = null;
 			}
 		}
+		else
+		{
+			dragTarget = null;
+		}
 	}
 	
 	private void RenderSkillGhost()

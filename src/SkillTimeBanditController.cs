@@ -98,7 +98,7 @@ public class SkillTimeBanditController : SkillTimeBanditStorage, ISkillControlle
 	}
 	
 	public bool IsUsable() {
-		return !allreadyUsed;
+		return !IsSingleUse() || !allreadyUsed;
 	}
 	
 	public void Abort() {}

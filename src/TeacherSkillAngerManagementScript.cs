@@ -106,6 +106,7 @@ public class TeacherSkillAngerManagementScript : TeacherSkill
 	private void Reset()
 	{
 		this.isActive = false;
+		this.teacherScript.SetPause(false);
 		this.teacherScript.viewDetection.transform.localScale = this.originalViewScale;
 		this.teacherScript.hearDetection.transform.localScale = this.originalHearScale;
 		// Cancels the pending loop, execute or reset invokes, so an early reset leaves nothing

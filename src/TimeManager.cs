@@ -89,9 +89,8 @@ public class TimeManager : Singleton<TimeManager>
 		}
 		else
 		{
-			// Dividing by timeScale undoes scaling; with timeScale 0 this is infinite or NaN and
-			// corrupts realTime.
-			return Time.deltaTime / Time.timeScale;
+			// Unscaled delta is unaffected by timeScale, including a timeScale of 0.
+			return Time.unscaledDeltaTime;
 		}
 	}
 

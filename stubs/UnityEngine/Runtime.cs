@@ -77,6 +77,7 @@ namespace UnityEngine
 
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
+		public static float unscaledDeltaTime { get; private set; }
 		public static int frameCount { get; private set; }
 
 		public static float timeScale {
@@ -86,6 +87,7 @@ namespace UnityEngine
 
 		internal static void BeginFrame(float step) {
 			frameCount++;
+			unscaledDeltaTime = step;
 			deltaTime = step * timeScaleValue;
 			time += deltaTime;
 		}
@@ -93,6 +95,7 @@ namespace UnityEngine
 		internal static void Reset() {
 			time = 0;
 			deltaTime = 0;
+			unscaledDeltaTime = 0;
 			frameCount = 0;
 			timeScaleValue = 1;
 		}

@@ -51,6 +51,7 @@ public class TrophySpotScript : CCMonoBehaviour
         {
             trophy.SetSpotID(-1);
             trophy.SaveStorage();
+            trophy = null;
         }
 	}
 

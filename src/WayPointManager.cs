@@ -187,7 +187,9 @@ public class WayPointManager : Singleton<WayPointManager> {
 	 */
 	void DeleteWayPointAction(GameObject wayPointMapTile, GameObject wayPointObject) {
 		// delete waypoint from teacherWayPointList
-		wayPointList[currentTeacher.GetInstanceID()].Remove( wayPointObject.GetInstanceID() );
+		foreach(Dictionary<int, GameObject> teacherWayPoints in wayPointList.Values) {
+			teacherWayPoints.Remove( wayPointObject.GetInstanceID() );
+		}
 		
 		// remove from instance map list
 		wayPointInstanceMap.Remove(wayPointObject.GetInstanceID() );
@@ -244,7 +246,13 @@ public class WayPointManager : Singleton<WayPointManager> {
 				MapTileScript mapTileScript = wayPoint.Value.transform.parent.gameObject.GetComponent<MapTileScript>();
 
 				// remove from mapTileRegistry
-				mapTileRegistry.Remove(wayPoint.Value.transform.parent.gameObject.GetInstanceID());
+				int mapTileId = wayPoint.Value.transform.parent.gameObject.GetInstanceID();
+				if(mapTileRegistry.ContainsKey(mapTileId)) {
+					mapTileRegistry[mapTileId].Remove(wayPoint.Key);
+					if(mapTileRegistry[mapTileId].Count <= 0) {
+						mapTileRegistry.Remove(mapTileId);
+					}
+				}
 
 				// remove from instance map list
 				wayPointInstanceMap.Remove(wayPoint.Value.GetInstanceID() );
@@ -290,7 +298,7 @@ public class WayPointManager : Singleton<WayPointManager> {
 	public void ShowDeleteableWayPoints(GameObject wayPointMapTile) {
 
 		// remove all previous selections before
-		deleteButtonList.Clear();
+		RemoveDeleteButtons();
 
 		// get all waypoint objects at coordinate
 		Dictionary<int, GameObject> waypointsAtTile = new Dictionary<int, GameObject>();

@@ -426,6 +426,9 @@ public class WaypointScript : CCMonoBehaviour {
 	public void AbortWaypointWalk () {
 		List<Vector2> shortWaypointList = new List<Vector2>();
 		shortWaypointList.Add(coordinateWaypointList[currentWaypointIndex]);
+		if (mapIndexList.Count > 0) {
+			mapIndexList = new List<string>() { mapIndexList[currentWaypointIndex] };
+		}
 		SetWayPointList(shortWaypointList);
 	}
 }

@@ -53,9 +53,8 @@ public class XMLAnimationLoader
         // A missing file is skipped silently and nothing is passed to the manager.
         if(animationXml != null)
         {
-			// Takes the first child as the root; a leading XML declaration or comment would become
-			// the root instead.
-			XmlNode animationBase = animationXml.FirstChild;
+			// Takes the document element as the root, skipping any leading declaration or comment.
+			XmlNode animationBase = animationXml.DocumentElement;
 			
             // Nodes are handled in document order, so atlases must precede animations for the
             // atlas overrides to apply.
@@ -95,6 +94,7 @@ public class XMLAnimationLoader
     {
         foreach(XmlNode node in atlases.ChildNodes)
         {
+            if(node.NodeType != XmlNodeType.Element) continue;
             Dictionary<string, int> tempArr = new Dictionary<string, int>();
             // Columns and rows are optional per atlas; a missing one falls back to the default.
             if(node.SelectSingleNode("columns") != null)
@@ -122,6 +122,7 @@ public class XMLAnimationLoader
     {
         foreach(XmlNode node in collider.ChildNodes)
         {
+            if(node.NodeType != XmlNodeType.Element) continue;
             SetColliderData(node, animationIdentifier);
         }
     }

@@ -17,6 +17,7 @@ public class XMLLevelExporter : Singleton<XMLLevelExporter> {
 		// Only leading and trailing spaces are removed from the name before it becomes the file
 		// name. The file lives under Resources/Maps so it can be loaded at runtime as a resource.
 		XmlTextWriter xml = new XmlTextWriter(Application.dataPath + "/Resources/Maps/" + levelName.Trim(new char[] { ' ' }) + ".xml",null);
+		try {
 		xml.WriteStartDocument();
 		xml.WriteStartElement("level");    
 		xml.WriteWhitespace("\n ");
@@ -68,6 +69,10 @@ public class XMLLevelExporter : Singleton<XMLLevelExporter> {
 		xml.WriteWhitespace("\n ");
 		
 		WriteXMLToFile(xml);
+		}
+		finally {
+			xml.Close();
+		}
 	
 
 	}
@@ -133,6 +138,9 @@ public class XMLLevelExporter : Singleton<XMLLevelExporter> {
 	
 	void CalculatePlaceGrid(Transform[] characterTransform) {
 		Dictionary<int,Dictionary<int,GameObject>> placeGridXAxis = new Dictionary<int,Dictionary<int, GameObject>>();
+		placeGridData.Clear();
+		placeGridRows = 0;
+		placeGridColoumns = 0;
 		// get highest and lowest X and Y
 		int highestX = 0;
 		int highestY = 0;
@@ -210,7 +218,7 @@ public class XMLLevelExporter : Singleton<XMLLevelExporter> {
 				}
 				
 				// The map is rebuilt for every grid export, so stale instance IDs from an earlier
-				// layout are dropped only here.
+				// layout are dropped.
 				placeGridData.Clear();
 				
 				foreach(KeyValuePair<int,Dictionary<int,GameObject>> tempKeyValuePair in placeGridXAxis) {

@@ -8,13 +8,12 @@ public class XMLMissionLoader {
 	private XmlDocument missionXml;
 
 	public XMLMissionLoader() {
-		// One dictionary is shared across calls, so calling GetMissions twice adds the same uuids
-		// again into the same instance.
 		missionDictionary = new MissionDictionaryScript();
 		missionXml = Helper.GetXml("XML/Missions");
 	}
 	// Gets the missions from the given chapter
 	public MissionDictionaryScript GetMissions(int chapterToLoad) {
+		missionDictionary = new MissionDictionaryScript();
 		XmlNode root = missionXml["missions"];
 		XmlNode chapters = root["chapters"];
 		foreach(XmlNode chapter in chapters.ChildNodes) {
@@ -30,6 +29,7 @@ public class XMLMissionLoader {
 		return missionDictionary;
 	}
 	public MissionDictionaryScript GetMissions() {
+		missionDictionary = new MissionDictionaryScript();
 		XmlNode root = missionXml["missions"];
 		XmlNode chapters = root["chapters"];
 		foreach(XmlNode chapter in chapters.ChildNodes) {

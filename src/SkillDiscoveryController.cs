@@ -116,7 +116,7 @@ public class SkillDiscoveryController : SkillDiscoveryStorage, ISkillController
 
 	public bool IsUsable()
 	{
-		return (!allreadyUsed);
+		return (!IsSingleUse() || !allreadyUsed);
 	}
 
 	public void Abort()

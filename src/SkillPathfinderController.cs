@@ -56,11 +56,11 @@ public class SkillPathfinderController : SkillPathfinderStorage, ISkillControlle
     }
 
     /// <summary>
-    /// IsUsable ignores IsSingleUse and turns false after any use.
+    /// A single use skill turns unusable after its use.
     /// </summary>
     public bool IsUsable()
     {
-        return !allreadyUsed;
+        return !IsSingleUse() || !allreadyUsed;
     }
 
     public void Abort()

@@ -24,6 +24,10 @@ public class EffectAnimation : CCMonoBehaviour {
 		// Subscribes to OnPause so animations freeze while the game is paused.
 		GameManager.OnPause += OnPause;
 	}
+
+	private void OnDestroy() {
+		GameManager.OnPause -= OnPause;
+	}
 	
 	private void OnPause(bool enabled) {
 		if (animator != null) {

@@ -178,10 +178,9 @@ public class DragScript : CCMonoBehaviour {
 		Ray ray = Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
 
 		RenderPlacementGhost();
-		// The layer mask is a single bit, 1 << 20. Only a PartyMember or EmptyPlace other than
-		// this character becomes the target, and the ghost graphic is only refreshed when the
-		// target changes.
-		if(Physics.Raycast(ray, out hit, Mathf.Infinity, 1048576)) {
+		// Only a PartyMember or EmptyPlace other than this character becomes the target, and the
+		// ghost graphic is only refreshed when the target changes.
+		if(Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game)) {
 			if((hit.collider.tag == "PartyMember" || hit.collider.tag == "EmptyPlace") && gameObject.GetInstanceID() != hit.collider.gameObject.GetInstanceID()) {
 				if(placementTarget == null || placementTarget.GetInstanceID() != hit.collider.gameObject.GetInstanceID()) {
 					placementTarget = hit.collider.gameObject;	
@@ -204,7 +203,7 @@ public class DragScript : CCMonoBehaviour {
 		RenderGhost();
 		// The layer mask is bit 30. Each tile is handled once per entry because hits on
 		// lastMapTile are skipped.
-		if(Physics.Raycast(ray, out hit, Mathf.Infinity, 1073741824)) {
+		if(Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.classroomMapTile)) {
 			if(hit.collider.tag == "MapTile") {
 				if(lastMapTile == null || lastMapTile.collider.GetInstanceID() != hit.collider.GetInstanceID()) {
 					MapTileScript mapTileScript = hit.collider.GetComponent<MapTileScript>();

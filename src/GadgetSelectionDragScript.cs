@@ -49,7 +49,7 @@ public class GadgetSelectionDragScript : CCMonoBehaviour
 
         // Layer 21 holds both the panels and the slots; the instance check keeps only touches on
         // this panel.
-        if (Physics.Raycast(ray, out hit, float.PositiveInfinity, 1 << 21))
+        if (Physics.Raycast(ray, out hit, float.PositiveInfinity, Config.Layer.uiPopup))
         {
             if (hit.collider.gameObject.GetInstanceID() == gameObject.GetInstanceID())
             {
@@ -106,7 +106,7 @@ public class GadgetSelectionDragScript : CCMonoBehaviour
         RaycastHit hit;
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RenderSkillGhost();
-        if (Physics.Raycast(ray, out hit, float.PositiveInfinity, 1 << 21))
+        if (Physics.Raycast(ray, out hit, float.PositiveInfinity, Config.Layer.uiPopup))
         {
             if (gadgetCardScript != null)
             {

@@ -16,7 +16,7 @@ public class Helper {
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         // Only layer 20 is tested, and RaycastAll returns hits in no fixed order, hence the depth
         // comparison below.
-        RaycastHit[] hits = Physics.RaycastAll(ray, Mathf.Infinity, 1 << 20);
+        RaycastHit[] hits = Physics.RaycastAll(ray, Mathf.Infinity, Config.Layer.game);
         RaycastHit hit = new RaycastHit();
 
         foreach (RaycastHit h in hits)
@@ -50,7 +50,7 @@ public class Helper {
     public static bool HitByRaycast(string tag)
     {
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-        RaycastHit[] hits = Physics.RaycastAll(ray, Mathf.Infinity, 1 << 20);
+        RaycastHit[] hits = Physics.RaycastAll(ray, Mathf.Infinity, Config.Layer.game);
         foreach (RaycastHit h in hits)
         {
             // check hitted tag

@@ -13,7 +13,7 @@ public class PlacementMenu : CCMonoBehaviour {
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
 				//only hit the PlacementMenu
-				if(Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << 20) && (hit.collider.tag == "PlacementMenu" || hit.collider.tag == "EmptyPlace")) {
+				if(Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game) && (hit.collider.tag == "PlacementMenu" || hit.collider.tag == "EmptyPlace")) {
 					PlacementMenuPeace placementMenuPeace = hit.collider.GetComponent<PlacementMenuPeace>();
 					// A disabled piece or a hit with no piece plays the "Denied" sound and leaves
 					// the menu open.

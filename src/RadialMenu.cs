@@ -38,7 +38,7 @@ public class RadialMenu : CCMonoBehaviour
 
 			// The raycast is limited to layer 20, and the hit must also carry the RadialMenu tag
 			// to count as a piece.
-			if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1<<20) && hit.collider.tag == "RadialMenu")
+			if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game) && hit.collider.tag == "RadialMenu")
 			{
 				RadialMenuPiece radialMenuPiece = hit.collider.GetComponent<RadialMenuPiece>() as RadialMenuPiece;
 				// Disabled or cooling-down pieces keep the menu open and play the denied sound.

@@ -31,9 +31,9 @@ public class SkillBlowtubeController : SkillBlowtubeStorage, ISkillController
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
 				
-				// The raycast only tests layer 20 (mask 1 << 20); a click that misses every
+				// The raycast only tests the game layer (20); a click that misses every
 				// layer-20 collider leaves shoot mode.
-				if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << 20)) {
+				if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game)) {
 					
 					// A shot needs a valid tag, no shot in flight, and a distractable target.
 					if (IsValidTarget(hit.collider.gameObject) && isInShoot == false && IsTargetUndistractable(hit.collider.gameObject) == false) { 

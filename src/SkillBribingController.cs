@@ -35,7 +35,7 @@ public class SkillBribingController : SkillBribingStorage, ISkillController
 				RaycastHit hit;
 				// Only layer-20 colliders can be clicked; any miss or invalid target fully resets
 				// bribe mode.
-				if (Physics.Raycast (ray, out hit, Mathf.Infinity, 1 << 20)) {
+				if (Physics.Raycast (ray, out hit, Mathf.Infinity, Config.Layer.game)) {
 					target = hit.collider.gameObject;
 					if (IsValidTarget(target)) {
 						BribeStart();

@@ -35,9 +35,9 @@ public class SkillCharmController : SkillCharmStorage, ISkillController
 				var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
 
-				// Layer mask 1048576 is bit 20, so only colliders on layer 20 are hit. A tap that
+				// Only colliders on the game layer (20) are hit. A tap that
 				// hits nothing on that layer, or hits an invalid pupil, cancels the whole skill.
-				if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1048576))
+				if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game))
 				{
 					target = hit.collider.gameObject;
 

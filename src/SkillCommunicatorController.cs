@@ -35,7 +35,7 @@ public class SkillCommunicatorController : SkillCommunicatorStorage, ISkillContr
 					var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 					RaycastHit hit;
 
-					if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1048576))
+					if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game))
 					{
 						// Tapping this character while its Timer status is on cancels the dial-up.
 						if (gameObject.GetInstanceID() == hit.collider.gameObject.GetInstanceID())

@@ -38,7 +38,7 @@ public class SkillCopyController : SkillCopyStorage, ISkillController
 				var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
 
-				if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1048576))
+				if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game))
 				{
 					if (IsValidTarget(hit.collider.gameObject))
 					{

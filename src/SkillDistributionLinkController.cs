@@ -107,7 +107,7 @@ public class SkillDistributionLinkController : SkillDistributionLinkStorage, ISk
 			if (Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillDistributionLink) && Input.GetMouseButtonDown(0)) {
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				RaycastHit hit;
-				if (Physics.Raycast(ray, out hit, Mathf.Infinity, (1 << 20))) {
+				if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game)) {
 					if (IsValidDistributionMember(hit.collider.gameObject.GetInstanceID())) {
 						HandleRaycastHit(hit.collider.gameObject);
 					} else {

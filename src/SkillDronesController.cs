@@ -41,8 +41,8 @@ public class SkillDronesController : SkillDronesStorage, ISkillController {
 		if (!Singleton<GameManager>.Instance.IsPaused() && Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillDrones) && Input.GetMouseButtonDown(0)) {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			// Layer mask 1048576 is 1 << 20, so only colliders on layer 20 can be picked.
-			if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1048576)) {
+			// Only colliders on the game layer (20) can be picked.
+			if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game)) {
 				if (IsValidTarget(hit.collider.gameObject)) {
 					// A second tap only starts another drone when a first target exists and more
 					// than one category still has both need and reservoir room. Otherwise a tap

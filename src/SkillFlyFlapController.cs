@@ -27,8 +27,8 @@ public class SkillFlyFlapController : SkillFlyFlapStorage, ISkillController {
 		if (!Singleton<GameManager>.Instance.IsPaused() && Singleton<TouchStateManager>.Instance.IsCurrentState(TouchStateManager.states.SkillFlyFlap) && Input.GetMouseButtonDown(0)) {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
-			// Layer mask 1048576 is 1 << 20, so only layer 20 colliders are hit.
-			if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1048576)) {
+			// Only colliders on the game layer (20) are hit.
+			if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game)) {
 				if (IsValidTarget(hit.collider.gameObject)) {
 					target = hit.collider.gameObject;
 					FlyFlapStart();

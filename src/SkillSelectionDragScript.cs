@@ -44,7 +44,7 @@ public class SkillSelectionDragScript : CCMonoBehaviour
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		
 		// Raycast only against layer 21, where panels and slots live.
-		if(Physics.Raycast(ray, out hit, Mathf.Infinity, (1 << 21)))
+		if(Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.uiPopup))
 		{
 			if(hit.collider.gameObject.GetInstanceID() == gameObject.GetInstanceID())
 			{
@@ -100,7 +100,7 @@ public class SkillSelectionDragScript : CCMonoBehaviour
 
 		RenderSkillGhost();
 		
-		if(Physics.Raycast(ray, out hit, Mathf.Infinity, (1 << 21)))
+		if(Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.uiPopup))
 		{			
 			if(currentCardScript != null)
 			{

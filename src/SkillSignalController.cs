@@ -33,7 +33,7 @@ public class SkillSignalController : SkillSignalStorage, ISkillController
                 RaycastHit hit;
 
                 // Only layer 20 is hit. A miss, or a hit on an invalid target, cancels the skill.
-                if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << 20))
+                if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game))
                 {
                     target = hit.collider.gameObject;
                     if (IsValidTarget(target))

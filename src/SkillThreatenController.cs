@@ -35,7 +35,7 @@ public class SkillThreatenController : SkillThreatenStorage, ISkillController
 
                 // Only layer 20 is hit; a miss or an invalid target cancels the skill and clears
                 // the highlights.
-                if (Physics.Raycast(ray, out hit, Mathf.Infinity, 1 << 20))
+                if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game))
                 {
                     target = hit.collider.gameObject;
                     if (IsValidTarget(target))

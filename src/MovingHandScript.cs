@@ -37,7 +37,6 @@ public class MovingHandScript : CCMonoBehaviour
     {
         // The list is kept by reference, so changing the caller's list later also changes the
         // route.
-        coordinateWaypointList = null;
         coordinateWaypointList = waypointList;
         currentWaypointIndex = 0;
 

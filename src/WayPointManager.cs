@@ -157,8 +157,7 @@ public class WayPointManager : Singleton<WayPointManager> {
 	 */
 	public void DeleteWayPointByCoordinate( GameObject wayPointMapTile, GameObject wayPointToDelete = null ) {
 		// Throws KeyNotFoundException when the tile has no entry in the registry.
-		Dictionary<int, GameObject> waypointsAtTile = new Dictionary<int, GameObject>();
-		waypointsAtTile = GetWayPointObjectByCoordinate(wayPointMapTile.GetInstanceID());
+		Dictionary<int, GameObject> waypointsAtTile = GetWayPointObjectByCoordinate(wayPointMapTile.GetInstanceID());
 			
 		GameObject wayPointObject = null;
 		
@@ -301,9 +300,8 @@ public class WayPointManager : Singleton<WayPointManager> {
 		RemoveDeleteButtons();
 
 		// get all waypoint objects at coordinate
-		Dictionary<int, GameObject> waypointsAtTile = new Dictionary<int, GameObject>();
 		// Throws when the clicked tile holds no waypoints.
-		waypointsAtTile = GetWayPointObjectByCoordinate(wayPointMapTile.GetInstanceID());
+		Dictionary<int, GameObject> waypointsAtTile = GetWayPointObjectByCoordinate(wayPointMapTile.GetInstanceID());
 
 		// start positon values
 		float positionX = 0;

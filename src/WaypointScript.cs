@@ -90,7 +90,6 @@ public class WaypointScript : CCMonoBehaviour {
 	/// mapIndexList must already match the new list when it is not empty.
 	/// </summary>
 	public void SetWayPointList (List<Vector2> waypointList) {
-		coordinateWaypointList									= null;
 		coordinateWaypointList									= waypointList;
 		currentWaypointIndex									= 0;
 		ParseToWorldPositions();

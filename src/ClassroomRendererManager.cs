@@ -574,7 +574,7 @@ public class ClassroomRendererManager : Singleton<ClassroomRendererManager>
 
                 SetAnimationOfObject(neutrals[counter], BaseData[positionEntry.Key]["type"]);
                 // This cast only restates the dictionary's own value type, so it has no effect.
-                SetTestPoints(neutrals[counter], (Dictionary<Config.Classroom.testPointCategories, int>)testPoints[positionEntry.Key]);
+                SetTestPoints(neutrals[counter], testPoints[positionEntry.Key]);
                 PushToViewPort(neutral, rootCharacterObject.transform, true);
 
                 CharmingScript charmingScript = neutral.GetComponent<CharmingScript>();

@@ -364,7 +364,7 @@ public class DragScript : CCMonoBehaviour {
 		// Falls back to the texture held by AnimationScript when the object has neither a
 		// UITexture nor a UISprite component.
 		if(uiTextureComponent == null && uiSpriteComponent == null) {
-			uiTextureComponent = ((AnimationScript) target.GetComponent<AnimationScript>()).uiTextureComponent;
+			uiTextureComponent = target.GetComponent<AnimationScript>().uiTextureComponent;
 		}
 
 		Color color;

@@ -207,7 +207,7 @@ public class IngameCutsceneRenderManager : Singleton<IngameCutsceneRenderManager
             WaypointScript waypointScript = teachers[i].GetComponent<WaypointScript>();
             waypointScript.SetWayPointList(waypoints[keyValue.Key]);
             waypointScript.SetMoveSpeedList(moveSpeedList[keyValue.Key]);
-            IngameCutsceneCharacterScript icChrScript = teachers[i].GetComponent<IngameCutsceneCharacterScript>() as IngameCutsceneCharacterScript;
+            IngameCutsceneCharacterScript icChrScript = teachers[i].GetComponent<IngameCutsceneCharacterScript>();
             icChrScript.SetTalkList(talkList[keyValue.Key]);
             icChrScript.SetEffectList(talkEffectList[keyValue.Key]);
             SetAnimationOfObject(teachers[i], baseData[keyValue.Key]["type"]);
@@ -241,7 +241,7 @@ public class IngameCutsceneRenderManager : Singleton<IngameCutsceneRenderManager
                 mapList["Map"].SetTileBlocked(keyValue.Value);
                 SetAnimationOfObject(neutrals[i], baseData[keyValue.Key]["type"]);
                 IngameCutsceneManager.Instance.RegisterCharacter(neutrals[i]);
-                IngameCutsceneCharacterScript chrScript = neutrals[i].GetComponent<IngameCutsceneCharacterScript>() as IngameCutsceneCharacterScript;
+                IngameCutsceneCharacterScript chrScript = neutrals[i].GetComponent<IngameCutsceneCharacterScript>();
                 chrScript.SetTalkList(talkList[keyValue.Key]);
                 chrScript.SetEffectList(talkEffectList[keyValue.Key]);
                 PushToViewPort(characterTemp, rootCharacterObject.transform, true);
@@ -303,7 +303,7 @@ public class IngameCutsceneRenderManager : Singleton<IngameCutsceneRenderManager
         WaypointScript waypointScript = partyMembers[partyMemberIndex].GetComponent<WaypointScript>();
         waypointScript.SetWayPointList(waypoints);
         waypointScript.SetMoveSpeedList(moveSpeedList);
-        IngameCutsceneCharacterScript chrScript = partyMembers[partyMemberIndex].GetComponent<IngameCutsceneCharacterScript>() as IngameCutsceneCharacterScript;
+        IngameCutsceneCharacterScript chrScript = partyMembers[partyMemberIndex].GetComponent<IngameCutsceneCharacterScript>();
         chrScript.SetTalkList(talkList);
         chrScript.SetEffectList(talkEffectList);
         PushToViewPort(partyMembers[partyMemberIndex], rootCharacterObject.transform, true);
@@ -384,7 +384,7 @@ public class IngameCutsceneRenderManager : Singleton<IngameCutsceneRenderManager
     {
         XMLAnimationLoader xmlLoader = new XMLAnimationLoader();
         xmlLoader.LoadAnimationFromXML(animationIdentiefier);
-        AnimationScript animationScript = (AnimationScript) character.GetComponent<AnimationScript>();
+        AnimationScript animationScript = character.GetComponent<AnimationScript>();
         animationScript.StartAnimationScript(animationIdentiefier);
         // A stand direction from the character data is applied first. For objects tagged
         // "Teacher", a teacher direction for the same identifier is applied afterwards and
@@ -404,14 +404,14 @@ public class IngameCutsceneRenderManager : Singleton<IngameCutsceneRenderManager
     //sets position of the characters on the map
     private void SetPositionToMap(GameObject character, Vector2 positionData)
     {
-        PositionScript characterPosition = (PositionScript) character.GetComponent<PositionScript>();
+        PositionScript characterPosition = character.GetComponent<PositionScript>();
         characterPosition.SetPosition(positionData, true, "Map", false);
     }
 
     //assigns the passed list of tests to the character
     private void SetTestPointsNeed(GameObject character, List<List<Dictionary<Config.Classroom.testPointCategories, int>>> testPoints)
     {
-        TestPointNeedsScript needScript = (TestPointNeedsScript) character.GetComponent<TestPointNeedsScript>();
+        TestPointNeedsScript needScript = character.GetComponent<TestPointNeedsScript>();
         needScript.SetNeededTestPoints(testPoints);
     }
     

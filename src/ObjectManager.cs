@@ -162,7 +162,7 @@ public class ObjectManager : Singleton<ObjectManager>
     {
         if (!roomObjects.ContainsKey(roomObject.GetInstanceID()))
         {
-            roomObjects.Add(roomObject.GetInstanceID(), roomObject as GameObject);
+            roomObjects.Add(roomObject.GetInstanceID(), roomObject);
         }
 
         if (!instanceMap.ContainsKey(roomObject.GetInstanceID()))
@@ -554,7 +554,7 @@ public class ObjectManager : Singleton<ObjectManager>
             ObstacleManager.Instance.AddMapObject(coordinate, gameObject, ObstacleManager.mapTileTypes.Normal, currentObject.Value);
         }
 
-        roomObjects.Add(gameObject.GetInstanceID(), gameObject as GameObject);
+        roomObjects.Add(gameObject.GetInstanceID(), gameObject);
         instanceMap.Add(gameObject.GetInstanceID(), gameObject);
 
         gameObject.transform.localScale = MapEditorRenderManager.Instance.GetGlobalScaleFactor();

@@ -282,7 +282,7 @@ public class PlaceManager : Singleton<PlaceManager> {
 
     public PositionScript GetTargetPositionScript(){
         if(currentTargetObject != null) {
-            return currentTargetObject.GetComponent<PositionScript>() as PositionScript;
+            return currentTargetObject.GetComponent<PositionScript>();
         }
         return null;
     }

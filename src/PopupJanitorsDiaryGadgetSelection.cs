@@ -39,7 +39,7 @@ public class PopupJanitorsDiaryGadgetSelection : CCMonoBehaviour
             int amount = 0;
             foreach (Config.Gadget.uuids gadgetType in (Config.Gadget.uuids[])System.Enum.GetValues(typeof(Config.Gadget.uuids)))
             {
-                    GadgetStorage gadget = (GadgetStorage)Singleton<StorageManager>.Instance.GetGadgetStorage(gadgetType);
+                    GadgetStorage gadget = Singleton<StorageManager>.Instance.GetGadgetStorage(gadgetType);
 
                     // Only owned gadgets that are installed at the desk (not those used during exams)
                     // get a row.

@@ -42,7 +42,7 @@ public class PopupJanitorsDiaryGadgetSpot : CCMonoBehaviour
         bool hasGadgets = false;
         foreach (Config.Gadget.uuids gadgetType in (Config.Gadget.uuids[])System.Enum.GetValues(typeof(Config.Gadget.uuids)))
         {
-                GadgetStorage gadget = (GadgetStorage)Singleton<StorageManager>.Instance.GetGadgetStorage(gadgetType);
+                GadgetStorage gadget = Singleton<StorageManager>.Instance.GetGadgetStorage(gadgetType);
 
                 if (gadget.GetAmount() > 0 && gadget.GetGadgetType() != Config.Gadget.types.MissionInstant)
                 {

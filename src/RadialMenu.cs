@@ -40,7 +40,7 @@ public class RadialMenu : CCMonoBehaviour
 			// to count as a piece.
 			if (Physics.Raycast(ray, out hit, Mathf.Infinity, Config.Layer.game) && hit.collider.tag == "RadialMenu")
 			{
-				RadialMenuPiece radialMenuPiece = hit.collider.GetComponent<RadialMenuPiece>() as RadialMenuPiece;
+				RadialMenuPiece radialMenuPiece = hit.collider.GetComponent<RadialMenuPiece>();
 				// Disabled or cooling-down pieces keep the menu open and play the denied sound.
 				if(!radialMenuPiece.IsDisabled() && !radialMenuPiece.IsOnCooldown())
 				{

@@ -27,9 +27,9 @@ public class RadialMenuPiece : CCMonoBehaviour
 
 	private void Awake()
 	{
-		iconSprite = icon.GetComponent<UISprite>() as UISprite;
-		pieceLabel = label.GetComponent<UILabel>() as UILabel;
-		pieceSprite = GetComponent<UISprite>() as UISprite;
+		iconSprite = icon.GetComponent<UISprite>();
+		pieceLabel = label.GetComponent<UILabel>();
+		pieceSprite = GetComponent<UISprite>();
 		// The icon's starting color is kept as the enabled color, and every piece starts disabled
 		// until a skill is set.
 		enabledColor = iconSprite.color;

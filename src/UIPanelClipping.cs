@@ -12,7 +12,7 @@ public class UIPanelClipping : CCMonoBehaviour
 
 	private void Start()
 	{
-		UIPanel uipanel = GetComponent<UIPanel>() as UIPanel;
+		UIPanel uipanel = GetComponent<UIPanel>();
 		uipanel.clipping = clipping;
 	}
 }

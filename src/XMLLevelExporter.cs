@@ -18,57 +18,57 @@ public class XMLLevelExporter : Singleton<XMLLevelExporter> {
 		// name. The file lives under Resources/Maps so it can be loaded at runtime as a resource.
 		XmlTextWriter xml = new XmlTextWriter(Application.dataPath + "/Resources/Maps/" + levelName.Trim(new char[] { ' ' }) + ".xml",null);
 		try {
-		xml.WriteStartDocument();
-		xml.WriteStartElement("level");    
-		xml.WriteWhitespace("\n ");
+			xml.WriteStartDocument();
+			xml.WriteStartElement("level");    
+			xml.WriteWhitespace("\n ");
 		
-		// In the cheaters club every character carries an IngameCutsceneScript, so they are
-		// gathered from the scene instead of from the editor's character root. No place grid is
-		// calculated in that case.
-		if(!Singleton<ObjectManager>.Instance.IsCheatersClub()) {
+			// In the cheaters club every character carries an IngameCutsceneScript, so they are
+			// gathered from the scene instead of from the editor's character root. No place grid is
+			// calculated in that case.
+			if(!Singleton<ObjectManager>.Instance.IsCheatersClub()) {
 			
-			// get all Characters
-			GameObject characterObject = Singleton<MapEditorRenderManager>.Instance.rootCharacterObject;
-			// GetComponentsInChildren also returns the root's own transform and any nested
-			// transforms. ExportCharacters skips these because it only acts on known tags.
-			characterTransform = characterObject.GetComponentsInChildren<Transform>();
+				// get all Characters
+				GameObject characterObject = Singleton<MapEditorRenderManager>.Instance.rootCharacterObject;
+				// GetComponentsInChildren also returns the root's own transform and any nested
+				// transforms. ExportCharacters skips these because it only acts on known tags.
+				characterTransform = characterObject.GetComponentsInChildren<Transform>();
 			
-			// Cutscenes have no seating grid; their exports write waypoints and speech bubbles
-			// instead of placePosition.
-			if(!Singleton<ObjectManager>.Instance.IsIngameCutscene()) {
-				// calculate Placegrids
-				CalculatePlaceGrid(characterTransform);
+				// Cutscenes have no seating grid; their exports write waypoints and speech bubbles
+				// instead of placePosition.
+				if(!Singleton<ObjectManager>.Instance.IsIngameCutscene()) {
+					// calculate Placegrids
+					CalculatePlaceGrid(characterTransform);
+				}
 			}
-		}
-		else {
-			// for cheaters club where all stuff is rendered as ingame cutscene :(
-			IngameCutsceneScript[] characterObjects = FindObjectsOfType(typeof(IngameCutsceneScript)) as IngameCutsceneScript[];
+			else {
+				// for cheaters club where all stuff is rendered as ingame cutscene :(
+				IngameCutsceneScript[] characterObjects = FindObjectsOfType(typeof(IngameCutsceneScript)) as IngameCutsceneScript[];
 			
-			characterTransform = new Transform[characterObjects.Length];
-			for(int i = 0; i < characterObjects.Length; ++i) {
-				characterTransform[i] = characterObjects[i].gameObject.transform;
+				characterTransform = new Transform[characterObjects.Length];
+				for(int i = 0; i < characterObjects.Length; ++i) {
+					characterTransform[i] = characterObjects[i].gameObject.transform;
+				}
 			}
-		}
 		
-		// export all Data
-		ExportLevelData(xml);
-		// The characters must be exported after the grid calculation, because their placePosition
-		// values are read from placeGridData.
-		ExportCharacters(xml);
-		ExportRoomObjects(xml);
+			// export all Data
+			ExportLevelData(xml);
+			// The characters must be exported after the grid calculation, because their placePosition
+			// values are read from placeGridData.
+			ExportCharacters(xml);
+			ExportRoomObjects(xml);
 		
-		if(Singleton<ObjectManager>.Instance.IsIngameCutscene()) {
-			ExportIngameCutsceneData(xml);
-		}
+			if(Singleton<ObjectManager>.Instance.IsIngameCutscene()) {
+				ExportIngameCutsceneData(xml);
+			}
 		
 		
-		// write final XMLFile
-		xml.WriteEndElement();
-		// This closing whitespace follows the root element, so nothing may be written inside the
-		// level element after this point.
-		xml.WriteWhitespace("\n ");
+			// write final XMLFile
+			xml.WriteEndElement();
+			// This closing whitespace follows the root element, so nothing may be written inside the
+			// level element after this point.
+			xml.WriteWhitespace("\n ");
 		
-		WriteXMLToFile(xml);
+			WriteXMLToFile(xml);
 		}
 		finally {
 			xml.Close();

@@ -39,8 +39,8 @@ public class SkillPathfinderController : SkillPathfinderStorage, ISkillControlle
                 if (wayPointScript != null)
                 {
                     wayPointScript.SetPathfinderState(effectTime, GetWayPointAmount());
-                    // Each target with a waypoint script registers a marker, and only the last one
-                    // is kept for removal.
+                    // Each target with a waypoint script registers the skill's marker; from the
+                    // second on, RegisterMarker hands back the same one.
                     progressMarker = Singleton<ProgressbarManager>.Instance.RegisterMarker(Config.Character.uuids.Janitor, effectTime, GetUuid());
                 }
             }

@@ -19,11 +19,13 @@ public class FireCrackerDetectionScript : MonoBehaviour {
 	private void OnTriggerExit(Collider collider) {
         // Only counted targets change the indicator: green when the last one leaves, red when one
         // enters; while others stay, the last of them becomes the target.
-        if(countedTargets.Remove(collider) && countedTargets.Count == 0) {
-			visual.color = Color.green;
-			skillObstacleController.TargetDetected(false, null);
-		} else if(countedTargets.Count > 0) {
-			skillObstacleController.TargetDetected(true, countedTargets[countedTargets.Count - 1].GetComponent<CharacterMainColliderScript>().visualEffectScript);
+        if(countedTargets.Remove(collider)) {
+			if(countedTargets.Count == 0) {
+				visual.color = Color.green;
+				skillObstacleController.TargetDetected(false, null);
+			} else {
+				skillObstacleController.TargetDetected(true, countedTargets[countedTargets.Count - 1].GetComponent<CharacterMainColliderScript>().visualEffectScript);
+			}
 		}
 	}
 	

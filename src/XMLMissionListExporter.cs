@@ -15,30 +15,34 @@ public class XMLMissionListExporter : Singleton<XMLMissionListExporter> {
 	}
 
 	public void ExportMissionListToXML() {
-		// The dictionaries are never cleared, so a second export in the same session adds every
-		// level again and Add on the file-name list keeps duplicates.
+		missionXMLDocuments.Clear();
+		missionFileNames.Clear();
 		LoadMissions();
 		XmlTextWriter xml = new XmlTextWriter(Application.dataPath + "/Resources/XML/MissionTest.xml", null);
-		xml.WriteStartDocument();
-		xml.WriteStartElement("missions");
-		// Whitespace is written by hand to separate elements, since no formatting is set on the
-		// writer.
-		xml.WriteWhitespace("\n ");
+		try {
+			xml.WriteStartDocument();
+			xml.WriteStartElement("missions");
+			// Whitespace is written by hand to separate elements, since no formatting is set on the
+			// writer.
+			xml.WriteWhitespace("\n ");
 
-		// Chapters:
-		xml.WriteStartElement("chapters");
-		xml.WriteWhitespace("\n ");
-		WriteMissions(xml);
-		xml.WriteEndElement();
-		xml.WriteWhitespace("\n ");
+			// Chapters:
+			xml.WriteStartElement("chapters");
+			xml.WriteWhitespace("\n ");
+			WriteMissions(xml);
+			xml.WriteEndElement();
+			xml.WriteWhitespace("\n ");
 
-		//End
-		xml.WriteEndElement();
-		xml.WriteWhitespace("\n ");
-		XmlDocument xmlDocument = new XmlDocument();
-		// Saving an empty document writes nothing into the writer; closing it writes the file.
-		xmlDocument.Save(xml);
-		xml.Close();
+			//End
+			xml.WriteEndElement();
+			xml.WriteWhitespace("\n ");
+			XmlDocument xmlDocument = new XmlDocument();
+			// Saving an empty document writes nothing into the writer; closing it writes the file.
+			xmlDocument.Save(xml);
+		}
+		finally {
+			xml.Close();
+		}
 	}
 
 	private void LoadMissions() {

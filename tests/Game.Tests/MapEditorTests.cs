@@ -185,7 +185,7 @@ public class MapEditorTests
 		string missions = Exported("XML/MissionTest");
 		Assert.Contains("<chapter name=\"1\">", missions);
 		Assert.Contains("<uuid>MapTEST1</uuid>", missions);
-		// A second save lists each level once more, not twice.
+		// A second save writes the list afresh: each level is listed once, not twice.
 		Commands.Run("click Save");
 		Assert.Single(Exported("XML/MissionTest").Split("<uuid>MapTEST1</uuid>").Skip(1));
 		TestGame.AssertNoErrors();
